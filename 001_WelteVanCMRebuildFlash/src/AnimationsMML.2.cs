@@ -13,10 +13,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.IO;  
-using WelteVan.Constants;
-using WelteVan.Mediator;
-using WelteVan.Project;
-using Turbine.Slides;
 
 namespace WelteVan.CM.Rebuild.Flash
 {

@@ -9,7 +9,6 @@ using System.Collections;
 using System.Windows.Forms;
 using WelteVan.APException;
 using System.Resources;
-using WelteVan.CM.Enums;
 
 namespace WelteVan.CM.Rebuild.Flash
 {

@@ -1791,7 +1791,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
         /// <summary>
         /// Turns a base-10 string into hexadecimal digit characters by repeated division by 16,
-        /// appending one digit per remainder.
+        /// putting each remainder's digit in front, padded to two digits.
         /// </summary>
         internal static string ConvertToHexaDecimal(string decimalValue)
         {
@@ -1803,18 +1803,17 @@ namespace WelteVan.CM.Rebuild.Flash
                 // The text must parse as an unsigned 16-bit value (0 to 65535). Non-numeric or
                 // out-of-range text throws, and that is logged and rethrown as cmExcep.
                 UInt16 decValue = Convert.ToUInt16(decimalValue, 10);
-                // Example: 255 gives remainder 15 ("F"), leaving 15, which is then appended as
-                // "F", for "FF". Values from 1 to 15 produce a single character.
+                // Example: 18 gives remainder 2 ("2"), leaving 1, which goes in front, for "12".
+                // Values from 0 to 15 are padded to two characters.
                 for (; decValue > 15; decValue /= 16)
                 {
                     int remainder = decValue % 16;
-                    builder.Append(refChars[remainder].ToString());
+                    builder.Insert(0, refChars[remainder].ToString());
                 }
                 if (decValue >= 0)
-                    builder.Append(refChars[decValue].ToString());
-                // Zero is padded to "00"; no other value is padded.
-                if (builder.ToString() == "0")
-                    builder.Append("0");
+                    builder.Insert(0, refChars[decValue].ToString());
+                if (builder.Length == 1)
+                    builder.Insert(0, "0");
             }
             catch (Exception excep)
             {

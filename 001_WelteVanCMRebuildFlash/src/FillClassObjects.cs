@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Collections;
-using WelteVan.CM.Rebuild.TransitionPoint;
 using WelteVan.APException;
 
 namespace WelteVan.CM.Rebuild.Flash
@@ -232,7 +231,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 {
                     transition = transition.parseTransitionXml(nodeCurrent.OuterXml, slideTitle);
 
-                    dataFrame.TransitionSettings = transition.TransitionSettings;
+                    TransitionSettings = transition.TransitionSettings;
                     // Only slide 1 that has a transition element decides HasTransition; later
                     // slides never change it.
                     if (slideNumber == 1)
@@ -366,6 +365,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 myFrameInfo.PutStop = isAnimationStop;
                 myFrameInfo.AudioFilePath = audioSlidePath;
                 myFrameInfo.ImageQty = imageQty;
+                myFrameInfo.frameRate = frameRate;
                 myFrameInfo.GetFrameInfomation(objectsOnSlide, slideNumber, slideWidth, slideHeight, slideTitle, 
                     totalFramesInSlide, tempTimingsHS, clickXmlSL, useRehearseTime, extraTagsAS);
                 useTransitionSound = myFrameInfo.UseTransitionSoundInNextSlide();

@@ -706,7 +706,8 @@ namespace WelteVan.CM.Rebuild.Flash
 			for(int i=0;i<slideWidth;i++)
 				for(int j=0;j<slideHeight;j++)
 					bitMap.SetPixel(i,j,System.Drawing.Color.FromArgb(red,green,blue));
-			bitMap.Save(saveImagePath,System.Drawing.Imaging.ImageFormat.Jpeg);
+			using(System.IO.Stream image = System.IO.File.Create(saveImagePath))
+				bitMap.Save(image,System.Drawing.Imaging.ImageFormat.Jpeg);
 		}
 
 		/// <summary>
@@ -774,6 +775,7 @@ namespace WelteVan.CM.Rebuild.Flash
 			createObjectsMML tempObjMML=null;
 			createObjectsMML.ClassCount++;
 			tempObjMML = new createObjectsMML();
+			tempObjMML.CMExcep = cmExcep;
 			bool rotationValueISOne = false;
 			double left=0.0,top=0.0,Width=0.0;
 			bool backGroundHasAnimation = false;
@@ -911,7 +913,7 @@ namespace WelteVan.CM.Rebuild.Flash
 						if(rotationValueISOne)
 							placeOnStageTemp.Append("\r\n<MovieClip id=\"" + clipName + "Clip_" + layerForObject + "\" placepoint=\"center\" pos=\"" +  System.Convert.ToString(tempPos.Left+tempPos.Width/2,extraTags.Provider) + "," + System.Convert.ToString(tempPos.Top+tempPos.Height/2,extraTags.Provider) + "\" ");
 						else if(lineHasAnimation)
-							placeOnStageTemp.Append("\r\n<MovieClip id=\"" + clipName + "Clip_" + layerForObject  + "\" depth=\"" + layerForObject + "\" placepoint=\"center\" pos=\"" + System.Convert.ToString(tempLT.left + tempLT.width/2,extraTags.Provider)+ "," + System.Convert.ToString(tempLT.top + tempLT.height/2,extraTags.Provider) + "\" ");
+							placeOnStageTemp.Append("\r\n<MovieClip id=\"" + clipName + "Clip_" + layerForObject  + "\" placepoint=\"center\" pos=\"" + System.Convert.ToString(tempLT.left + tempLT.width/2,extraTags.Provider)+ "," + System.Convert.ToString(tempLT.top + tempLT.height/2,extraTags.Provider) + "\" ");
 						else
 						{
 							// The group's width is the largest width seen and its height is the
@@ -942,7 +944,7 @@ namespace WelteVan.CM.Rebuild.Flash
 									}
 								}
 							}
-							placeOnStageTemp.Append("\r\n<MovieClip id=\"" + clipName + "Clip_" + layerForObject + "\" depth=\"" + layerForObject + "\" placepoint=\"center\" pos=\"" + System.Convert.ToString(tempLT.left + tempWidth/2,extraTags.Provider)+ "," + System.Convert.ToString(tempLT.top + tempHeight/2,extraTags.Provider) + "\" ");
+							placeOnStageTemp.Append("\r\n<MovieClip id=\"" + clipName + "Clip_" + layerForObject + "\" placepoint=\"center\" pos=\"" + System.Convert.ToString(tempLT.left + tempWidth/2,extraTags.Provider)+ "," + System.Convert.ToString(tempLT.top + tempHeight/2,extraTags.Provider) + "\" ");
 						}
 						placeOnStageTemp.Append("depth=\"" + layerForObject  + "\" ");
 						placeOnStageTemp.Append("angle=\"" + System.Convert.ToString(tempT.RotationAngle,extraTags.Provider) + "\" ");
@@ -1060,6 +1062,7 @@ namespace WelteVan.CM.Rebuild.Flash
 			System.Text.StringBuilder placeOnStageTemp = new System.Text.StringBuilder();
 			PositionObjects tempPos = new PositionObjects();
 			createObjectsMML tempObjMML = new createObjectsMML();
+			tempObjMML.CMExcep = cmExcep;
 			
 			tempPos = tempImage.PositionImage;
 			
@@ -1112,6 +1115,7 @@ namespace WelteVan.CM.Rebuild.Flash
 			double left =0.0,top=0.0;
 			PositionObjects tempPos = new PositionObjects();
 			createObjectsMML tempObjMML = new createObjectsMML();
+			tempObjMML.CMExcep = cmExcep;
 			if(tempTable.tableImage != null)
 			{
 				tempPos = tempTable.tablePosition;
@@ -1204,7 +1208,8 @@ namespace WelteVan.CM.Rebuild.Flash
 				cmExcep.WriteLog(cmExcep.SetLogFilePath,"FillFrameInfo_946");
 				throw cmExcep;
 			}
-			placeOnStageTemp.Append("</MovieClip>");
+			if(tempTable.tableImage != null)
+				placeOnStageTemp.Append("</MovieClip>");
 			if(this.clipMML[clipName + "Clip_" + layerForObject ] == null)
 				this.clipMML.Add(clipName + "Clip_" + layerForObject ,placeOnStageTemp.ToString());
 			slideMML.Append(placeOnStageTemp.ToString());
@@ -1552,13 +1557,13 @@ namespace WelteVan.CM.Rebuild.Flash
 										if(stopScript[totalFramesIn-1] == null)
 										{
 											if(putStopAfterAnimation)
-												stopScript.Add(totalFramesIn-1,"\r\n<script>this.stop();</script>\r\n</frame><frame>" + annimationMML + "</frame>");
+												stopScript.Add(totalFramesIn-1,"\r\n<script>this.stop();</script>\r\n</frame><frame>" + annimationMML);
 											else
 											{
 												if(animatedFrames[totalFramesIn-1] == null)
-													animatedFrames.Add(totalFramesIn-1,"\r\n</frame><frame>" + annimationMML + "</frame>");
+													animatedFrames.Add(totalFramesIn-1,"\r\n</frame><frame>" + annimationMML);
 												else
-													animatedFrames[totalFramesIn-1] = animatedFrames[totalFramesIn-1] + "\r\n</frame><frame>" + annimationMML + "</frame>";
+													animatedFrames[totalFramesIn-1] = animatedFrames[totalFramesIn-1] + "\r\n</frame><frame>" + annimationMML;
 											}
 
 										}
@@ -1572,9 +1577,9 @@ namespace WelteVan.CM.Rebuild.Flash
 											{
 
 												if(animatedFrames[totalFramesIn-1] == null)
-													animatedFrames.Add(totalFramesIn-1,"\r\n</frame><frame>" + annimationMML + "</frame>");
+													animatedFrames.Add(totalFramesIn-1,"\r\n</frame><frame>" + annimationMML);
 												else
-													animatedFrames[totalFramesIn-1] = animatedFrames[totalFramesIn-1] + "\r\n</frame><frame>" + annimationMML + "</frame>";
+													animatedFrames[totalFramesIn-1] = animatedFrames[totalFramesIn-1] + "\r\n</frame><frame>" + annimationMML;
 											}
 
 										}
@@ -1649,9 +1654,9 @@ namespace WelteVan.CM.Rebuild.Flash
 										if(totalFramesIn == clickNext)
 										{
 											if(animatedFrames[clickNext] != null)
-												animatedFrames[clickNext] = animatedFrames[clickNext].ToString() + "\r\n</frame><frame>" + annimationMML + "</frame>";
+												animatedFrames[clickNext] = animatedFrames[clickNext].ToString() + "\r\n</frame><frame>" + annimationMML;
 											else
-												animatedFrames.Add(clickNext,"\r\n</frame><frame>" + annimationMML + "</frame>");
+												animatedFrames.Add(clickNext,"\r\n</frame><frame>" + annimationMML);
 											stopClick = stopClick - 1;
 										}
 										else

@@ -13,10 +13,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Collections;
-using Turbine.TextFlow;
-using Turbine.TextFlow.Geometry;
-using Turbine.TextFlow.Display;
-using Turbine.TextFlow.Textual;
 using System.Collections.Generic;
 
 using AGAutomationCOM = WelteVan.CM;

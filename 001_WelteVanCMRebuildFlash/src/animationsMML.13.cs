@@ -11,7 +11,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.IO;
-using SELVARIA.APEX;
 namespace WelteVan.CM.Rebuild.Flash
 {
     internal partial class animationsMML

@@ -11,13 +11,10 @@
 using System;
 using System.Text;
 using System.Collections;
-using AuthorPoint.Objects; 
 using System.Windows.Forms; 
  
-using JaDynamixAutomation;
 using System.Runtime.InteropServices;
 using System.IO;
-using CM.Objects;
 
 namespace WelteVan.CM.Rebuild.Flash
 {

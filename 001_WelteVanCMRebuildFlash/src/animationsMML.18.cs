@@ -16,19 +16,8 @@ using WelteVan.CM.Rebuild;
 
 namespace WelteVan.CM.Rebuild.Flash
 {
-    [CLSCompliant(true)]
-    class animationsMML
+    partial class animationsMML
     {
-        /// <summary>
-        /// Bumped once per strips call and built into every mask shape id, so two wipes on the same
-        /// layer still get distinct ids; the value persists for the life of the process.
-        /// </summary>
-        internal static int MaskId;
-        /// <summary>
-        /// Prefix for the placed clip id ("&lt;clipName&gt;Clip_&lt;layer&gt;"); strips reads it on
-        /// every call, so it must already hold the intended name when the method runs.
-        /// </summary>
-        internal static string clipName;
 
         /// <summary>
         /// Appends two markup blocks to annimatedFrames: the animated movie clip at startFrame and

@@ -12,20 +12,13 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Text;
-using WelteVan.CM.Video.Rebuild;
 
 namespace WelteVan.CM.Rebuild.Flash
 {
     #region Animations
-    [CLSCompliantAttribute(true)]
-    class animationsMML
+    partial class animationsMML
     {
         #region Fields
-        /// <summary>
-        /// Slide size, passed unchanged to zoomMML by the faded zoom effect.
-        /// </summary>
-        internal static double slideWidth;
-        internal static double slideHeight;
         /// <summary>
         /// Prefix of every placed symbol id, which is built as clipName + "Clip_" + layer; for
         /// example, clipName "intro" on layer 3 gives "introClip_3".
@@ -132,11 +125,11 @@ namespace WelteVan.CM.Rebuild.Flash
                     // frames).
                     if (i == (frames - 1))
                     {
-                        mmlComplete.Append("<Remove depth=\"" + layer + "\" >" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(1 - (motionSpeed * i), extraTags.Provider) + "," + 1 + @""" alpha=""" + 0 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
+                        mmlComplete.Append("<Remove depth=\"" + layer + "\" />" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(1 - (motionSpeed * i), extraTags.Provider) + "," + 1 + @""" alpha=""" + 0 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
                     }
                     else
                     {
-                        mmlComplete.Append("<Remove depth=\"" + layer + "\" >" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(1 - (motionSpeed * i), extraTags.Provider) + "," + 1 + @""" alpha=""" + Convert.ToString(100 - (alphaSpeed * i), extraTags.Provider) + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
+                        mmlComplete.Append("<Remove depth=\"" + layer + "\" />" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(1 - (motionSpeed * i), extraTags.Provider) + "," + 1 + @""" alpha=""" + Convert.ToString(100 - (alphaSpeed * i), extraTags.Provider) + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
                     }
                 }
                 else
@@ -145,11 +138,11 @@ namespace WelteVan.CM.Rebuild.Flash
                     // motionSpeed*(frames-1) stops one step short (0.75 for 4 frames).
                     if (i == (frames - 1))
                     {
-                        mmlComplete.Append("<Remove depth=\"" + layer + "\" >" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX + 20 - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + 1 + "," + 1 + @""" alpha=""" + 100 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
+                        mmlComplete.Append("<Remove depth=\"" + layer + "\" />" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX + 20 - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + 1 + "," + 1 + @""" alpha=""" + 100 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
                     }
                     else
                     {
-                        mmlComplete.Append("<Remove depth=\"" + layer + "\" >" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX + 20 - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(motionSpeed * i, extraTags.Provider) + "," + 1 + @""" alpha=""" + Convert.ToString(alphaSpeed * i, extraTags.Provider) + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
+                        mmlComplete.Append("<Remove depth=\"" + layer + "\" />" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX + 20 - xFrameDifference * i, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(motionSpeed * i, extraTags.Provider) + "," + 1 + @""" alpha=""" + Convert.ToString(alphaSpeed * i, extraTags.Provider) + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
                     }
 
                 }
@@ -182,11 +175,11 @@ namespace WelteVan.CM.Rebuild.Flash
             }
             if (isExit)
             {
-                mmlComplete.Append("<Remove depth=\"" + layer + "\" >" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX - xFrameDifference * (frames - 1), extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(1 - (motionSpeed * (frames - 1)), extraTags.Provider) + "," + 1 + @""" alpha=""" + 0 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
+                mmlComplete.Append("<Remove depth=\"" + layer + "\" />" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX - xFrameDifference * (frames - 1), extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + Convert.ToString(1 - (motionSpeed * (frames - 1)), extraTags.Provider) + "," + 1 + @""" alpha=""" + 0 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
             }
             else
             {
-                mmlComplete.Append("<Remove depth=\"" + layer + "\" >" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX + 20 - xFrameDifference * (frames - 1), extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + 1 + "," + 1 + @""" alpha=""" + 100 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
+                mmlComplete.Append("<Remove depth=\"" + layer + "\" />" + @"<Place id=""" + clipName + "Clip_" + layer + @""" placepoint=""left"" pos=""" + Convert.ToString(startX + 20 - xFrameDifference * (frames - 1), extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + @""" scale=""" + 1 + "," + 1 + @""" alpha=""" + 100 + @""" depth=""" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
             }
 
            

@@ -16,8 +16,6 @@ using System.Collections;
 using System.Text;
 
 using WelteVan.CM.Rebuild.Flash;
-using WelteVan.CM.Rebuild.Reflection.Assembly5_4;
-using WelteVan.CM.Rebuild.Fla;
 #endregion
 namespace WelteVan.CM.Rebuild.Flash {
     internal partial class animationsMML {

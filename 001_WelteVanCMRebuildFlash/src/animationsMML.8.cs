@@ -11,11 +11,7 @@
 using System;
 using System.Text;
 using System.Collections;
-using WelteVan.General;
-using WelteVan.CM.Rebuild.InDesign.Flash;
 using WelteVan.CM.Rebuild.Flash;
-using WelteVan.CM.Rebuild.Data;
-using WelteVan.CM.Rebuild.InDesign;
 
 namespace WelteVan.CM.Rebuild.Flash
 {
@@ -87,6 +83,7 @@ namespace WelteVan.CM.Rebuild.Flash
             // regexForEmphasis in MC mode with this layer's stored definition, giving the
             // definition used below.
             MCDefinition = regexForEmphasis(clipInfo[clipName + "Clip_" + layer].ToString(), MML.ToString(), "MC");
+            MML.Remove(0, MML.Length);
 
             // Replace the MovieClipDefinition Id with Actual Id
             MCDefinition = regexForEmphasis(MCDefinition, "id=\"ClipVH_" + layer + "\"", "mcID");

@@ -314,7 +314,7 @@ namespace WelteVan.CM.Rebuild.Flash
                     pattern = new Regex("</MovieClip>");
                     break;
                 case "mcid":
-                    pattern = new Regex("(id=\"Clip_)([0-9]*)(\")");
+                    pattern = new Regex("(id=\"[A-Za-z]*Clip_)([0-9]*)(\")");
                     break;
                 case "text":
                     pattern = new Regex("<Text");

@@ -226,6 +226,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 {
                     tempBullet = characterInfo.BulletDetails;
                     posBullet = tempBullet.bulletPosition;
+                    posText = tempText.textPosition;
                     positionLeftChar = characterInfo.leftChar;
 
                     // When the reference point is exactly (0, 0) the bullet is placed at the

@@ -119,7 +119,7 @@ namespace WelteVan.CM.Rebuild.Flash
 		// low - low audio quality
 		// medium - medium(standard quality)
 		// high - highest audio quality
-		public enum AudioQualitySettings{excludeNarrations,veryLow,low,medium,high};
+		public enum AudioQualitySettings{excludeNarrations,veryLow,low,medium,high,ExcludeNarrations = excludeNarrations};
 		/// <summary>
 		/// Lets a later slide restore putStopAfterAnimation after it was cleared for a timed slide,
 		/// as long as navigationSetting is still true.
@@ -199,7 +199,7 @@ namespace WelteVan.CM.Rebuild.Flash
 		// Automatic - Click requried to move to next slide, clicking in black space is disabled
 		// OnClickAndAutomatic - Clicking in black space proceeds to next slide, animation will be executed without click
 		// -->
-		public enum SlideNavigationSettings{OnClick=1,Automatic,OnClickAndAutomatic};
+		public enum SlideNavigationSettings{OnClick=1,Automatic,OnClickAndAutomatic,clickonly = OnClick,onClickAndAutomatic = OnClickAndAutomatic,automatic = Automatic};
 		#endregion
 		#endregion
 		/// <summary>
@@ -300,7 +300,7 @@ namespace WelteVan.CM.Rebuild.Flash
 				extraTagsForAuthorStream.SetDecimalSep = setDecimalCharacter;
 				// Keeps the trailing backslash. With no backslash in xmlPath, LastIndexOf gives -1
 				// and the result is empty.
-				path2StoreFlash = xmlPath.Substring(0,xmlPath.LastIndexOf("\\")+1);
+				path2StoreFlash = xmlPath.Substring(0,xmlPath.LastIndexOfAny(new char[] { '\\', '/' })+1);
 				transitionSoundIndex = new Hashtable();
 				clickXmlSL = new SortedList();
 				if(cmExcep!=null)
@@ -314,9 +314,9 @@ namespace WelteVan.CM.Rebuild.Flash
 				// Output folder without a trailing backslash: "D:\out\clicks.xml" gives "D:\out".
 				// If no clicks file is named, xmlPath's folder is used.
 				if(clicksXMLFile.Length>0)
-					ExtraFunctions.OutPutFolderPath = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOf("\\"));
+					ExtraFunctions.OutPutFolderPath = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOfAny(new char[] { '\\', '/' }));
 				else
-					ExtraFunctions.OutPutFolderPath = xmlPath.Substring(0,xmlPath.LastIndexOf("\\"));
+					ExtraFunctions.OutPutFolderPath = xmlPath.Substring(0,xmlPath.LastIndexOfAny(new char[] { '\\', '/' }));
 
 				// A whole-file export saves into xmlPath's folder. A single-slide export passes
 				// xmlPath itself as the save target.
@@ -546,8 +546,6 @@ namespace WelteVan.CM.Rebuild.Flash
 								if(node.Attributes["advanceonclick"].InnerText.ToLower().Trim()=="t" && putStopAfterAnimation)
 									putStopAfterAnimation = true;
 
-							slideOnTime.Append(slideNode.SelectSingleNode("transition").OuterXml.ToString());
-
 							// Transition sounds are tracked only when audio is not excluded. The
 							// sound path is reset for every slide with a transition.
 							if(audioQuality.ToLower().Trim()!="exclude")
@@ -572,9 +570,9 @@ namespace WelteVan.CM.Rebuild.Flash
 										soundPath = node.Attributes["soundpath"].InnerText.ToString();
 										if(soundPath.Length>0)
 										{
-											soundPath = soundPath.Substring(soundPath.LastIndexOf("\\") + 1 );
+											soundPath = soundPath.Substring(soundPath.LastIndexOfAny(new char[] { '\\', '/' }) + 1 );
 											soundPath = soundPath.Substring(0,soundPath.LastIndexOf("."));
-											soundPath = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOf("\\")) + "\\" + soundPath + ".swf";
+											soundPath = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOfAny(new char[] { '\\', '/' })) + "\\" + soundPath + ".swf";
 										}
 									}
 									// The Hashtable indexer returns null for a missing key, so
@@ -678,7 +676,7 @@ namespace WelteVan.CM.Rebuild.Flash
 							if(useRelativePathForSlides)
 								slideObjects.ClickXmlPathInfo = "slide" + iSlideDisp.ToString() + ".swf";
 							else
-								slideObjects.ClickXmlPathInfo = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOf("\\")+1) + "slide" + iSlideDisp.ToString() + ".swf";
+								slideObjects.ClickXmlPathInfo = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOfAny(new char[] { '\\', '/' })+1) + "slide" + iSlideDisp.ToString() + ".swf";
 						slideObjects.ImageQty = setImageQuality;
 						// Does the actual conversion of the assembled slide string. It may add
 						// fragments to clickXmlSL and update the shared ExtraTags.
@@ -701,7 +699,7 @@ namespace WelteVan.CM.Rebuild.Flash
 						// Derived from xmlPath's file name, not from the slide index:
 						// "D:\out\Slide1.SWF" gives "slide1.jpg", and a name without ".swf" is
 						// only lowercased.
-						processEvent.slideImage = xmlPath.Substring(xmlPath.LastIndexOf("\\")+1).ToLower().Replace(".swf",".jpg");
+						processEvent.slideImage = xmlPath.Substring(xmlPath.LastIndexOfAny(new char[] { '\\', '/' })+1).ToLower().Replace(".swf",".jpg");
 						
 						if(extraTagsForAuthorStream.SetResolutionForSlide)
 						{
@@ -792,7 +790,7 @@ namespace WelteVan.CM.Rebuild.Flash
 						if(useRelativePathForSlides)
 							slideObjects.ClickXmlPathInfo = "slide" + slideNumber.ToString() + ".swf";
 						else
-							slideObjects.ClickXmlPathInfo = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOf("\\")+1) + "slide" + slideNumber.ToString() + ".swf";
+							slideObjects.ClickXmlPathInfo = clicksXMLFile.Substring(0,clicksXMLFile.LastIndexOfAny(new char[] { '\\', '/' })+1) + "slide" + slideNumber.ToString() + ".swf";
 					// Uses the size taken from the imported node. The canvas adjustment applied in
 					// whole-file mode is not done here.
 					slideObjects.ExtractSlideXML(slideXML.ToString(),slideNumber,slideWidth,slideHeight,slideTitle,annotationsFilePath,frameRate,clickXmlSL,useRehearseTimings,extraTagsForAuthorStream);
@@ -802,7 +800,7 @@ namespace WelteVan.CM.Rebuild.Flash
 					processEventArgs.presentSlide=slideNumber;
 					processEventArgs.framesInCurrentSlide=slideObjects.TotalFramesInSlide;
 					processEventArgs.slideName="slide" + slideNumber.ToString() + ".swf";
-					processEventArgs.slideImage = xmlPath.Substring(xmlPath.LastIndexOf("\\")+1).ToLower().Replace(".swf",".jpg");
+					processEventArgs.slideImage = xmlPath.Substring(xmlPath.LastIndexOfAny(new char[] { '\\', '/' })+1).ToLower().Replace(".swf",".jpg");
 					processEventArgs.slideHeight = slideHeight;
 					processEventArgs.slideWidth = slideWidth;
 					processEventArgs.transitionSettings=slideObjects.TransitionSettings;
@@ -1139,7 +1137,7 @@ namespace WelteVan.CM.Rebuild.Flash
 				objCreateXMLDom.AddRootNode();
 				// Saved beside the clicks file: "D:\out\clicks.xml" gives
 				// "D:\out\authorPresentation.xml". The file name is fixed.
-				objCreateXMLDom.StartCreatingXML(true,pathXmlFileToOpen.Substring(0,pathXmlFileToOpen.LastIndexOf("\\")+1) + "authorPresentation.xml");
+				objCreateXMLDom.StartCreatingXML(true,pathXmlFileToOpen.Substring(0,pathXmlFileToOpen.LastIndexOfAny(new char[] { '\\', '/' })+1) + "authorPresentation.xml");
 				if(cmExcep!=null)
 					cmExcep.WriteLog(cmExcep.SetLogFilePath,"Saving authorPresentation :");
 			}

@@ -183,14 +183,12 @@ namespace SELVARIA.PPT2Flash
 				// Without a set log path the log goes next to the source, e.g. "C:\d\x.ppt" gives
 				// "C:\d\conversionlog.txt".
 				if (logFilePath.Length < 1)
-					logFilePath = sourceFilePath.Substring(0, sourceFilePath.LastIndexOf("\\")) + "\\conversionlog.txt";
+					logFilePath = sourceFilePath.Substring(0, sourceFilePath.LastIndexOfAny(new char[] { '\\', '/' })) + "\\conversionlog.txt";
 				excepObject = new AuthorPointException();
 				excepObject.SetLogFilePath = logFilePath;
 				if (appPath.Length < 1)
 				{
-					appPath = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-					appPath = Path.GetDirectoryName(appPath);
-					appPath = appPath.Substring(appPath.IndexOf(":\\")+2, appPath.Length-6);
+					appPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 				}
 				this.thumbNailInfo = htThumbnails;
 				// Only the source, the folder and the final flag matter here; the true flag makes
@@ -352,9 +350,7 @@ namespace SELVARIA.PPT2Flash
 		{
 			if(appPath.Length < 1)
 			{
-				appPath = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
-				appPath = Path.GetDirectoryName(appPath);
-				appPath = appPath.Substring(appPath.IndexOf(":\\")+2, appPath.Length-6);
+				appPath = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
 			}
 			if(copyIndexFiles)
 			{
@@ -381,10 +377,10 @@ namespace SELVARIA.PPT2Flash
 						Directory.CreateDirectory(outputLocation);
 					// The presentation is copied into Tmp under its own file name, e.g.
 					// "C:\d\Deck.ppt" becomes "<output>\Tmp\Deck.ppt".
-					String dummyFilePath = outputLocation + "\\Tmp\\" + powerPointFileName.Substring(powerPointFileName.LastIndexOf("\\") + 1);
+					String dummyFilePath = outputLocation + "\\Tmp\\" + powerPointFileName.Substring(powerPointFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 					Directory.CreateDirectory(outputLocation + "\\Tmp");
 
-					this.outputFolderName = powerPointFileName.Substring(powerPointFileName.LastIndexOf("\\") + 1);
+					this.outputFolderName = powerPointFileName.Substring(powerPointFileName.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
 					// Removes the extension text: "Deck.ppt" becomes "Deck". Replace drops every
 					// occurrence of that text, and a name with no dot makes Substring throw.
 					this.outputFolderName = this.outputFolderName.Replace(this.outputFolderName.Substring(this.outputFolderName.LastIndexOf(".")), "");
@@ -738,7 +734,7 @@ namespace SELVARIA.PPT2Flash
 				{
 					// The publisher writes swf files beside the intermediate XML, so its folder is
 					// the copy source.
-					string sourceDir = filePath.Substring(0, filePath.LastIndexOf("\\"));
+					string sourceDir = filePath.Substring(0, filePath.LastIndexOfAny(new char[] { '\\', '/' }));
 					string destDir = OutPutLocation;
 					framesPerSlideArray.Add(e.presentSlide + "-" + e.framesInCurrentSlide);
 					if(this.excepObject != null)
@@ -755,7 +751,6 @@ namespace SELVARIA.PPT2Flash
 						{
 							string tempSourceDir = sourceDir + "\\ThumbNails", tempDestDir = destDir + "\\ThumbNails";
 							Directory.Move(tempSourceDir, tempDestDir);
-							Directory.Delete(tempSourceDir);
 						}
 						catch(Exception)
 						{
@@ -911,13 +906,14 @@ namespace SELVARIA.PPT2Flash
 		/// <summary>
 		/// Starts at 1, so zero is not a valid navigation value and PublishFlash sets none for it.
 		/// </summary>
-		public enum SlideNavigationSettings {onClick = 1, onClickAndAutomatic, automatic};
+		public enum SlideNavigationSettings {onClick = 1, onClickAndAutomatic, automatic, Linear = onClick, Normal = onClick, OnClick = onClick};
 
 		/// <summary>
 		/// ExcludeNarrations is zero and turns off media extraction; the other values run from
 		/// veryLow up to high.
 		/// </summary>
-		public enum AudioQualitySettings {ExcludeNarrations = 0, veryLow, low, medium, high};
+		public enum AudioQualitySettings {ExcludeNarrations = 0, veryLow, low, medium, high,
+			None = ExcludeNarrations, Exclude = ExcludeNarrations, Off = ExcludeNarrations, VeryLow = veryLow, Low = low, Medium = medium, High = high};
 
 	}
 }

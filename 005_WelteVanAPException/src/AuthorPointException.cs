@@ -25,7 +25,10 @@ namespace WelteVan.APException
 		/// <summary>
 		/// Enumeration values to understand the severity of the exception caught.
 		/// </summary>
-		public enum ExceptionType{CRITICAL = 1,INFORMATION = 2,EXCLAIMATION =3,QUESTION = 4,MISC = 0};		
+		public enum ExceptionType{CRITICAL = 1,INFORMATION = 2,EXCLAIMATION =3,QUESTION = 4,MISC = 0,
+			// The names the parts use, each as the severity it means.
+			Critical = CRITICAL, TechnicalError = CRITICAL, SpecificException = CRITICAL, CM_CORE = CRITICAL, AuthorPoint_ParserError = CRITICAL,
+			Information = INFORMATION, WARNING = EXCLAIMATION, NonFatal = EXCLAIMATION, InterFrame = EXCLAIMATION, CUSTOMISED = MISC, CUSTOMISEDMSG = MISC};		
 		/// <summary>
 		/// Handlers receive the severity as an int, not as the enum.
 		/// </summary>

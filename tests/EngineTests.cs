@@ -1,0 +1,180 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using WelteVan.APException;
+using WelteVan.CM.Rebuild.Flash;
+using Xunit;
+
+// The conversion engine: parseXML turns the intermediate XML into slide movies.
+public class EngineTests : IDisposable
+{
+    static readonly string Fixtures = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Fixtures", "Engine");
+    readonly string dir = Path.Combine(Path.GetTempPath(), "engine-" + Guid.NewGuid().ToString("N"));
+    readonly List<ProcessSlideEventArgs> events = new List<ProcessSlideEventArgs>();
+
+    public EngineTests()
+    {
+        Directory.CreateDirectory(dir);
+        Environment.SetEnvironmentVariable("HOME", dir);
+        foreach (string file in Directory.GetFiles(Fixtures))
+            File.Copy(file, Path.Combine(dir, Path.GetFileName(file)));
+    }
+
+    public void Dispose()
+    {
+        try { Directory.Delete(dir, true); } catch (IOException) { }
+    }
+
+    parseXML NewParser()
+    {
+        parseXML parser = new parseXML();
+        parser.SetDecimalCharacter = ".";
+        parser.SetFrameRate = 12;
+        parser.LogFilePath = Path.Combine(dir, "log.txt");
+        parser.WriteClicksXML = true;
+        parser.ClicksXMLFile = Path.Combine(dir, "Slides.Xml");
+        parser.AddRemoveTag = true;
+        parser.SlideProcessedEvent += (sender, e) => events.Add(e);
+        return parser;
+    }
+
+    static void AssertMovie(string mml, string swf)
+    {
+        XmlDocument doc = new XmlDocument();
+        doc.Load(mml);
+        Assert.Equal("12", doc.SelectSingleNode("//Media/@frameRate").Value);
+        byte[] head = File.ReadAllBytes(swf);
+        Assert.Equal("FWS", System.Text.Encoding.ASCII.GetString(head, 0, 3));
+        Assert.Equal((long)BitConverter.ToUInt32(head, 4), head.LongLength);
+    }
+
+    [Fact]
+    public void InitializeXML_WritesSlideMoviesClicksAndPresentation()
+    {
+        parseXML parser = NewParser();
+        parser.Annotations = true;
+        parser.AnnotationsFilePath = Path.Combine(dir, "annotations.xml");
+
+        parser.InitializeXML(Path.Combine(dir, "two-slides.xml"), false, false, 0, 0, null);
+
+        for (int i = 1; i <= 2; i++)
+            AssertMovie(Path.Combine(dir, "slide" + i + ".mml"), Path.Combine(dir, "slide" + i + ".swf"));
+        string slide1 = File.ReadAllText(Path.Combine(dir, "slide1.mml"));
+        Assert.Contains("Anot_1", slide1);
+        Assert.Contains("color='#808080'", slide1);
+        XmlDocument clicks = new XmlDocument();
+        clicks.Load(Path.Combine(dir, "Slides.Xml"));
+        Assert.Contains("slide2.swf", clicks.OuterXml);
+        XmlDocument presentation = new XmlDocument();
+        presentation.Load(Path.Combine(dir, "authorPresentation.xml"));
+        Assert.Equal(2, presentation.SelectNodes("/presentation/slides/slide").Count);
+        Assert.Contains(events, e => e.presentSlide == 2 && e.slideName == "slide2.swf" && e.framesInCurrentSlide > 0);
+        Assert.Contains(events, e => e.presentSlide == 1 && e.transitionSettings.Length > 0);
+    }
+
+    [Fact]
+    public void InitializeXML_SingleSlide_WritesThatSlide()
+    {
+        XmlDocument deck = new XmlDocument();
+        deck.Load(Path.Combine(dir, "two-slides.xml"));
+        XmlElement slide = (XmlElement)deck.SelectSingleNode("//slide[@index='1']");
+        slide.SetAttribute("slidewidth", "720");
+        slide.SetAttribute("slideheight", "540");
+
+        NewParser().InitializeXML(dir + Path.DirectorySeparatorChar, false, true, 1, 1, slide);
+
+        AssertMovie(Path.Combine(dir, "slide1.mml"), Path.Combine(dir, "slide1.swf"));
+        Assert.Equal(2, events.Count);
+    }
+
+    [Fact]
+    public void InitializeXML_MissingSlideIndex_ThrowsParserError()
+    {
+        string path = Path.Combine(dir, "two-slides.xml");
+        File.WriteAllText(path, File.ReadAllText(path).Replace("index=\"2\"", "index=\"3\""));
+
+        AuthorPointException error = Assert.Throws<AuthorPointException>(() => NewParser().InitializeXML(path, false, false, 0, 0, null));
+        Assert.Equal(AuthorPointException.ExceptionType.AuthorPoint_ParserError, error.exceptionType);
+    }
+
+    // The rules the jobs rest on.
+
+    static ExtraTags Tags(string decimalSep)
+    {
+        ExtraTags tags = new ExtraTags();
+        tags.SetDecimalSep = decimalSep;
+        return tags;
+    }
+
+    static AnimationProperties Animation(string xml, ref SortedList timings, string decimalSep = ".")
+    {
+        PositionObjects box = new PositionObjects();
+        box.Left = 10; box.Top = 20; box.Width = 100; box.Height = 40;
+        return new AnimationProperties().parseAnimationXml(xml, 0, box, box, "Text", ref timings, false, Tags(decimalSep));
+    }
+
+    [Theory]
+    [InlineData(".", "withprevious,250,500,750")]
+    [InlineData(",", "withprevious&250&500&750")]
+    public void ParseAnimation_FilesTimingUnderItsIndex(string decimalSep, string expected)
+    {
+        SortedList timings = new SortedList();
+        timings.Add(3, new ArrayList { "pageclick,0,100,100" });
+        AnimationProperties animation = Animation("<animation index=\"3\" effect=\"Wipe\" class=\"exit\" trigger=\"withprevious\" begin=\"250\" duration=\"500\"/>", ref timings, decimalSep);
+
+        Assert.Equal(new ArrayList { "pageclick,0,100,100", expected }, (ArrayList)timings[3]);
+        Assert.True(animation.IsExit && animation.IsVisible);
+        Assert.Equal("msoAnimAfterEffectNone", animation.SetAfterEffectObject.AfterEffectInfo);
+    }
+
+    static string Frames(string effect)
+    {
+        SortedList timings = new SortedList();
+        AnimationProperties animation = Animation("<animation index=\"1\" effect=\"" + effect + "\" direction=\"msoAnimDirectionLeft\"/>", ref timings);
+        animationsMML.ClipName = "t";
+        animationsMML.MaskId = 0;
+        Hashtable frames = new Hashtable();
+        animationsMML.InsertObjectMMLs(animation, 2, 1, 5, ref frames, new Hashtable(), Tags("."));
+        SortedList ordered = new SortedList(frames);
+        System.Text.StringBuilder all = new System.Text.StringBuilder();
+        foreach (DictionaryEntry frame in ordered)
+            all.Append(frame.Key).Append(':').Append(frame.Value).Append('\n');
+        return all.ToString();
+    }
+
+    [Fact]
+    public void InsertObjectMMLs_DispatchesByEffectName_UnknownAppears()
+    {
+        Assert.Equal(Frames("Appear"), Frames("NoSuchEffect"));
+        Assert.Equal(Frames("Wipe"), Frames("msoAnimEffectWipe"));
+        Assert.NotEqual(Frames("Appear"), Frames("Wipe"));
+        Assert.Contains("tClip_2", Frames("Fly"));
+    }
+
+    [Theory]
+    [InlineData("018255000", "12FF00")]
+    [InlineData("000001016", "000110")]
+    public void GetHexaDecimal_WritesTwoDigitsPerChannel(string color, string hex)
+    {
+        Assert.Equal(hex, ExtraFunctions.GetHexaDecimal(color));
+    }
+
+    [Theory]
+    [InlineData(true, "alpha=\"0\"")]
+    [InlineData(false, "color='#FF0000'")]
+    public void AfterEffectMML_HidesOrRecolours(bool hide, string expected)
+    {
+        SortedList timings = new SortedList();
+        AnimationProperties animation = Animation("<animation index=\"1\" aftereffect=\"msoAnimAfterEffectDim\" aftercolor=\"255000000\"/>", ref timings);
+        animationsMML.ClipName = "t";
+        Hashtable clips = new Hashtable();
+        clips.Add("tClip_2", "<MovieClip id=\"tClip_2\" alpha=\"100\"><Text><font color='#000000'>x</font></Text></MovieClip>");
+
+        string mml = animationsMML.afterEffectMML(animation, clips, 2, !hide, hide).ToString();
+
+        Assert.StartsWith("<Remove depth=\"2\" />", mml);
+        Assert.Contains(expected, mml);
+    }
+}
