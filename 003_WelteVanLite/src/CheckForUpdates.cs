@@ -111,7 +111,7 @@ updateLite	Boolean that indicates whether the Lite files have to be updated.
 				//Sets the temp folder where the update files are stored
 				if(!downloadUpdates)
 				{
-					tempDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + @"\authorPOINT Lite";
+					tempDirectory = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData) + @"\authorPOINT Lite";
 					if (Directory.Exists(tempDirectory))
 					{
 					//If directory exists deletes all the files in that folder 
@@ -171,9 +171,9 @@ updateLite	Boolean that indicates whether the Lite files have to be updated.
 				return null;
 				
 			}
-			catch(Exception)
+			catch(Exception ex)
 			{
-				
+				errorMessage = ex.Message;
 				return null;
 				
 			}
@@ -191,7 +191,7 @@ updateLite	Boolean that indicates whether the Lite files have to be updated.
 		{
 			updateStatus = "latest";
 			//This path is provided by the server where the xml file that contains the list of patches and the files in a patch is stored
-			myXMLreader = new System.Xml.XmlTextReader("http://updates.example/Downloads/aplite/updates/aPLiteUpdates.xml");
+			myXMLreader = new System.Xml.XmlTextReader(Properties.Settings.Default.UpdatesUrl);
 			myXMLreader.DtdProcessing = System.Xml.DtdProcessing.Ignore;
 
 			//Create an xml file that will store all the updates available
@@ -341,6 +341,9 @@ updateLite	Boolean that indicates whether the Lite files have to be updated.
 				}
 				
 			}
+			// An older patch listed after a newer one ends the list; the newer one is still to install.
+			if(updateLite)
+				updateStatus = "available";
 			myXMLwriter.WriteEndElement();
 			myXMLwriter.WriteEndDocument();
 			myXMLwriter.Close();
@@ -357,9 +360,9 @@ updateLite	Boolean that indicates whether the Lite files have to be updated.
 	private static bool IsWithinFolder(string baseFolder, string path)
 	{
 		string fullBase = Path.GetFullPath(baseFolder);
-		if (!fullBase.EndsWith("\\"))
+		if (!fullBase.EndsWith(Path.DirectorySeparatorChar.ToString()))
 		{
-			fullBase += "\\";
+			fullBase += Path.DirectorySeparatorChar;
 		}
 		return Path.GetFullPath(path).StartsWith(fullBase, StringComparison.OrdinalIgnoreCase);
 	}

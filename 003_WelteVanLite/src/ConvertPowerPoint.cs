@@ -16,12 +16,7 @@ using System.Collections;
 using System.Threading;
 using System.Text;
 using System.Windows.Forms;
-using WelteVan.Conversion;
 using WelteVan.APException;
-using SELVARIA.AP.Lite;
-using SELVARIA.BackUp;
-using TabStrip;
-using AlphaBlend;
 using SELVARIA.PPT2Flash;
 using System.Collections.Generic;
 #endregion

@@ -515,8 +515,8 @@ namespace WelteVan.Lite
                         presentationInfoOb.isUploadedOnaS = false;
 
                     // The slide list path is built from the folder using the standard Slides
-                    // layout, not read from the XML.
-                    presentationInfoOb.slidesXMLPath = presentationInfoOb.presentationPath + "\\Slides\\Slides.xml";
+                    // layout (the name the converter writes), not read from the XML.
+                    presentationInfoOb.slidesXMLPath = presentationInfoOb.presentationPath + "\\Slides\\Slides.Xml";
 
                     // Only entries with a lastaccessdate are listed. File.Exists is false for a
                     // folder path, so an ordinary presentation folder passes the second test. The
@@ -2321,7 +2321,24 @@ namespace WelteVan.Lite
                 // Matches the title only, in any window class; 0 means no such window. After
                 // bringing the window forward, restoring it first if minimized, the helper returns
                 // true.
-                int windowHandle = FindWindow(null, windowName);
+                int windowHandle;
+                try
+                {
+                    windowHandle = FindWindow(null, windowName);
+                }
+                catch (Exception)
+                {
+                    // No user32 (Mono on Linux): look among this program's own open windows.
+                    foreach (Form openForm in Application.OpenForms)
+                    {
+                        if (openForm.Text != windowName) continue;
+                        if (openForm.WindowState == FormWindowState.Minimized) openForm.WindowState = FormWindowState.Normal;
+                        openForm.Show();
+                        openForm.Activate();
+                        return true;
+                    }
+                    return false;
+                }
                 if (windowHandle != 0)
                 {
                     SetForegroundWindow(windowHandle);

@@ -573,6 +573,15 @@ namespace WelteVan.Lite
 
 				this.checkUpdatesPanel.Visible = true;
 				StartChecking();
+				// A failed check is reported, not shown as an empty list; a hidden check just ends.
+				if(checkforUpdatesObject.ErrorString != "")
+				{
+					if(!hiddenMode)
+						MessageBox.Show("Check for updates process failed to check the latest updates.\r\n" + checkforUpdatesObject.ErrorString, "Updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					// Closing inside Load would dispose the form that Show is still showing.
+					BeginInvoke(new MethodInvoker(Close));
+					return;
+				}
 				this.checkUpdatesPanel.Visible = false;
 				this.listOfUpdatesPanel.Visible = true;
 			}
@@ -644,10 +653,10 @@ namespace WelteVan.Lite
 					this.checkingUpdatesPanel.Visible = true;
 					this.checkUpdatesPanel.Visible = false;
 					// In hidden mode, when no update is found, the form closes without ever being
-					// shown.
+					// shown (after Load, as closing inside it disposes the form Show is showing).
 					if(hiddenMode)
 					{
-						Close();
+						BeginInvoke(new MethodInvoker(Close));
 						return;
 					}
 				}
@@ -690,6 +699,13 @@ namespace WelteVan.Lite
 				{
 					System.Windows.Forms.Application.DoEvents();
 				}	
+				// A failed download (a cancelled one clears the thread field) is reported, not offered for install.
+				if(downloadUpdatesThread != null && checkforUpdatesObject.ErrorString != "")
+				{
+					MessageBox.Show("The updates could not be downloaded.\r\n" + checkforUpdatesObject.ErrorString, "Updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
+					DeleteUpdatesFolder();
+					return;
+				}
 				downloadProgressPanel.Visible = false;
 				downloadCompletePanel.Visible = true;			
 			}
@@ -746,9 +762,9 @@ namespace WelteVan.Lite
 			{
 				try
 				{
-					if(System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+@"\authorPOINT Lite"))
+					if(System.IO.Directory.Exists(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)+@"\authorPOINT Lite"))
 					{
-						System.IO.Directory.Delete(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData)+@"\authorPOINT Lite",true);
+						System.IO.Directory.Delete(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData)+@"\authorPOINT Lite",true);
 					}
 				}
 				catch
@@ -765,6 +781,12 @@ namespace WelteVan.Lite
 		{
 			this.installLaterPanel.Visible = true;
 			this.downloadCompletePanel.Visible = false;
+			// The main window's status strip then offers the downloaded updates for install.
+			foreach(Form form in Application.OpenForms)
+			{
+				if(form is Main)
+					((Main)form).updateStatusObject("statusbar", "updates");
+			}
 		}
 
 		private void donotForgetButton_Click(object sender, System.EventArgs e)
@@ -901,9 +923,9 @@ namespace WelteVan.Lite
 		{
 			try
 			{							
-				// Opens a fixed web address in a browser process, then closes the form. Failures
+				// Opens a fixed web address in the system's browser, then closes the form. Failures
 				// are ignored.
-				System.Diagnostics.Process.Start("IExplore.exe","http://www.selrirel.com");
+				System.Diagnostics.Process.Start("http://www.selrirel.com");
 				this.Close();
 				this.Dispose();
 			}

@@ -65,7 +65,7 @@ namespace WelteVan.Lite
         private string authorStreamUsers = "";
         private string presentationUniqueName = "";
         authorSTREAMWebService.RequestUploaded requestUploadedSuccess;
-        private string onlineServerName = "www.authorstream.com";
+        private string onlineServerName = new Uri(Properties.Settings.Default.SELRILIA_authorSTREAMWebService_authorSTREAM).Authority;
         private int currentUploadCategoryID;
         private System.Collections.Hashtable categoriesList = null;
         private System.Collections.Hashtable alreadyUploadedPresentations;
@@ -87,7 +87,7 @@ namespace WelteVan.Lite
         private string defaultcategory = "";
         System.Collections.ArrayList selectedItemsHashTable = null;
         EditUploadDetails editUploadDetailsObject = null;
-        AuthorPoint.APException.AuthorPointException uploadExceptionLog = null;
+        WelteVan.APException.AuthorPointException uploadExceptionLog = null;
         private bool presentationUploaded;
         #endregion
         #region Constructor
@@ -174,7 +174,7 @@ namespace WelteVan.Lite
             try
             {
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "***Checking connection to authorSTREAM Index Page***");
                 uploadExceptionLog.RaiseExceptionEvent();
 
@@ -214,7 +214,7 @@ namespace WelteVan.Lite
                     _HttpWebRequest.Abort();
 
                     uploadExceptionLog.CustomisedMessage = "You cannot access "+this.onlineServerName;
-                    uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                    uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                     uploadExceptionLog.WriteLog(logFilePath, webException.Message);
                     uploadExceptionLog.RaiseExceptionEvent();
 
@@ -275,7 +275,7 @@ namespace WelteVan.Lite
         private void Form1_Load(object sender, EventArgs e)
         {
             FetchLogFilePath();
-            this.uploadExceptionLog = new AuthorPoint.APException.AuthorPointException();
+            this.uploadExceptionLog = new WelteVan.APException.AuthorPointException();
             this.pnlValidateUser.Visible = true;
             this.pnlPresentationsList.Visible = true;
             this.AcceptButton = this.validateUserButton;
@@ -695,7 +695,7 @@ namespace WelteVan.Lite
                 }
 
                 this.uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                this.uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                this.uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Copied slides....");
                 this.uploadExceptionLog.RaiseExceptionEvent();
 
@@ -725,7 +725,7 @@ namespace WelteVan.Lite
                 }
 
                 this.uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                this.uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                this.uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Copied thumbnail....");
                 this.uploadExceptionLog.RaiseExceptionEvent();
 
@@ -738,14 +738,14 @@ namespace WelteVan.Lite
                 }
 
                 this.uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                this.uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                this.uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Copied authorPresentation.xml....");
                 this.uploadExceptionLog.RaiseExceptionEvent();
             }
             catch (Exception ex)
             {
                 this.uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                this.uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                this.uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "CopySlides method exception...." + ex.ToString());
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 throw;
@@ -772,13 +772,13 @@ namespace WelteVan.Lite
                 _UploadDetails.Title = presentationTitle;
                 _UploadDetails.UserId = this.userId;
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- Calling web service method RequestUploaded().");
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 this.requestUploadedSuccess = new WelteVan.Lite.authorSTREAMWebService.RequestUploaded();
                 this.requestUploadedSuccess = this.authorSTREAMWS.RequestUpload(_UploadDetails);
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- webservice method RequestUploadDetails called.");
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 this.ftpUserName = this.requestUploadedSuccess.FTPUserName;
@@ -795,12 +795,12 @@ namespace WelteVan.Lite
                 zipFileSize = _fileInfo.Length;
 
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- FTP Connection creation started.");
                 this.uploadExceptionLog.RaiseExceptionEvent();
-                this.ftpConnection = IM.selriRelFTP.Web.Ftp.FtpConnection.Create(this.ftpPathIP, (short)21, Console.Out, Console.Out, this.ftpUserName, this.ftpPassword);
+                this.ftpConnection = IM.selriRelFTP.Web.Ftp.FtpConnection.Create(new Uri(this.ftpPath).Host, (short)new Uri(this.ftpPath).Port, Console.Out, Console.Out, this.ftpUserName, this.ftpPassword);
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- FTP Connection created successfully.");
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 this.uploadFTPObject = new IM.selriRelFTP.Web.Ftp.PassiveFileUpload(this.ftpConnection, "", "", IM.selriRelFTP.Web.Ftp.FileTransfer.TransferMode.Binary);
@@ -811,7 +811,7 @@ namespace WelteVan.Lite
 
                 uploadFTPObject = null;
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- File Upload started.");
                 this.uploadExceptionLog.RaiseExceptionEvent();
 
@@ -821,7 +821,7 @@ namespace WelteVan.Lite
 
                 ftpConnection.Close();
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- File Uploaded successfully.");
                 this.uploadExceptionLog.RaiseExceptionEvent();
 
@@ -831,7 +831,7 @@ namespace WelteVan.Lite
                 _ContentDetails.PresentationID = this.presentationId;
                 authorSTREAMWS.FtpRequestCompleted(_ContentDetails);
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method -- web service method-- FTPRequestCompleted called successfully.");
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 while (!(authorSTREAMWS.GetContentStatus(_ContentDetails)))
@@ -842,7 +842,7 @@ namespace WelteVan.Lite
             catch (ApplicationException applicationException)
             {
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method Exception--" + applicationException.ToString());
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 throw applicationException;
@@ -850,7 +850,7 @@ namespace WelteVan.Lite
             catch (System.Threading.ThreadAbortException threadAbortException)
             {
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method Exception--" + threadAbortException.ToString());
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 threadAbortException = null;
@@ -858,7 +858,7 @@ namespace WelteVan.Lite
             catch (Exception ex)
             {
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Upload method Exception--" + ex.ToString());
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 ex = null;
@@ -962,7 +962,7 @@ namespace WelteVan.Lite
                     //Check if there's enough space on the disk
                     this.FetchDiskSpace();
                     uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                    uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                    uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                     uploadExceptionLog.WriteLog(this.logFilePath, "StartUploading method called....");
                     this.uploadExceptionLog.RaiseExceptionEvent();
                     /*For calling Start Uploading method which does the actual upload*/
@@ -973,7 +973,7 @@ namespace WelteVan.Lite
                     try
                     {
                         uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                        uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                        uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                         uploadExceptionLog.WriteLog(this.logFilePath, presentationTitle + " converted successfully with the URL " + this.presentationUrl);
                         this.uploadExceptionLog.RaiseExceptionEvent();
 
@@ -1197,7 +1197,7 @@ namespace WelteVan.Lite
             catch (Exception ex)
             {
                 uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "GetSlideNotesAndText method exception..." + ex.ToString());
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 throw;
@@ -1212,7 +1212,7 @@ namespace WelteVan.Lite
             try
             {
                 uploadExceptionLog.CustomisedMessage = "Adding categories from Web Service....";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, "Adding categories from Web Service....");
                 this.uploadExceptionLog.RaiseExceptionEvent();
 
@@ -1239,7 +1239,7 @@ namespace WelteVan.Lite
             catch (Exception ex)
             {
                 uploadExceptionLog.CustomisedMessage = "Cannot add categories from Web Service....";
-                uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                 uploadExceptionLog.WriteLog(this.logFilePath, ex.Message);
                 this.uploadExceptionLog.RaiseExceptionEvent();
                 throw;
@@ -1614,7 +1614,7 @@ namespace WelteVan.Lite
                     this.editDetailsButton.Enabled = false;
 
                     uploadExceptionLog.CustomisedMessage = "authorSTREAM Upload";
-                    uploadExceptionLog.SetExceptionType = AuthorPoint.APException.AuthorPointException.ExceptionType.Information;
+                    uploadExceptionLog.SetExceptionType = WelteVan.APException.AuthorPointException.ExceptionType.Information;
                     uploadExceptionLog.WriteLog(this.logFilePath, "Upload thread started....");
                     this.uploadExceptionLog.RaiseExceptionEvent();
                     this.timerFTPUpload.Enabled = true;

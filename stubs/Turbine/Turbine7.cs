@@ -29,8 +29,9 @@ namespace Turbine
 		public void Load(string mmlPath)
 		{
 			frames = 0;
-			using (StreamReader text = new StreamReader(mmlPath, true))
-			using (XmlReader reader = XmlReader.Create(text))
+			// The markup's text may hold the HTML entity &nbsp;, which plain XML does not declare.
+			using (StreamReader file = new StreamReader(mmlPath, true))
+			using (XmlReader reader = XmlReader.Create(new StringReader(file.ReadToEnd().Replace("&nbsp;", "&#160;"))))
 			{
 				while (reader.Read())
 				{

@@ -47,6 +47,13 @@ namespace WelteVan.Lite.Properties {
             }
         }
         
+        internal static System.Drawing.Bitmap _070607_splash_installer_01_1 {
+            get {
+                object obj = ResourceManager.GetObject("070607_splash_installer_01 1", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
         internal static System.Drawing.Bitmap _default {
             get {
                 object obj = ResourceManager.GetObject("default", resourceCulture);
@@ -204,6 +211,13 @@ namespace WelteVan.Lite.Properties {
         internal static System.Drawing.Bitmap button {
             get {
                 object obj = ResourceManager.GetObject("button", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap cross {
+            get {
+                object obj = ResourceManager.GetObject("cross", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -393,6 +407,13 @@ namespace WelteVan.Lite.Properties {
         internal static System.Drawing.Bitmap import_thumb {
             get {
                 object obj = ResourceManager.GetObject("import_thumb", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap in_que1 {
+            get {
+                object obj = ResourceManager.GetObject("in_que1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
@@ -666,6 +687,13 @@ namespace WelteVan.Lite.Properties {
         internal static System.Drawing.Bitmap smaller {
             get {
                 object obj = ResourceManager.GetObject("smaller", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap success {
+            get {
+                object obj = ResourceManager.GetObject("success", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

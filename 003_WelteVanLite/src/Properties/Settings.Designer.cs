@@ -15,6 +15,15 @@ namespace WelteVan.Lite.Properties {
         
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://updates.example/Downloads/aplite/updates/aPLiteUpdates.xml")]
+        public string UpdatesUrl {
+            get {
+                return ((string)(this["UpdatesUrl"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
         [global::System.Configuration.DefaultSettingValueAttribute("http://service.example/astreamws/authorstream.asmx")]
         public string SELRILIA_authorSTREAMWebService_authorSTREAM {
