@@ -286,6 +286,7 @@ namespace WelteVan.Lite
             this.templatesPanel.Name = "templatesPanel";
             this.templatesPanel.Size = new System.Drawing.Size(160, 154);
             this.templatesPanel.TabIndex = 18;
+            this.templatesPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.templatesPanel_Paint);
             // 
             // setDefaultTemplate
             // 
@@ -612,6 +613,7 @@ namespace WelteVan.Lite
             this.profilesComboBox.SelectedIndexChanged += new System.EventHandler(this.profilesComboBox_SelectedIndexChanged);
             this.profilesComboBox.KeyUp += new System.Windows.Forms.KeyEventHandler(this.profilesComboBox_KeyUp);
             this.profilesComboBox.Click += new System.EventHandler(this.profilesComboBox_Click);
+            this.profilesComboBox.LostFocus += new System.EventHandler(this.profilesComboBox_LostFocus);
             // 
             // groupBoxSettings
             // 
@@ -644,6 +646,7 @@ namespace WelteVan.Lite
             this.settingsPanel.Name = "settingsPanel";
             this.settingsPanel.Size = new System.Drawing.Size(508, 479);
             this.settingsPanel.TabIndex = 15;
+            this.settingsPanel.Paint += new System.Windows.Forms.PaintEventHandler(this.settingsPanel_Paint);
             // 
             // updatesLabel
             // 

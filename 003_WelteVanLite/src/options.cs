@@ -131,8 +131,9 @@ namespace WelteVan.Lite
         }
         bool profileChanged;
         /// <summary>
-        /// Becomes true after a profile is saved or deleted, and cancelButton_Click resets it to
-        /// false, so code holding the form can read it after closing.
+        /// Becomes true after a profile is saved or deleted, and stays true when the dialog is then
+        /// cancelled, since the change is already stored, so code holding the form can read it
+        /// after closing.
         /// </summary>
         internal bool ProfileHasChanged{
             get{
@@ -319,12 +320,13 @@ namespace WelteVan.Lite
        
         /// <summary>
         /// Commits a typed name into the item list, then returns the combo from the editable
-        /// DropDown style that SaveProfiles switches on for name entry back to DropDownList. Index
-        /// 0 is then selected, which is the first name in sorted order rather than necessarily the
-        /// one just typed.
+        /// DropDown style that SaveProfiles switches on for name entry back to DropDownList. The
+        /// typed name is then selected, keeping the fields being named (index 0 when none was
+        /// typed).
         /// </summary>
         private void profilesComboBox_LostFocus(object sender, EventArgs e)
         {
+            string typedName = profilesComboBox.Text.Trim();
             if (profilesComboBox.Text.Trim().Length > 0 && !profilesComboBox.Items.Contains(profilesComboBox.Text.Trim()))
             { 
                     profilesComboBox.Items.Add(profilesComboBox.Text.Trim());
@@ -332,7 +334,12 @@ namespace WelteVan.Lite
             if (profilesComboBox.DropDownStyle == ComboBoxStyle.DropDown)
             {
                 profilesComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-                if (profilesComboBox.Items.Count > 0)
+                currentTextInSelectedTextField = typedName;
+                if (typedName.Length > 0)
+                {
+                    profilesComboBox.SelectedItem = typedName;
+                }
+                else if (profilesComboBox.Items.Count > 0)
                 {
                     profilesComboBox.SelectedIndex = 0;
                 }
@@ -548,7 +555,8 @@ namespace WelteVan.Lite
         /// AfterSelect. The profiles are added and then sorted, so comboSelectedIndex counts in
         /// sorted order, and setting SelectedIndex loads that profile through SelectedIndexChanged.
         /// Template selections raise preview redraws. SetDefaultSettings raises the settings change
-        /// handlers, which is why Apply and the settings flag are reset at the end.
+        /// handlers and the template selections the template handlers, which is why Apply and the
+        /// settings and template flags are reset at the end.
         /// </summary>
         private void Options_Load(object sender, EventArgs e)
         {
@@ -588,14 +596,14 @@ namespace WelteVan.Lite
             // Brown, Dark Green, Green, Purple, Silver), and each change of selection raises the
             // preview redraw.
             optionsTemplateColorsComboBox.SelectedItem = commonFieldsObject.DefaultTemplate.color;
-            if (optionsTemplateColorsComboBox.SelectedText == null)
+            if (optionsTemplateColorsComboBox.SelectedIndex < 0)
             {
                 optionsTemplateColorsComboBox.SelectedIndex = 0;
             }
             // The layout must equal one of "E-Learning Compact", "E-Learning Standard" or "Trade
             // Show" exactly to be selected.
             optionsTemplateLayoutComboBox.SelectedItem = commonFieldsObject.DefaultTemplate.layout;
-            if (optionsTemplateLayoutComboBox.SelectedText == null)
+            if (optionsTemplateLayoutComboBox.SelectedIndex < 0)
             {
                 optionsTemplateLayoutComboBox.SelectedIndex = 0;
             }
@@ -608,6 +616,7 @@ namespace WelteVan.Lite
 
             saveButton.Enabled = false;
             saveSettingsOnOk = false;
+            saveTemplatesOnOk = false;
 
         }
         /// <summary>
@@ -897,12 +906,6 @@ namespace WelteVan.Lite
                     profilesComboBox.SelectAll();
                     return false;
                 }
-                // The existing key is removed first because Hashtable.Add below throws
-                // ArgumentException on a key that is already present.
-                if (profilesList[profilesComboBox.Text.Trim()] != null)
-                {
-                    profilesList.Remove(profilesComboBox.Text.Trim());
-                }
                 myPresenterData.profileName = profilesComboBox.Text.Trim();
                 myPresenterData.presenterTitle = presenterTitle.Text.Trim();
                 myPresenterData.presenterName = presenterName.Text.Trim();
@@ -929,6 +932,12 @@ namespace WelteVan.Lite
                 if (presenterLogo.Tag != null)
                 {
                     myPresenterData.presenterLogo = presenterLogo.Tag.ToString().Trim();
+                }
+                // The existing key is removed only now, after the checks, because Hashtable.Add
+                // throws ArgumentException on a key that is already present.
+                if (profilesList[profilesComboBox.Text.Trim()] != null)
+                {
+                    profilesList.Remove(profilesComboBox.Text.Trim());
                 }
                 profilesList.Add(profilesComboBox.Text.Trim(), myPresenterData);
                 commonFieldsObject.UpdateProfiles(myPresenterData, false);
@@ -969,7 +978,6 @@ namespace WelteVan.Lite
                 {
                     mailToolTip.Active = false;
                 }
-                profileChanged = false;
                 this.Close();
             }
             catch (Exception ee)
@@ -1366,8 +1374,8 @@ namespace WelteVan.Lite
         /// <summary>
         /// Picks a new output folder, starting from the current one, and replaces the designer's
         /// dialog instance. A path is accepted only when it differs from the current text and its
-        /// drive root (the first two characters plus a backslash, such as "D:\" for "D:\Shows\Out")
-        /// is in GetValidSystemDrives. A rejected choice leaves the text unchanged with no message.
+        /// root (such as "D:\" for "D:\Shows\Out", or "/" for "/home/me/Shows") is in
+        /// GetValidSystemDrives. A rejected choice leaves the text unchanged with no message.
         /// </summary>
         private void changeStoreButton_Click(object sender, EventArgs e)
         {
@@ -1381,10 +1389,8 @@ namespace WelteVan.Lite
                     if (outputLocationTextBox.Text != folderBrowserDialogObject.SelectedPath)
                     {
                         System.Collections.ArrayList systemDrives = commonFieldsObject.GetValidSystemDrives();
-                        // The length check comes before Substring, so an empty path is skipped. A
-                        // one-character path would make Substring throw, and the catch below logs
-                        // it with a code string.
-                        if (folderBrowserDialogObject.SelectedPath.Trim().Length > 0 && systemDrives.Contains(folderBrowserDialogObject.SelectedPath.Substring(0, 2) + "\\"))
+                        // The length check comes before GetPathRoot, so an empty path is skipped.
+                        if (folderBrowserDialogObject.SelectedPath.Trim().Length > 0 && systemDrives.Contains(System.IO.Path.GetPathRoot(folderBrowserDialogObject.SelectedPath)))
                         {
                             outputLocationTextBox.Text = folderBrowserDialogObject.SelectedPath;
                             saveSettingsOnOk = true;
