@@ -214,9 +214,9 @@ namespace WelteVan.Lite
             // projects path is kept.
             outputPath = tempPowerpointFile.Substring(0, tempPowerpointFile.LastIndexOf("\\") + 1);
             //We need to get ourselves the file name out only the name of the file
-            tempPowerpointFile = tempPowerpointFile.Substring(tempPowerpointFile.LastIndexOf("\\") + 1);
+            tempPowerpointFile = Path.GetFileName(tempPowerpointFile);
             //We have got the title for the presentation out...
-            presentationTitleTextBox.Text = this.presentationTitle = tempPowerpointFile.Substring(0, tempPowerpointFile.LastIndexOf("."));
+            presentationTitleTextBox.Text = this.presentationTitle = Path.GetFileNameWithoutExtension(tempPowerpointFile);
             // Example: title "Q3 Review" with a default projects path of D:\Projects gives
             // D:\Projects\Q3 Review for both the text box and outputPath.
             presentationLocationTextBox.Text = outputPath = this.commonFieldsObject.DefaultProjectsPath + "\\" + this.presentationTitleTextBox.Text;
@@ -231,8 +231,9 @@ namespace WelteVan.Lite
             StringBuilder builder = new StringBuilder(256);
             uint bufferSize = (uint)builder.Capacity;
             // The call's returned length is not read; the result is whatever text the call left in
-            // the buffer.
-            SendToAplite.GetLongPathName(shortName, builder, bufferSize);
+            // the buffer. Without kernel32 (Mono on Linux) there is no short form: the path stays.
+            try { SendToAplite.GetLongPathName(shortName, builder, bufferSize); }
+            catch (EntryPointNotFoundException) { return shortName; }
             return builder.ToString();
         }
 
@@ -374,7 +375,7 @@ namespace WelteVan.Lite
                 {
                     // presentationLaunch is an .html path, so the shell opens it with the program
                     // registered for that file type.
-                    Process.Start(this.presentationLaunch);
+                    Common.OpenWithSystem(this.presentationLaunch);
                 }
                 catch (Exception ex)
                 {
@@ -398,7 +399,7 @@ namespace WelteVan.Lite
             try
             {
                 //Copy the ppt file into the project folder
-                destinationFile = outputPath + "\\Powerpoint\\" + inputFile.Substring(inputFile.LastIndexOf("\\") + 1);
+                destinationFile = outputPath + "\\PowerPoint\\" + Path.GetFileName(inputFile);
                 File.Copy(pptFile, destinationFile, true);
                 // From here on the converter works on the copy; if the copy throws, this line is
                 // skipped and powerpointFile still holds the source path.
@@ -454,7 +455,7 @@ namespace WelteVan.Lite
                 // Chooses the audio setting from audioQuality; all branches convert the same file
                 // into the same temporary folder <outputPath>\<title> with normal navigation and
                 // the 200 x 150 slide size.
-                switch (this.audioQuality)
+                switch (this.audioQuality.ToLower())
                 {
                     case "very low":
                         flag = this.ppt2flash.ConvertPowerPointToFlash(this.powerpointFile, this.outputPath + "\\" + this.presentationTitle, PowerPointToFlash.SlideNavigationSettings.Normal, true, this.slideThumbnailsWidth, this.slideThumbnailsHeight, this.useNarrations, this.frameRate, PowerPointToFlash.AudioQualitySettings.VeryLow, true, false);
@@ -898,10 +899,10 @@ namespace WelteVan.Lite
                 }
                 if (defaultProfile.presenterImage != null && File.Exists(defaultProfile.presenterImage))
                 {
-                    // The file name is everything after the last backslash, so D:\Pics\me.png
-                    // becomes Images\me.png in the project.
-                    File.Copy(defaultProfile.presenterImage, this.outputPath + "\\Images\\" + defaultProfile.presenterImage.Substring(defaultProfile.presenterImage.LastIndexOf("\\") + 1), true);
-                    this.presentationInfo.Append("<presenterPhoto><![CDATA[Images/" + defaultProfile.presenterImage.Substring(defaultProfile.presenterImage.LastIndexOf("\\") + 1) + "]]></presenterPhoto>");
+                    // Only the file name is kept, so D:\Pics\me.png becomes Images\me.png in the
+                    // project.
+                    File.Copy(defaultProfile.presenterImage, this.outputPath + "\\Images\\" + Path.GetFileName(defaultProfile.presenterImage), true);
+                    this.presentationInfo.Append("<presenterPhoto><![CDATA[Images/" + Path.GetFileName(defaultProfile.presenterImage) + "]]></presenterPhoto>");
                     this.presentationInfo.Append("<presenterPhotoWidth>" + defaultProfile.presenterImageWidth + "</presenterPhotoWidth>");
                     this.presentationInfo.Append("<presenterPhotoHeight>" + defaultProfile.presenterImageHeight + "</presenterPhotoHeight>");
                 }
@@ -909,8 +910,8 @@ namespace WelteVan.Lite
                 // otherwise its three elements are omitted.
                 if (defaultProfile.presenterLogo != null && File.Exists(defaultProfile.presenterLogo.ToString()))
                 {
-                    File.Copy(defaultProfile.presenterLogo, this.outputPath + "\\Images\\" + defaultProfile.presenterLogo.Substring(defaultProfile.presenterLogo.LastIndexOf("\\") + 1), true);
-                    this.presentationInfo.Append("<presentationLogo><![CDATA[Images/" + defaultProfile.presenterLogo.Substring(defaultProfile.presenterLogo.LastIndexOf("\\") + 1) + "]]></presentationLogo>");
+                    File.Copy(defaultProfile.presenterLogo, this.outputPath + "\\Images\\" + Path.GetFileName(defaultProfile.presenterLogo), true);
+                    this.presentationInfo.Append("<presentationLogo><![CDATA[Images/" + Path.GetFileName(defaultProfile.presenterLogo) + "]]></presentationLogo>");
                     this.presentationInfo.Append("<presentationLogoHeight>" + defaultProfile.presenterLogoHeight + "</presentationLogoHeight>");
                     this.presentationInfo.Append("<presentationLogoWidth>" + defaultProfile.presenterLogoWidth + "</presentationLogoWidth>");
                 }
@@ -1177,9 +1178,9 @@ namespace WelteVan.Lite
                     // When the image is missing the slideImage element is left out.
                     if (File.Exists(this.outputPath + "\\" + "Images\\" + jpegFilePath))
                     {
-                        // The image is loaded only to read its real pixel height and width for the
-                        // slideImage attributes.
-                        thumb = new Bitmap(this.outputPath + "\\" + "Images\\" + jpegFilePath);
+                        // The image is read (through a stream, as a copy) only for its real pixel
+                        // height and width for the slideImage attributes.
+                        thumb = (Bitmap)this.commonFieldsObject.GetImageAsGraphics(this.outputPath + "\\" + "Images\\" + jpegFilePath, 0, 0);
                         presentationInfo.Append("<slideImage height =\"" + System.Convert.ToString(thumb.Height) + "\" width=\"" + System.Convert.ToString(thumb.Width) + "\">Images/" + jpegFilePath + "</slideImage>\r\n");
                     }
                     presentationInfo.Append("<title><![CDATA[" + slideTitle.Trim().Replace("\v", "") + "]]></title>\r\n");
@@ -1475,10 +1476,9 @@ namespace WelteVan.Lite
                     {
                         // Only folders on drives listed by GetValidSystemDrives are accepted.
                         ArrayList tempSystemDriveDetails = commonFieldsObject.GetValidSystemDrives();
-                        // The drive check compares the first two characters plus a backslash, so
-                        // "D:\Work" is checked as "D:\"; a rejected choice is ignored without a
-                        // message.
-                        if (this.folderBrowserDialogObject.SelectedPath.Trim().Length > 0 && tempSystemDriveDetails.Contains(this.folderBrowserDialogObject.SelectedPath.Substring(0, 2) + "\\"))
+                        // The drive check takes the folder's root, so "D:\Work" is checked as "D:\"
+                        // (and /home/me as /); a rejected choice is ignored without a message.
+                        if (this.folderBrowserDialogObject.SelectedPath.Trim().Length > 0 && tempSystemDriveDetails.Contains(Path.GetPathRoot(this.folderBrowserDialogObject.SelectedPath)))
                         {
                             //Set the target directory text box as per the supplied target directory
                             presentationLocationTextBox.Text = this.outputPath = folderBrowserDialogObject.SelectedPath.TrimEnd('\\') + "\\" + this.presentationTitleTextBox.Text;
@@ -1498,8 +1498,9 @@ namespace WelteVan.Lite
         {
             try
             {
-                //open the presentation in the player
-             Process.Start(Application.StartupPath + "\\aPLite.exe");
+                //open the presentation in the player (joined with the system's separator: Mono
+                // takes the program's folder from this path)
+             Process.Start(Path.Combine(Application.StartupPath, "aPLite.exe"));
             }
             catch (Exception ex)
             {

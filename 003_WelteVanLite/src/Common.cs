@@ -507,6 +507,16 @@ namespace WelteVan.Lite
             }
         }
 
+        /// <summary>
+        /// Hands a file or a URL to the program the system opens it with. Mono on Linux hands
+        /// nothing on itself, so there xdg-open is asked.
+        /// </summary>
+        public static void OpenWithSystem(string fileOrUrl)
+        {
+            try { System.Diagnostics.Process.Start(fileOrUrl); }
+            catch (Win32Exception) { System.Diagnostics.Process.Start("xdg-open", "\"" + fileOrUrl.Replace('\\', '/') + "\""); }
+        }
+
         #endregion
     }
 }
