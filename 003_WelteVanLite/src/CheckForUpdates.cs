@@ -15,7 +15,7 @@ filesinCurrentPatch	Stores the number of files in the current patch being downlo
 installationPath	Stores the authorPOINT Lite installation path
 filesinCurrentPatchArraylist	ArrayList that stores the number of files in the patch being downloaded.
 patchDescriptionArraylist, patchDateArraylist	ArrayList that stores the description and date of the patches being downloaded
-tempDirectory	Stores the common application data path where new updates are downloaded
+tempDirectory	Stores the local application data path where new updates are downloaded
 filesDownloadArraylist	ArrayList that stores the files to be downloaded from the server.
 filesUpdateArrayList	ArrayList that stores the path to replace the downloaded files.
 updateLite	Boolean that indicates whether the Lite files have to be updated.

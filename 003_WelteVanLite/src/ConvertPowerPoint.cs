@@ -707,9 +707,9 @@ namespace WelteVan.Lite
                     string thumbPath = this.outPutPath + "\\Images\\" + thumbName;
                     if (File.Exists(thumbPath))
                     {
-                        // The bitmap is opened only to read its pixel height and width for the
-                        // attributes.
-                        bmp = new System.Drawing.Bitmap(thumbPath);
+                        // The bitmap is read (through a stream, as a copy) only for its pixel
+                        // height and width for the attributes.
+                        bmp = (System.Drawing.Bitmap)commonFieldsObject.GetImageAsGraphics(thumbPath, 0, 0);
                         presentationInfo.Append("<slideImage height =\"" + Convert.ToString(bmp.Height)
                             + "\" width=\"" + Convert.ToString(bmp.Width) + "\">Images/" + thumbName + "</slideImage>\r\n");
                     }
@@ -1016,16 +1016,16 @@ namespace WelteVan.Lite
                 if (profile.presenterImage != null && File.Exists(profile.presenterImage))
                 {
                     File.Copy(profile.presenterImage, this.outPutPath + "\\Images\\"
-                        + profile.presenterImage.Substring(profile.presenterImage.LastIndexOf("\\") + 1), true);
-                    presentationInfo.Append("<presenterPhoto><![CDATA[Images/" + profile.presenterImage.Substring(profile.presenterImage.LastIndexOf("\\") + 1) + "]]></presenterPhoto>");
+                        + Path.GetFileName(profile.presenterImage), true);
+                    presentationInfo.Append("<presenterPhoto><![CDATA[Images/" + Path.GetFileName(profile.presenterImage) + "]]></presenterPhoto>");
                     presentationInfo.Append("<presenterPhotoWidth>" + profile.presenterImageWidth + "</presenterPhotoWidth>");
                     presentationInfo.Append("<presenterPhotoHeight>" + profile.presenterImageHeight + "</presenterPhotoHeight>");
                 }
                 if (profile.presenterLogo != null && File.Exists(profile.presenterLogo.ToString()))
                 {
                     File.Copy(profile.presenterLogo, this.outPutPath + "\\Images\\"
-                        + profile.presenterLogo.Substring(profile.presenterLogo.LastIndexOf("\\") + 1), true);
-                    presentationInfo.Append("<presentationLogo><![CDATA[Images/" + profile.presenterLogo.Substring(profile.presenterLogo.LastIndexOf("\\") + 1) + "]]></presentationLogo>");
+                        + Path.GetFileName(profile.presenterLogo), true);
+                    presentationInfo.Append("<presentationLogo><![CDATA[Images/" + Path.GetFileName(profile.presenterLogo) + "]]></presentationLogo>");
                     presentationInfo.Append("<presentationLogoHeight>" + profile.presenterLogoHeight + "</presentationLogoHeight>");
                     presentationInfo.Append("<presentationLogoWidth>" + profile.presenterLogoWidth + "</presentationLogoWidth>");
                 }
@@ -1279,7 +1279,7 @@ namespace WelteVan.Lite
                             // event, and a Cancel dialog result overrides it; No or NoAll skips
                             // the folder, Cancel reports "Cancelled", and any other answer
                             // overwrites.
-                            if (aPLiteMessageBoxObject.ShowDialog() == DialogResult.Cancel)
+                            if (ShowOverwriteQuestion() == DialogResult.Cancel)
                             {
                                 messageResponse = aPLiteMessageBox.MessageResult.Cancel;
                             }
@@ -1310,7 +1310,7 @@ namespace WelteVan.Lite
                         }
                         else
                         {
-                            if (aPLiteMessageBoxObject.ShowDialog() == DialogResult.Cancel)
+                            if (ShowOverwriteQuestion() == DialogResult.Cancel)
                             {
                                 messageResponse = aPLiteMessageBox.MessageResult.Cancel;
                             }
@@ -1343,15 +1343,12 @@ namespace WelteVan.Lite
                             (messageResponse == aPLiteMessageBox.MessageResult.YesAll))
                         {
                             // Reached only with YesAll, since Yes is caught above: an existing
-                            // project file still triggers the dialog, now owned by the import form
-                            // and not top-level, while a folder without one is overwritten without
-                            // asking.
+                            // project file still triggers the dialog, while a folder without one
+                            // is overwritten without asking.
                             if (File.Exists(outPutPath + "\\" + outPutPath.Substring(outPutPath.LastIndexOf("\\") + 1) + ".agn"))
                             {
-                                aPLiteMessageBoxObject.Owner = (Form)AccessImportObject;
-                                aPLiteMessageBoxObject.TopLevel = false;
                                 aPLiteMessageBoxObject.SetMessageText = "An authorPOINT Project exists at the location you specified.\r\nDo you wish to overwrite it?";
-                                if (aPLiteMessageBoxObject.ShowDialog() == DialogResult.Cancel)
+                                if (ShowOverwriteQuestion() == DialogResult.Cancel)
                                 {
                                     messageResponse = aPLiteMessageBox.MessageResult.Cancel;
                                 }
@@ -1417,6 +1414,15 @@ namespace WelteVan.Lite
                 // The error is logged and rethrown, so StartConversion reports "Failed".
                 throw;
             }
+        }
+
+        /// <summary>
+        /// Shows the overwrite question owned by the import form, on that form's thread: this
+        /// class runs on the conversion thread.
+        /// </summary>
+        private DialogResult ShowOverwriteQuestion()
+        {
+            return (DialogResult)AccessImportObject.Invoke(new Func<DialogResult>(delegate { return aPLiteMessageBoxObject.ShowDialog(AccessImportObject); }));
         }
 
         /// <summary>

@@ -236,6 +236,17 @@ namespace WelteVan.Lite
         {
             InitializeComponent();
             updateStatusObject = new UpdateStatus(UpdateStatusMethod);
+            this.Resize += new EventHandler(Import_Resize);
+        }
+
+        /// <summary>
+        /// Tells the host when the window is minimized, so it can offer the window back from its
+        /// status strip.
+        /// </summary>
+        private void Import_Resize(object sender, EventArgs e)
+        {
+            if (this.WindowState == FormWindowState.Minimized && ImportWindowMinimizedEvent != null)
+                ImportWindowMinimizedEvent();
         }
 
 
@@ -282,10 +293,9 @@ namespace WelteVan.Lite
                     String filename = openPPTFileDialog.FileName.Trim();
                     ListViewItem listItemToAdd = new ListViewItem();
                     outputLocationTextBox.Text = "Output location: " + commonFieldsObject.DefaultProjectsPath;
-                    // The display name is the text after the last backslash, e.g.
-                    // C:\Talks\intro.ppt shows as intro.ppt; with no backslash LastIndexOf gives
-                    // -1, so the whole name is kept.
-                    listItemToAdd.Text = filename.Substring(filename.LastIndexOf("\\") + 1);
+                    // The display name is the file name, e.g. C:\Talks\intro.ppt shows as
+                    // intro.ppt.
+                    listItemToAdd.Text = Path.GetFileName(filename);
                     // The full path stays in Tag, where the import loop reads it back as the
                     // source file.
                     listItemToAdd.Tag = filename;
@@ -424,8 +434,8 @@ namespace WelteVan.Lite
             // then clears processed rows instead of importing.
             if (importButton.Text.ToLower() == "import more")
             {
-                // reset the window
-                foreach (ListViewItem temp in importPresentationsList.Items)
+                // reset the window (over a copy, since rows are removed on the way)
+                foreach (ListViewItem temp in new ArrayList(importPresentationsList.Items))
                 {
                     // Every row whose status is no longer "Not Started" (complete, failed,
                     // cancelled or already exists) is removed, so only queued files remain.
@@ -495,13 +505,11 @@ namespace WelteVan.Lite
                         // changeLocationButton_Click may have changed from the default.
                         pptConvertObject.OutPutPath = item.SubItems[2].Text.Trim();
                         pptConvertObject.PowerPointFilePath = currentFile;
-                        // Strips the extension and then the directory, e.g. C:\Decks\q1 review.ppt
-                        // becomes C:\Decks\q1 review and then q1 review, which names the output
-                        // subfolder and the project; a path with no dot makes Substring throw,
-                        // which the general catch below handles.
-                        currentFile = currentFile.Substring(0, currentFile.LastIndexOf(".")).Trim();
-                        currentFile = currentFile.Substring(currentFile.LastIndexOf("\\") + 1);
+                        // Strips the directory and the extension, e.g. C:\Decks\q1 review.ppt
+                        // becomes q1 review, which names the output subfolder and the project.
+                        currentFile = Path.GetFileNameWithoutExtension(currentFile).Trim();
                         pptConvertObject.PresentationFolderName = currentFile;
+                        pptConvertObject.PresentationTitle = currentFile;
                         exceptionLog.WriteLog(commonFieldsObject.LogFilePath, "Conversion started for " + currentFile + ".---" + Environment.NewLine);
                         // StartConversion runs on a dedicated thread; the converter's events come
                         // back on that thread and reach the UI through Invoke.
@@ -1008,11 +1016,10 @@ namespace WelteVan.Lite
 
                     if (pptFolderBrowserDialog.ShowDialog() == DialogResult.OK)
                     {
-                        // The first two characters plus a backslash form the drive root, e.g.
-                        // E:\Out gives E:\, and the folder is taken only when that root appears in
-                        // the list GetValidSystemDrives returns; otherwise nothing changes.
+                        // The folder's root, e.g. E:\ for E:\Out (/ on Linux), must appear in the
+                        // list GetValidSystemDrives returns; otherwise nothing changes.
                         ArrayList systemDriversList = commonFieldsObject.GetValidSystemDrives();
-                        if (pptFolderBrowserDialog.SelectedPath.Trim().Length > 0 && systemDriversList.Contains(pptFolderBrowserDialog.SelectedPath.Substring(0, 2) + "\\"))
+                        if (pptFolderBrowserDialog.SelectedPath.Trim().Length > 0 && systemDriversList.Contains(Path.GetPathRoot(pptFolderBrowserDialog.SelectedPath)))
                         {
                             foreach (ListViewItem item in importPresentationsList.SelectedItems)
                             {
@@ -1119,8 +1126,8 @@ namespace WelteVan.Lite
                     // while the loop uses them.
                     if (contextMenuForList.Enabled)
                     {
-                        // remove all selected items
-                        foreach (ListViewItem item in importPresentationsList.SelectedItems)
+                        // remove all selected items (over a copy, since they leave the selection)
+                        foreach (ListViewItem item in new ArrayList(importPresentationsList.SelectedItems))
                         {
                             importPresentationsList.Items.Remove(item);
                             if (importPresentationsList.Items.Count > 0)
@@ -1149,8 +1156,8 @@ namespace WelteVan.Lite
         /// </summary>
         private void deleteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // remove all selected items
-            foreach (ListViewItem item in importPresentationsList.SelectedItems)
+            // remove all selected items (over a copy, since they leave the selection)
+            foreach (ListViewItem item in new ArrayList(importPresentationsList.SelectedItems))
             {
                 importPresentationsList.Items.Remove(item);
                 if (importPresentationsList.Items.Count > 0)
@@ -1232,8 +1239,7 @@ namespace WelteVan.Lite
 
         /// <summary>
         /// Builds output folder + \ + name without extension + \Index.html, e.g. D:\Out\q1
-        /// review\Index.html, and Process.Start hands it to the shell's default handler; a name
-        /// without a dot makes Substring throw, and the exception is logged.
+        /// review\Index.html, and hands it to the shell's default handler; a failure is logged.
         /// </summary>
         private void playToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -1241,7 +1247,7 @@ namespace WelteVan.Lite
             {
                 foreach (ListViewItem item in importPresentationsList.SelectedItems)
                 {
-                    Process.Start(item.SubItems[2].Text.ToString() + "\\" + item.Text.Substring(0, item.Text.LastIndexOf(".")) + "\\Index.html");
+                    Common.OpenWithSystem(item.SubItems[2].Text.ToString() + "\\" + Path.GetFileNameWithoutExtension(item.Text) + "\\Index.html");
                 }
             }
             catch (Exception ex)
@@ -1262,7 +1268,7 @@ namespace WelteVan.Lite
             {
                 foreach (ListViewItem item in importPresentationsList.SelectedItems)
                 {
-                    Process.Start(item.SubItems[2].Text.ToString() + "\\" + item.Text.Substring(0, item.Text.LastIndexOf(".")));
+                    Common.OpenWithSystem(item.SubItems[2].Text.ToString() + "\\" + Path.GetFileNameWithoutExtension(item.Text));
                 }
             }
             catch (Exception ex)

@@ -753,7 +753,7 @@ namespace WelteVan.Lite
 		}
 
 		/// <summary>
-		/// Recursively deletes the product's folder under the common application data directory and
+		/// Recursively deletes the product's folder under the local application data directory and
 		/// ignores failures. The finally block closes the form whether or not the delete worked.
 		/// </summary>
 		private void DeleteUpdatesFolder()
@@ -923,9 +923,17 @@ namespace WelteVan.Lite
 		{
 			try
 			{							
-				// Opens a fixed web address in the system's browser, then closes the form. Failures
+				// Opens a fixed web address in a browser process, then closes the form. Failures
 				// are ignored.
-				System.Diagnostics.Process.Start("http://www.selrirel.com");
+				try
+				{
+					System.Diagnostics.Process.Start("IExplore.exe","http://www.selrirel.com");
+				}
+				catch (System.ComponentModel.Win32Exception)
+				{
+					// No Internet Explorer (Mono on Linux): the system's opener for the page.
+					System.Diagnostics.Process.Start("xdg-open", "http://www.selrirel.com");
+				}
 				this.Close();
 				this.Dispose();
 			}

@@ -462,7 +462,9 @@ namespace SELVARIA.PPT2Flash
 					Assembly componentAssembly;
 					Type componentType;
 					object myTargetObject;
-					componentAssembly = System.Reflection.Assembly.LoadFrom(activePPT2XMLVersion);
+					// With the system's separators, so the converter's own folder is where its
+					// dependencies are looked for.
+					componentAssembly = System.Reflection.Assembly.LoadFrom(activePPT2XMLVersion.Replace('\\', Path.DirectorySeparatorChar));
 					componentType = componentAssembly.GetType(ppt2xmlNameSpace);
 
 					myTargetObject = System.Activator.CreateInstance(componentType);
