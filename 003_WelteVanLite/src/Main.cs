@@ -283,9 +283,10 @@ namespace WelteVan.Lite
                 selectedSlide.SetCommonObject = commonFields;
                 selectedSlide.LoadFirstTime = false;
 
+                // Refresh runs this again: each handler is detached first so it stays attached once.
+                selectedSlide.Load -= new EventHandler(selectedSlide_Load);
                 selectedSlide.Load += new EventHandler(selectedSlide_Load);
 
-                uploadToaSToolStripButton.Click += new EventHandler(uploadToaSToolStripButton_Click);
                 // The settings panel receives the shared object before SetDefaultValues runs on
                 // it.
                 presentationSettingsObject.SetCommonFieldsObject = this.commonFields;
@@ -293,11 +294,14 @@ namespace WelteVan.Lite
                 // Edits in the settings panel and the slide viewer raise changeSaveStatus, which
                 // only enables or disables Save. Nothing is written until the user saves or
                 // answers Yes to a SaveChanges prompt.
+                presentationSettingsObject.changeSaveStatusObject -= new PresentationSettings.ChangeSaveStatus(presentationSettingsObject_changeSaveStatusObject);
                 presentationSettingsObject.changeSaveStatusObject += new PresentationSettings.ChangeSaveStatus(presentationSettingsObject_changeSaveStatusObject);
                 presentationSettingsObject.SetDefaultValues();
                 // The viewer raises SetSlideEvent when it moves to another slide, so the slide
                 // strip selection follows it.
+                selectedSlide.SetSlideEvent -= new Slide.SetSlide(selectedSlide_SetSlideEvent);
                 selectedSlide.SetSlideEvent += new Slide.SetSlide(selectedSlide_SetSlideEvent);
+                selectedSlide.changeSaveStatusObject -= new Slide.ChangeSaveStatus(selectedSlide_changeSaveStatusObject);
                 selectedSlide.changeSaveStatusObject += new Slide.ChangeSaveStatus(selectedSlide_changeSaveStatusObject);
                 exceptionLog.WriteLog(commonFields.LogFilePath, "Start Loading presentations in Main class.Called method FillPresentationsSortList---\r\n");
                 // Reads the solution file and fills the list, which also clicks the newest
@@ -520,11 +524,13 @@ namespace WelteVan.Lite
 
                     // Only entries with a lastaccessdate are listed. File.Exists is false for a
                     // folder path, so an ordinary presentation folder passes the second test. The
-                    // date is parsed with the current culture. Two entries with the same date make
-                    // SortedList.Add throw ArgumentException, which stops the fill.
+                    // date is parsed with the current culture. Entries with the same date (decks
+                    // imported within one second) keep their file order, one tick apart.
                     if (presentationNode.Attributes["lastaccessdate"] != null && !File.Exists(presentationInfoOb.presentationPath))
                     {
-                        latestAccessedPresentations.Add(Convert.ToDateTime(presentationNode.Attributes["lastaccessdate"].Value), presentationInfoOb);
+                        DateTime accessDate = Convert.ToDateTime(presentationNode.Attributes["lastaccessdate"].Value);
+                        while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
+                        latestAccessedPresentations.Add(accessDate, presentationInfoOb);
                     }
                 }
                 exceptionLog.WriteLog(commonFields.LogFilePath, "Start filling presentations in Main class to listview.Called method FillPresentationsList---\r\n");
@@ -1148,14 +1154,15 @@ namespace WelteVan.Lite
             {
                 if (File.Exists(presentationPath))
                 {
-                    System.Diagnostics.Process.Start(presentationPath);
+                    Common.OpenWithSystem(presentationPath);
                 }
             }
             else if (File.Exists(currentPresentationSelected))
             {
-                System.Diagnostics.Process.Start(currentPresentationSelected);
+                Common.OpenWithSystem(currentPresentationSelected);
             }
         }
+
         #endregion
 
         #region nextSlideToolStripButton_Click(object sender, EventArgs e)
@@ -1313,7 +1320,7 @@ namespace WelteVan.Lite
                     string selectedPresentationPath = currentPresentationSelected.Substring(0, currentPresentationSelected.LastIndexOf("\\"));
                     // A project file named after the folder, such as C:\P\Deck\Deck.agn, triggers
                     // a second confirmation, because the whole folder is removed below.
-                    if (File.Exists(selectedPresentationPath + "\\" + selectedPresentationPath.Substring(selectedPresentationPath.LastIndexOf("\\") + 1) + ".agn"))
+                    if (File.Exists(selectedPresentationPath + "\\" + Path.GetFileName(selectedPresentationPath) + ".agn"))
                     {
                         if (MessageBox.Show("An authorPOINT Project exists at the location you specified.\r\nDo you wish to delete it?", "Delete Presentation !", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         {
@@ -1503,7 +1510,7 @@ namespace WelteVan.Lite
                     {
                         // Conversion writes into a subfolder named after the presentation folder,
                         // so C:\P\Deck converts into C:\P\Deck\Deck.
-                        conversionPath = presentationInfo.presentationPath + "\\" + presentationInfo.presentationPath.Substring(presentationInfo.presentationPath.LastIndexOf("\\") + 1);
+                        conversionPath = presentationInfo.presentationPath + "\\" + Path.GetFileName(presentationInfo.presentationPath);
                         PowerPointToFlash ppt2flash = new PowerPointToFlash();
                         // The source is the copy kept in the presentation's PowerPoint folder,
                         // under the file name stored in the data XML.
@@ -1559,10 +1566,10 @@ namespace WelteVan.Lite
                             {
                                 saveChangesBackgroundWorker.ReportProgress(progressValue++);
                                 // Only .swf files whose names start with "slide" replace the slide
-                                // files. The data XML and conversion logs go to the presentation
-                                // root, so the output XML read further down is the newly converted
-                                // one.
-                                if (convertedFile.Name.ToLower().StartsWith("slide")) File.Copy(convertedFile.FullName, presentationInfo.presentationPath + "\\Slides\\" + convertedFile.Name, true);
+                                // files, under the lower-case names the data XML gives them. The
+                                // data XML and conversion logs go to the presentation root, so the
+                                // output XML read further down is the newly converted one.
+                                if (convertedFile.Name.ToLower().StartsWith("slide")) File.Copy(convertedFile.FullName, presentationInfo.presentationPath + "\\Slides\\" + convertedFile.Name.ToLower(), true);
                             }
                             else if (convertedFile.Name.Equals("authorpresentation.xml", StringComparison.CurrentCultureIgnoreCase) || convertedFile.Name.Equals("conversionlog.txt", StringComparison.CurrentCultureIgnoreCase) || convertedFile.Name.Equals("conversionreport.txt", StringComparison.CurrentCultureIgnoreCase))
                             {
@@ -1727,7 +1734,7 @@ namespace WelteVan.Lite
                                 }
                             }
                             // Only the file name is kept, so D:\Pics\me.jpg gives me.jpg.
-                            string photoFileName = presenterProfile.presenterImage.Substring(presenterProfile.presenterImage.LastIndexOf("\\") + 1);
+                            string photoFileName = Path.GetFileName(presenterProfile.presenterImage);
                             propertyNode.InnerText = "Images\\" + photoFileName;
                             if (File.Exists(presenterProfile.presenterImage))
                             {
@@ -1762,7 +1769,7 @@ namespace WelteVan.Lite
                                 {
                                 }
                             }
-                            string logoFileName = presenterProfile.presenterLogo.Substring(presenterProfile.presenterLogo.LastIndexOf("\\") + 1);
+                            string logoFileName = Path.GetFileName(presenterProfile.presenterLogo);
                             propertyNode.InnerText = "Images\\" + logoFileName;
                             if (File.Exists(presenterProfile.presenterLogo))
                             {
@@ -1821,6 +1828,7 @@ namespace WelteVan.Lite
                             if (slideNode.SelectSingleNode("title") != null) slideNode.SelectSingleNode("title").InnerText = slideInfo.slideTitle.Trim();
                             if (slideNode.SelectSingleNode("notes") != null) slideNode.SelectSingleNode("notes").InnerText = slideInfo.slideNotes.Trim();
                         }
+                        slideInfo.edited = false;
                     }
 
                     saveChangesBackgroundWorker.ReportProgress(progressValue++);
@@ -1829,6 +1837,8 @@ namespace WelteVan.Lite
                     // presentations are not processed.
                     presentationXml.Save(presentationInfo.presentationPath + "\\Data\\authorPresentation.xml");
                     outputXml.Save(presentationInfo.presentationPath + "\\authorPresentation.xml");
+                    // Saved: the next save writes (and reconverts) only what is edited after this one.
+                    presentationInfo.edited = presentationInfo.imageQualityEdited = presentationInfo.audioQualityEdited = presentationInfo.narrationsEdited = false;
                     exceptionLog.WriteLog(commonFields.LogFilePath, "Saved changes made to the xml files-----\r\n");
                 }
             }
@@ -2004,6 +2014,12 @@ namespace WelteVan.Lite
         #region importWindow_DeletePresentationOnOverwrightEvent(string presentationPath)
         private void importWindow_DeletePresentationOnOverwrightEvent(string presentationPath)
         {
+            // Raised on the conversion thread: the list is changed on this form's thread.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new Import.DeletePresentationOnOverwright(importWindow_DeletePresentationOnOverwrightEvent), presentationPath);
+                return;
+            }
             try
             {
                 // Thumbnails are found by Name, which is the folder path; a path that is not in
@@ -2190,7 +2206,7 @@ namespace WelteVan.Lite
         #region viewToolStripMenuItem_Click(object sender, EventArgs e)
         private void viewToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            ViewSelectedPresentation("");
+            viewToolStripButton_Click(sender, e);
         }
         #endregion
 
@@ -2467,7 +2483,7 @@ namespace WelteVan.Lite
         private void indexToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Opens a fixed web page in the default browser.
-            System.Diagnostics.Process.Start("http://www.vendor.example/authorpoint/trialversion.htm");
+            Common.OpenWithSystem("http://www.vendor.example/authorpoint/trialversion.htm");
         }
         #endregion
 
@@ -2587,7 +2603,7 @@ namespace WelteVan.Lite
         private void searchToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Opens a fixed help page in the default browser.
-            System.Diagnostics.Process.Start("http://www.vendor.example/authorpoint-lite-free/howto-convert-ppt-to-flash.aspx");
+            Common.OpenWithSystem("http://www.vendor.example/authorpoint-lite-free/howto-convert-ppt-to-flash.aspx");
         }
         #endregion
 
@@ -2595,7 +2611,7 @@ namespace WelteVan.Lite
         private void toolStripMenuItem1_Click(object sender, EventArgs e)
         {
             // Opens a fixed support page in the default browser.
-            System.Diagnostics.Process.Start("http://www.vendor.example/authorpoint-lite-free/support-contact.aspx");
+            Common.OpenWithSystem("http://www.vendor.example/authorpoint-lite-free/support-contact.aspx");
         }
         #endregion
 

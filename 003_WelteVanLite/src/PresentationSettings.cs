@@ -247,7 +247,7 @@ namespace WelteVan.Lite
                         // Tag carries the source path of the displayed photo.
                         this.presenterImage.Tag = tempPresenterProfile.presenterImage;
                         editPresentationObject.presenterProfile.presenterImageHeight = tempPresenterProfile.presenterImageHeight;
-                        editPresentationObject.presenterProfile.presenterImageHeight= tempPresenterProfile.presenterImageWidth;
+                        editPresentationObject.presenterProfile.presenterImageWidth = tempPresenterProfile.presenterImageWidth;
                     }
                     else
                     {
@@ -391,12 +391,12 @@ namespace WelteVan.Lite
         private void audioQualitycomboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Only a focused choice with a loaded presentation and a subscriber is recorded. Both
-            // the comparison and the stored value use the combo box's SelectedText.
+            // the comparison and the stored value use the combo box's selected item text.
             if (audioQualitycomboBox.Focused && changeSaveStatusObject != null && editPresentationObject.presentationPath != null)
             {
-                if (!editPresentationObject.presentationAudioQuality.Equals(audioQualitycomboBox.SelectedText))
+                if (!editPresentationObject.presentationAudioQuality.Equals(audioQualitycomboBox.SelectedItem.ToString()))
                 {
-                    editPresentationObject.presentationAudioQuality = audioQualitycomboBox.SelectedText;
+                    editPresentationObject.presentationAudioQuality = audioQualitycomboBox.SelectedItem.ToString();
                     editPresentationObject.edited = true;
                     editPresentationObject.audioQualityEdited = true;
                     changeSaveStatusObject(true);
@@ -688,12 +688,12 @@ namespace WelteVan.Lite
                 excepObj.WriteLog(commonFieldsObject.LogFilePath, "Get default template in Options class---- \r\n");
                 // Colour and layout are selected by item value from the default template.
                 optionsTemplateColorsComboBox.SelectedItem = commonFieldsObject.DefaultTemplate.color;
-                if (optionsTemplateColorsComboBox.SelectedText == null)
+                if (optionsTemplateColorsComboBox.SelectedIndex < 0)
                 {
                     optionsTemplateColorsComboBox.SelectedIndex = 0;
                 }
                 optionsTemplateLayoutComboBox.SelectedItem = commonFieldsObject.DefaultTemplate.layout;
-                if (optionsTemplateLayoutComboBox.SelectedText == null)
+                if (optionsTemplateLayoutComboBox.SelectedIndex < 0)
                 {
                     optionsTemplateLayoutComboBox.SelectedIndex = 0;
                 }

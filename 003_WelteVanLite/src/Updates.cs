@@ -932,7 +932,7 @@ namespace WelteVan.Lite
 				catch (System.ComponentModel.Win32Exception)
 				{
 					// No Internet Explorer (Mono on Linux): the system's opener for the page.
-					System.Diagnostics.Process.Start("xdg-open", "http://www.selrirel.com");
+					Common.OpenWithSystem("http://www.selrirel.com");
 				}
 				this.Close();
 				this.Dispose();
