@@ -144,12 +144,24 @@ namespace WelteVan.Lite
             }
             try
             {
-                userDocumentsPath = userDocumentsPath.Substring(0, 3);
-
-                bool success = GetDiskFreeSpaceEx(userDocumentsPath,
-                    out freeBytesAvailable,
-                    out totalNumberOfBytes,
-                    out totalNumberOfFreeBytes);
+                try
+                {
+                    bool success = GetDiskFreeSpaceEx(userDocumentsPath.Substring(0, 3),
+                        out freeBytesAvailable,
+                        out totalNumberOfBytes,
+                        out totalNumberOfFreeBytes);
+                }
+                catch (Exception)
+                {
+                    // No kernel32 (Mono on Linux): the free space of the mount holding the projects folder.
+                    string mountPoint = "";
+                    foreach (System.IO.DriveInfo drive in System.IO.DriveInfo.GetDrives())
+                        if (userDocumentsPath.StartsWith(drive.Name) && drive.Name.Length > mountPoint.Length)
+                        {
+                            mountPoint = drive.Name;
+                            freeBytesAvailable = drive.AvailableFreeSpace;
+                        }
+                }
                 if (freeBytesAvailable < freeBytesRequired)
                 {
                     Exception _authorPointException = new Exception("Not enough space availabe on presentation folder's drive.Delete some files and try again.");
@@ -291,7 +303,7 @@ namespace WelteVan.Lite
         {
             try
             {
-                settingFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\authorGEN Projects\Settings\settings.xml";
+                settingFilePath = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + @"\selriRel Projects\Settings\settings.xml";
                 if (System.IO.File.Exists(settingFilePath))
                 {
                     System.Xml.XmlDocument xmlDocument = new System.Xml.XmlDocument();
@@ -506,6 +518,8 @@ namespace WelteVan.Lite
                     defaulttags = "";
                     presenterName = "";
                     presenterCompany = "";
+                    presentationTitle = "";
+                    presentationDescription = "";
                     presentationPath = _presentationsInfo.presentationPath;
                     GetSlideNotesAndText();
                     System.Windows.Forms.ListViewItem listViewItem = null;
@@ -700,11 +714,11 @@ namespace WelteVan.Lite
                 this.uploadExceptionLog.RaiseExceptionEvent();
 
                 string dataDocumentsPath = presentationPath;
-                if (System.IO.File.Exists(dataDocumentsPath + "\\Images\\Slide1.jpg"))
-                    System.IO.File.Copy(dataDocumentsPath + "\\Images\\Slide1.jpg", this.tempZipFilePath + "\\slides\\Images\\Slide1.jpg", true);
+                if (System.IO.File.Exists(dataDocumentsPath + "\\Images\\slide1.jpg"))
+                    System.IO.File.Copy(dataDocumentsPath + "\\Images\\slide1.jpg", this.tempZipFilePath + "\\slides\\Images\\slide1.jpg", true);
                 else
                 {
-                    Exception _authorPointException = new Exception("Could not find the file Slide1.jpg.Please check if the file exists in the Images folder.");
+                    Exception _authorPointException = new Exception("Could not find the file slide1.jpg.Please check if the file exists in the Images folder.");
                     throw _authorPointException;
                 }
 
@@ -981,6 +995,7 @@ namespace WelteVan.Lite
                         UpdateCustomerInfo();
                         /*For updating the status as Complete for the presentation that is successfully uploaded*/
                         this.presentationUploaded = true;
+                        zipFileSize = 0; // the progress timer stops reporting, so it cannot overwrite "Complete"
                         this.Invoke(this.updateUploadObject, "Status", "Complete," + presentationTitle);
                         this.Invoke(this.updateUploadObject, "presentationURL", this.presentationUrl + "," + presentationTitle);
                     }
@@ -1282,7 +1297,7 @@ namespace WelteVan.Lite
                 {
                     if (Progress > 99)
                     {
-                        this.Invoke(this.updateUploadObject, "Status", "Generating URL.....");
+                        this.Invoke(this.updateUploadObject, "Status", "Generating URL.....," + presentationTitle);
                     }
                     else
                     {
@@ -1455,6 +1470,9 @@ namespace WelteVan.Lite
             }
             catch
             {
+                // No Internet Explorer (Mono on Linux): the system's opener for the page.
+                try { Common.OpenWithSystem("http://" + this.onlineServerName + "/register.aspx"); }
+                catch { }
             }
         }
 
@@ -1466,6 +1484,9 @@ namespace WelteVan.Lite
             }
             catch
             {
+                // No Internet Explorer (Mono on Linux): the system's opener for the page.
+                try { Common.OpenWithSystem("http://" + this.onlineServerName + "/forgotpassword.aspx"); }
+                catch { }
             }
         }
 
@@ -1632,6 +1653,10 @@ namespace WelteVan.Lite
                             Application.DoEvents();
                         }
                         System.Threading.Thread.Sleep(1);
+                        // An exit asked for during the upload has closed every window, but Mono's
+                        // DoEvents above took its quit message: end the program here.
+                        if (Application.OpenForms.Count == 0)
+                            Environment.Exit(0);
 
                         this.uploadButton.Visible = false;
                         this.timerFTPUpload.Stop();

@@ -28,7 +28,7 @@ namespace IM.selriRelFTP.Web.Ftp
         /// <summary>Logs in once (PWD) so that a wrong host or login fails here.</summary>
         public static FtpConnection Create(string host, short port, TextWriter output, TextWriter error, string user, string password)
         {
-            int portNumber = port;
+            int portNumber = (ushort)port; // ports above 32767 arrive wrapped through short
             if (host.IndexOf(':') > 0)
             {
                 portNumber = Convert.ToInt32(host.Substring(host.IndexOf(':') + 1));
