@@ -18,8 +18,7 @@ using Xunit;
 // fake xdg-open first on PATH that logs its argument.
 public class MainTests : IDisposable
 {
-    static readonly string Fixtures = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Fixtures", "Program");
-    readonly string projects = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "selriRel Projects");
+    readonly string projects = FixtureProjects.Copy();
     readonly string opener = Path.Combine(Path.GetTempPath(), "opener-" + Guid.NewGuid().ToString("N"));
     readonly string path = Environment.GetEnvironmentVariable("PATH");
     Main main;
@@ -30,14 +29,6 @@ public class MainTests : IDisposable
 
     public MainTests()
     {
-        if (Directory.Exists(projects)) Directory.Delete(projects, true);
-        foreach (string file in Directory.GetFiles(Fixtures, "*", SearchOption.AllDirectories))
-        {
-            string target = projects + file.Substring(Fixtures.Length);
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
-        File.WriteAllText(Path.Combine(projects, "solution.xml"), File.ReadAllText(Path.Combine(projects, "solution.xml")).Replace("{projects}", projects));
         foreach (string project in new[] { Newer, Older })
         {
             string slides = "";

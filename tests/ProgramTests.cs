@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using WelteVan.APException;
 using WelteVan.Lite;
+using Tests.Fixtures;
 using Xunit;
 
 // The program's start (J1) and the main window's list and slides (J2), on the fixture projects
@@ -14,21 +15,12 @@ using Xunit;
 // setting HOME here does not move it: the runner gives the test process a HOME of its own.
 public class ProgramTests : IDisposable
 {
-    static readonly string Fixtures = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Fixtures", "Program");
     readonly string projects;
     Main main;
 
     public ProgramTests()
     {
-        projects = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "selriRel Projects");
-        if (Directory.Exists(projects)) Directory.Delete(projects, true);
-        foreach (string file in Directory.GetFiles(Fixtures, "*", SearchOption.AllDirectories))
-        {
-            string target = projects + file.Substring(Fixtures.Length);
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
-        File.WriteAllText(Path.Combine(projects, "solution.xml"), File.ReadAllText(Path.Combine(projects, "solution.xml")).Replace("{projects}", projects));
+        projects = FixtureProjects.Copy();
     }
 
     public void Dispose()

@@ -9,6 +9,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 using WelteVan.Lite;
+using Tests.Fixtures;
 using Xunit;
 
 // The upload (J10) against the upload site's stand-in (stubs/UploadSite/start.sh: its web service
@@ -17,21 +18,12 @@ using Xunit;
 // then the rules the upload rests on. The window reads <Personal>\selriRel Projects\solution.xml.
 public class UploadTests : IDisposable
 {
-    static readonly string Fixtures = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "Fixtures", "Program");
-    readonly string projects = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "selriRel Projects");
+    readonly string projects = FixtureProjects.Copy();
     readonly string site = Path.Combine(Path.GetTempPath(), "upload-tests-" + Guid.NewGuid().ToString("N"));
     UploadToAuthorSTREAM window;
 
     public UploadTests()
     {
-        if (Directory.Exists(projects)) Directory.Delete(projects, true);
-        foreach (string file in Directory.GetFiles(Fixtures, "*", SearchOption.AllDirectories))
-        {
-            string target = projects + file.Substring(Fixtures.Length);
-            Directory.CreateDirectory(Path.GetDirectoryName(target));
-            File.Copy(file, target);
-        }
-        File.WriteAllText(Path.Combine(projects, "solution.xml"), File.ReadAllText(Path.Combine(projects, "solution.xml")).Replace("{projects}", projects));
         // What an import leaves beside the fixture's files: the small thumbnail and the engine's summary.
         foreach (string deck in new[] { "Newer Deck", "Older Deck" })
         {
