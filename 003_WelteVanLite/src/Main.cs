@@ -255,6 +255,11 @@ namespace WelteVan.Lite
             this.SetStyle(ControlStyles.AllPaintingInWmPaint, true);
             this.SetStyle(ControlStyles.UserPaint, true);
             InitializeComponent();
+            // Mono's ToolStripPanel lays its two rows over one another and hides the toolbar:
+            // the menu and the toolbar dock on the window itself, the menu on top.
+            Controls.Add(mainToolStrip);
+            Controls.Add(menuStrip);
+            mainToolStrip.Dock = menuStrip.Dock = DockStyle.Top;
             splashScreenObject = splashScreen;
             commonFields = commonClassObject;
             exceptionLog = excepObject;
