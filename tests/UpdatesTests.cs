@@ -11,6 +11,7 @@ using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
+using Tests.Fixtures;
 using WelteVan.Lite;
 using Xunit;
 
@@ -74,7 +75,7 @@ namespace Tests
             }
             finally
             {
-                Bash("stop --dir '" + Path.Combine(home, "uploadsite") + "'");
+                UploadSiteScript.Run("stop --dir '" + Path.Combine(home, "uploadsite") + "'");
             }
         }
 
@@ -153,29 +154,8 @@ namespace Tests
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            string output = Bash("--web " + port + " --dir '" + Path.Combine(home, "uploadsite") + "' --static '" + staticDir + "'");
+            string output = UploadSiteScript.Run("--web " + port + " --dir '" + Path.Combine(home, "uploadsite") + "' --static '" + staticDir + "'");
             return Regex.Match(output, @"URL=(http://[^/]+)/").Groups[1].Value;
-        }
-
-        string Bash(string startArguments)
-        {
-            string repo = Path.GetDirectoryName(typeof(UpdatesTests).Assembly.Location);
-            while (!File.Exists(Path.Combine(repo, "stubs", "UploadSite", "start.sh")))
-            {
-                repo = Path.GetDirectoryName(repo);
-            }
-            ProcessStartInfo info = new ProcessStartInfo("bash", "'" + Path.Combine(repo, "stubs", "UploadSite", "start.sh") + "' " + startArguments);
-            info.UseShellExecute = false;
-            info.RedirectStandardOutput = true;
-            // The stand-in may be built on first start: with the real HOME, so its packages are found.
-            info.EnvironmentVariables["HOME"] = oldHome;
-            using (Process start = Process.Start(info))
-            {
-                string output = start.StandardOutput.ReadToEnd();
-                start.WaitForExit();
-                Assert.True(start.ExitCode == 0, output);
-                return output;
-            }
         }
     }
 }

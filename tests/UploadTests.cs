@@ -37,7 +37,7 @@ public class UploadTests : IDisposable
         if (window != null) window.Dispose();
         if (Directory.Exists(site))
         {
-            Bash("stop --dir '" + site + "'");
+            UploadSiteScript.Run("stop --dir '" + site + "'");
             Directory.Delete(site, true);
         }
         Directory.Delete(projects, true);
@@ -69,27 +69,10 @@ public class UploadTests : IDisposable
         return upload;
     }
 
-    string Bash(string arguments)
-    {
-        string repo = AppDomain.CurrentDomain.BaseDirectory;
-        while (!File.Exists(Path.Combine(repo, "stubs", "UploadSite", "start.sh")))
-            repo = Path.GetDirectoryName(repo.TrimEnd('/'));
-        ProcessStartInfo info = new ProcessStartInfo("bash", "'" + Path.Combine(repo, "stubs", "UploadSite", "start.sh") + "' " + arguments);
-        info.UseShellExecute = false;
-        info.RedirectStandardOutput = true;
-        using (Process start = Process.Start(info))
-        {
-            string output = start.StandardOutput.ReadToEnd();
-            start.WaitForExit();
-            Assert.True(start.ExitCode == 0, output);
-            return output;
-        }
-    }
-
     [Fact]
     public void Upload_SendsEachRowWithItsDetailsAndWritesItsPid()
     {
-        string url = Regex.Match(Bash("--dir '" + site + "' --user author@example.com:secret --category 1:Business --category 2:Education"), @"URL=(\S+)").Groups[1].Value;
+        string url = Regex.Match(UploadSiteScript.Run("--dir '" + site + "' --user author@example.com:secret --category 1:Business --category 2:Education"), @"URL=(\S+)").Groups[1].Value;
         // The program's own setting (aPLite.exe.config) pointed at the port the site got.
         Type settings = typeof(UploadToAuthorSTREAM).Assembly.GetType("WelteVan.Lite.Properties.Settings");
         settings.GetProperty("Item", typeof(object), new[] { typeof(string) }).SetValue(settings.GetProperty("Default").GetValue(null), url, new object[] { "SELRILIA_authorSTREAMWebService_authorSTREAM" });
