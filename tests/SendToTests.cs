@@ -45,10 +45,11 @@ public class SendToTests : IDisposable
         ((Button)Get("importButton")).PerformClick();
     }
 
+    // A .pps deck is copied under its own name, which the data XML records for Save to reconvert.
     [Fact]
     public void Send_ConvertsTheDeckIntoAListedProject()
     {
-        string deck = Path.Combine(decks, "Team Update.ppt");
+        string deck = Path.Combine(decks, "Team Update.pps");
         DeckBuilder.Write(deck, "Team Update", 3);
         string project = Path.Combine(projects, "Team Update");
 
@@ -58,12 +59,13 @@ public class SendToTests : IDisposable
         Assert.Equal(project, Get("presentationLocationTextBox").Text.Replace('\\', '/'));
         Assert.Equal("View", Get("importButton").Text);
         Assert.True(Get("openaPLitebutton").Enabled);
-        foreach (string file in new[] { "PowerPoint/Team Update.ppt", "index.html", "Slides/slide3.swf", "Images/slide3.jpg", "Images/Slide-118_88.jpg" })
+        foreach (string file in new[] { "PowerPoint/Team Update.pps", "index.html", "Slides/slide3.swf", "Images/slide3.jpg", "Images/Slide-118_88.jpg" })
             Assert.True(File.Exists(Path.Combine(project, file)), file);
         XmlDocument data = new XmlDocument();
         data.Load(Path.Combine(project, "Data", "authorPresentation.xml"));
         Assert.Equal(new[] { "Team Update 1", "Team Update 2", "Team Update 3" }, data.SelectNodes("presentation/slides/slide/title").Cast<XmlNode>().Select(title => title.InnerText));
         Assert.Equal("Images/slide1.jpg", data.SelectSingleNode("presentation/slides/slide/slideImage").InnerText);
+        Assert.Equal("Team Update.pps", data.SelectSingleNode("presentation/properties/powerpointFile").InnerText);
         XmlDocument solution = new XmlDocument();
         solution.Load(Path.Combine(projects, "solution.xml"));
         Assert.Equal(project, ((XmlElement)solution.SelectSingleNode("solution/project[@name='Team Update']")).GetAttribute("location").Replace('\\', '/'));

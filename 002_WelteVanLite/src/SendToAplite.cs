@@ -1255,7 +1255,7 @@ namespace WelteVan.Lite
                     updatedNode.InnerText = this.presentationTitle;
                 updatedNode = xpresentation.SelectSingleNode("presentation/properties/powerpointFile");
                 if (updatedNode != null)
-                    updatedNode.InnerText = this.presentationTitle + ".ppt";
+                    updatedNode.InnerText = Path.GetFileName(this.powerpointFile);
                 // Narration use is written in the same "True"/"False" form.
                 updatedNode = xpresentation.SelectSingleNode("presentation/properties/useNarrations");
                 if (updatedNode != null)
