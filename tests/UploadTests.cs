@@ -73,6 +73,11 @@ public class UploadTests : IDisposable
     public void Upload_SendsEachRowWithItsDetailsAndWritesItsPid()
     {
         string url = Regex.Match(UploadSiteScript.Run("--dir '" + site + "' --user author@example.com:secret --category 1:Business --category 2:Education"), @"URL=(\S+)").Groups[1].Value;
+        // Decks imported within one second share their lastaccessdate.
+        XmlDocument solution = new XmlDocument();
+        solution.Load(Path.Combine(projects, "solution.xml"));
+        solution.SelectSingleNode("solution/project[@name='Older Deck']/@lastaccessdate").Value = "2024-02-20 15:30:00";
+        solution.Save(Path.Combine(projects, "solution.xml"));
         // The program's own setting (aPLite.exe.config) pointed at the port the site got.
         Type settings = typeof(UploadToAuthorSTREAM).Assembly.GetType("WelteVan.Lite.Properties.Settings");
         settings.GetProperty("Item", typeof(object), new[] { typeof(string) }).SetValue(settings.GetProperty("Default").GetValue(null), url, new object[] { "SELRILIA_authorSTREAMWebService_authorSTREAM" });
@@ -99,7 +104,6 @@ public class UploadTests : IDisposable
         string[][] rows = Rows(window);
         Assert.Equal("Failed", rows[0][4]);
         Assert.StartsWith("The upload failed with the error message: ", rows[0][5]);
-        XmlDocument solution = new XmlDocument();
         solution.Load(Path.Combine(projects, "solution.xml"));
         Func<string, string> pid = name => solution.SelectSingleNode("solution/project[@name='" + name + "']/@pid").Value;
         Assert.Equal("", pid("Lost Deck"));

@@ -474,14 +474,18 @@ namespace WelteVan.Lite
                             if (!this.alreadyUploadedPresentations.ContainsKey(xmlNode.Attributes["pid"].Value))
                                 if (xmlNode.Attributes["lastaccessdate"] != null && (!System.IO.File.Exists(_presentationsInfo.presentationPath)))
                                 {// used to check if the presentation file exists
-                                    latestAccessedPresentations.Add(Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value), _presentationsInfo);
+                                    DateTime accessDate = Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value);
+                                    while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
+                                    latestAccessedPresentations.Add(accessDate, _presentationsInfo);
                                 }
                         }
                         else
                         {
                             if (xmlNode.Attributes["lastaccessdate"] != null && (!System.IO.File.Exists(_presentationsInfo.presentationPath)))
                             {// used to check if the presentation file exists
-                                latestAccessedPresentations.Add(Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value), _presentationsInfo);
+                                DateTime accessDate = Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value);
+                                while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
+                                latestAccessedPresentations.Add(accessDate, _presentationsInfo);
                             }
                         }
                     }
@@ -489,7 +493,9 @@ namespace WelteVan.Lite
                     {
                         if (xmlNode.Attributes["lastaccessdate"] != null && (!System.IO.File.Exists(_presentationsInfo.presentationPath)))
                         {// used to check if the presentation file exists
-                            latestAccessedPresentations.Add(Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value), _presentationsInfo);
+                            DateTime accessDate = Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value);
+                            while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
+                            latestAccessedPresentations.Add(accessDate, _presentationsInfo);
                         }
                     }
 
