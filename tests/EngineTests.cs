@@ -48,6 +48,8 @@ public class EngineTests : IDisposable
         byte[] head = File.ReadAllBytes(swf);
         Assert.Equal("FWS", System.Text.Encoding.ASCII.GetString(head, 0, 3));
         Assert.Equal((long)BitConverter.ToUInt32(head, 4), head.LongLength);
+        int rect = (5 + 4 * (head[8] >> 3) + 7) / 8;
+        Assert.Equal(doc.SelectNodes("/Media/frame").Count, BitConverter.ToUInt16(head, 8 + rect + 2));
     }
 
     [Fact]

@@ -2,7 +2,8 @@
  * Stand-in for Turbine7, the commercial MML-to-SWF engine the slide writer calls
  * (ExtraFunctions.CreateSlideFlash). It reads the slide's MML (UTF-16 XML:
  * <Media size="W,H" frameRate="N"> holding <frame> elements) and writes a small valid,
- * uncompressed SWF with that stage size, frame rate and one empty frame per <frame>. It draws
+ * uncompressed SWF with that stage size, frame rate and one empty frame per <frame> child of
+ * Media (the main timeline; frames inside a MovieClip are the clip's own). It draws
  * nothing: the tags inside the frames are not rendered. Key is stored and not checked.
  */
 using System;
@@ -50,7 +51,7 @@ namespace Turbine
 						if (rate != null)
 							FrameRate = int.Parse(rate, CultureInfo.InvariantCulture);
 					}
-					else if (reader.Name == "frame")
+					else if (reader.Name == "frame" && reader.Depth == 1)
 						frames++;
 				}
 			}
