@@ -138,8 +138,9 @@ namespace WelteVan.Lite
             try
             {
                 // Once a real profile is chosen, the placeholder item is removed so it cannot be
-                // picked again, and editing is re-enabled.
-                if (!profilesComboBox.Text.Trim().Equals("Select Profile from the drop down", StringComparison.CurrentCultureIgnoreCase))
+                // picked again, and editing is re-enabled. A cleared selection (Mono clears it
+                // while the selected placeholder is removed) chooses nothing.
+                if (profilesComboBox.SelectedIndex >= 0 && !profilesComboBox.Text.Trim().Equals("Select Profile from the drop down", StringComparison.CurrentCultureIgnoreCase))
                 {
                     profilesComboBox.Items.Remove("Select Profile from the drop down");
                     editProfileButton.Enabled = true;
