@@ -120,7 +120,7 @@ public class MainTests : IDisposable
 
     // Answers the next modal window the code opens (dialog or message box): a timer ticking in its
     // loop hands it over.
-    static void Answer(Action<Form> answer)
+    static Timer Answer(Action<Form> answer)
     {
         Timer timer = new Timer { Interval = 50 };
         timer.Tick += delegate
@@ -131,6 +131,7 @@ public class MainTests : IDisposable
             answer(dialog);
         };
         timer.Start();
+        return timer;
     }
 
     static void Press(Control window, string text)
@@ -209,6 +210,26 @@ public class MainTests : IDisposable
         Assert.Equal(audioQuality, Text(data, "presentation/properties/audioQuality"));
     }
 
+    // With profiles stored, a presentation without one shows the placeholder; selecting the next
+    // one removes it and binds the panel to that presentation.
+    [Fact]
+    public void Selection_FromAPresentationWithoutAProfile_RebindsThePanel()
+    {
+        Common common = new Common();
+        foreach (string name in new[] { "Sales", "Support" })
+            common.UpdateProfiles(new Common.PresenterProfile { profileName = name, presenterEMail = "" }, false);
+        string data = Path.Combine(Newer, "Data", "authorPresentation.xml");
+        File.WriteAllText(data, File.ReadAllText(data).Replace("<profile><![CDATA[]]>", "<profile><![CDATA[Support]]>"));
+        Start();
+        Call(Tiles[1], "RaiseClickEvent");
+
+        Call(Tiles[0], "RaiseClickEvent");
+
+        Assert.EndsWith("Newer Deck", Control<TextBox>(Settings, "presentationLocationTextBox").Text);
+        Assert.Equal("Support", Control<ComboBox>(Settings, "profilesComboBox").Text);
+        Assert.True(Control<ToolStripButton>(main, "viewToolStripButton").Enabled);
+    }
+
     [Fact]
     public void View_HandsTheSelectedIndexHtmlToTheOpener()
     {
@@ -264,6 +285,27 @@ public class MainTests : IDisposable
 
         EditSlide("Notes", "After the refresh");
         Assert.True(SaveEnabled);
+    }
+
+    // Refresh (F5), Show All and Recent ask nothing when nothing was edited, profiles stored or not;
+    // pending edits are offered first, and a Yes saves them before the list is rebuilt.
+    [Theory]
+    [InlineData("refreshToolStripMenuItem_Click")]
+    [InlineData("showAllToolStripMenuItem_Click")]
+    [InlineData("recentToolStripMenuItem_Click")]
+    public void Reload_AsksNothingWithoutAnEdit_AndSavesPendingEditsFirst(string handler)
+    {
+        new Common().UpdateProfiles(new Common.PresenterProfile { profileName = "Sales", presenterEMail = "" }, false);
+        Start();
+        string asked = null;
+        using (Answer(box => { asked = box.Text; Press(box, "No"); })) Menu(handler);
+        Assert.Null(asked);
+
+        Edit<TextBox>(Settings, "presentationDescriptionTextBox", box => box.Text = "Typed before the reload");
+        Answer(box => Press(box, "Yes"));
+        Menu(handler);
+
+        Assert.Equal("Typed before the reload", Text(Path.Combine(Newer, "Data", "authorPresentation.xml"), "presentation/properties/presentationDescription"));
     }
 
     [Fact]

@@ -301,6 +301,9 @@ namespace WelteVan.Lite
                 // answers Yes to a SaveChanges prompt.
                 presentationSettingsObject.changeSaveStatusObject -= new PresentationSettings.ChangeSaveStatus(presentationSettingsObject_changeSaveStatusObject);
                 presentationSettingsObject.changeSaveStatusObject += new PresentationSettings.ChangeSaveStatus(presentationSettingsObject_changeSaveStatusObject);
+                // The list is rebuilt below, so no presentation is selected until its click: the
+                // default profile that SetDefaultValues selects is not reported as an edit.
+                selectedPresentationControl = null;
                 presentationSettingsObject.SetDefaultValues();
                 // The viewer raises SetSlideEvent when it moves to another slide, so the slide
                 // strip selection follows it.
@@ -2557,8 +2560,10 @@ namespace WelteVan.Lite
         {
             try
             {
-                // Reloads the list from the solution file; errors are shown in full in a message
-                // box.
+                // Pending edits are offered for saving, and saved, before the list is reloaded from
+                // the solution file; errors are shown in full in a message box.
+                SaveChanges();
+                while (saveChangesBackgroundWorker.IsBusy) Application.DoEvents();
                 LoadPresentations();
             }
             catch (Exception ex)
@@ -2623,7 +2628,10 @@ namespace WelteVan.Lite
         private void showAllToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Show All and Recent switch each other on and off. The disabled item names the
-            // current mode, which AddPresentationsToTheList reads from Show All's state.
+            // current mode, which AddPresentationsToTheList reads from Show All's state. Pending
+            // edits are saved before the list is rebuilt.
+            SaveChanges();
+            while (saveChangesBackgroundWorker.IsBusy) Application.DoEvents();
             showAllToolStripMenuItem.Enabled = false;
             FillPresentationsSortList();
             recentToolStripMenuItem.Enabled = true;
@@ -2631,6 +2639,8 @@ namespace WelteVan.Lite
 
         private void recentToolStripMenuItem_Click(object sender, EventArgs e)
         {
+            SaveChanges();
+            while (saveChangesBackgroundWorker.IsBusy) Application.DoEvents();
             showAllToolStripMenuItem.Enabled = true;
             FillPresentationsSortList();
             recentToolStripMenuItem.Enabled = false;
