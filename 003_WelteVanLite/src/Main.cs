@@ -2182,11 +2182,14 @@ namespace WelteVan.Lite
         #region optionsToolStripMenuItem_Click(object sender, EventArgs e)
         private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Options opens modally on the presenter tab.
+            // Options opens modally on the presenter tab. It is disposed once closed, which also
+            // lets go of the dialogs it owned; left to the finalizer, they lay out its labels after
+            // its fonts are gone and end the program.
             optionsObject = new Options(ProfileManagerTabs.PresenterTab);
             optionsObject.SetCommonFields = commonFields;
             optionsObject.FormClosed += new FormClosedEventHandler(optionsObject_FormClosed);
             optionsObject.ShowDialog();
+            optionsObject.Dispose();
         }
 
         private void optionsObject_FormClosed(object sender, FormClosedEventArgs e)

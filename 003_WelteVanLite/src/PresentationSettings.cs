@@ -312,6 +312,7 @@ namespace WelteVan.Lite
                 // as soon as the dialog closes.
                 editProfile.FormClosed += new FormClosedEventHandler(editProfile_FormClosed);
                 editProfile.ShowDialog();
+                editProfile.Dispose();
             }
             catch (Exception ex)
             {

@@ -268,6 +268,7 @@ namespace WelteVan.Lite
                 presenterTitle.SelectAll();
                 presenterTitle.Focus();
             }
+            newProfileName.Dispose();
 
         }
 
