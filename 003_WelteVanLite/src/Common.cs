@@ -508,6 +508,17 @@ namespace WelteVan.Lite
         }
 
         /// <summary>
+        /// Adds a presentation to a list keyed by its lastaccessdate. Decks imported within one
+        /// second share that date, so an equal date is stepped one tick on and each keeps its entry.
+        /// </summary>
+        public static void AddByAccessDate(SortedList list, string lastAccessDate, object presentation)
+        {
+            DateTime accessDate = Convert.ToDateTime(lastAccessDate);
+            while (list.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
+            list.Add(accessDate, presentation);
+        }
+
+        /// <summary>
         /// Hands a file or a URL to the program the system opens it with. Mono on Linux hands
         /// nothing on itself, so there xdg-open is asked.
         /// </summary>

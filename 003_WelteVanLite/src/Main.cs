@@ -536,9 +536,7 @@ namespace WelteVan.Lite
                     // imported within one second) keep their file order, one tick apart.
                     if (presentationNode.Attributes["lastaccessdate"] != null && !File.Exists(presentationInfoOb.presentationPath))
                     {
-                        DateTime accessDate = Convert.ToDateTime(presentationNode.Attributes["lastaccessdate"].Value);
-                        while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
-                        latestAccessedPresentations.Add(accessDate, presentationInfoOb);
+                        Common.AddByAccessDate(latestAccessedPresentations, presentationNode.Attributes["lastaccessdate"].Value, presentationInfoOb);
                     }
                 }
                 exceptionLog.WriteLog(commonFields.LogFilePath, "Start filling presentations in Main class to listview.Called method FillPresentationsList---\r\n");

@@ -474,18 +474,14 @@ namespace WelteVan.Lite
                             if (!this.alreadyUploadedPresentations.ContainsKey(xmlNode.Attributes["pid"].Value))
                                 if (xmlNode.Attributes["lastaccessdate"] != null && (!System.IO.File.Exists(_presentationsInfo.presentationPath)))
                                 {// used to check if the presentation file exists
-                                    DateTime accessDate = Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value);
-                                    while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
-                                    latestAccessedPresentations.Add(accessDate, _presentationsInfo);
+                                    Common.AddByAccessDate(latestAccessedPresentations, xmlNode.Attributes["lastaccessdate"].Value, _presentationsInfo);
                                 }
                         }
                         else
                         {
                             if (xmlNode.Attributes["lastaccessdate"] != null && (!System.IO.File.Exists(_presentationsInfo.presentationPath)))
                             {// used to check if the presentation file exists
-                                DateTime accessDate = Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value);
-                                while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
-                                latestAccessedPresentations.Add(accessDate, _presentationsInfo);
+                                Common.AddByAccessDate(latestAccessedPresentations, xmlNode.Attributes["lastaccessdate"].Value, _presentationsInfo);
                             }
                         }
                     }
@@ -493,9 +489,7 @@ namespace WelteVan.Lite
                     {
                         if (xmlNode.Attributes["lastaccessdate"] != null && (!System.IO.File.Exists(_presentationsInfo.presentationPath)))
                         {// used to check if the presentation file exists
-                            DateTime accessDate = Convert.ToDateTime(xmlNode.Attributes["lastaccessdate"].Value);
-                            while (latestAccessedPresentations.ContainsKey(accessDate)) accessDate = accessDate.AddTicks(1);
-                            latestAccessedPresentations.Add(accessDate, _presentationsInfo);
+                            Common.AddByAccessDate(latestAccessedPresentations, xmlNode.Attributes["lastaccessdate"].Value, _presentationsInfo);
                         }
                     }
 
