@@ -183,7 +183,7 @@ namespace WelteVan.CM.Rebuild.Flash
 			// The default length is 2 frames, so with startFrame 5 the effect covers frames 5, 6
 			// and 7.
 			if(endFrame == 0)
-				endFrame = 2;
+				endFrame = startFrame + 2;
 			flashOnceMML(layer, startFrame, endFrame, LeftPosition, TopPosition, PlacePoint,
 				tempAnim.Rotation, tempAnim.IsExit, ref annimatedFrames, extraTags);
 		}
@@ -422,10 +422,10 @@ namespace WelteVan.CM.Rebuild.Flash
 				case "msoAnimDirectionUpRight":
 					{
 						// Up right starts an entry at x slideWidth and y -height, one clip height
-						// above the top edge. The exit ends at x slideWidth + 5 and y height.
+						// above the top edge. The exit ends at x slideWidth + 5 and y -height.
 						if (tempAnim.IsExit)
 							flyMML(layer, startFrame, endFrame, left, top, (slideWidth + 5), 
-								height, width, height, placePoint,
+								-height, width, height, placePoint,
 								rotation, true, ref annimatedFrames, soundPath, extraTags);
 						else
 							flyMML(layer, startFrame, endFrame,(slideWidth), 
@@ -438,7 +438,7 @@ namespace WelteVan.CM.Rebuild.Flash
 					{
 						if (tempAnim.IsExit)
 							flyMML(layer, startFrame, endFrame, left, top, (slideWidth + 5), 
-								height, width, height, placePoint,
+								-height, width, height, placePoint,
 								rotation, true, ref annimatedFrames, soundPath, extraTags);
 						else
 							flyMML(layer, startFrame, endFrame,(slideWidth), 
