@@ -332,14 +332,14 @@ namespace WelteVan.CM.Rebuild.Flash
                         else
                             split = ',';
 
-                        // The code takes the last entry of the first list the hashtable enumerates
-                        // and reads its third field as the slide length. For example, "0,12,48"
+                        // The code takes the last entry of each list the hashtable enumerates
+                        // and keeps the largest third field as the slide length. For example, "0,12,48"
                         // split on ',' gives 48; Convert.ToInt32 rounds fractional values, with
                         // halves going to even.
                         ArrayList tempAR = (ArrayList)de.Value;
                         string[] splitArray = tempAR[tempAR.Count - 1].ToString().Split(split);
-                        totalFramesInSlide = Convert.ToInt32(Convert.ToDouble(splitArray[2]));
-                        break;
+                        int lastFrame = Convert.ToInt32(Convert.ToDouble(splitArray[2]));
+                        if (lastFrame > totalFramesInSlide) totalFramesInSlide = lastFrame;
                     }
                     // AdvanceTime is treated as milliseconds: 3000 at 12 frames per second gives
                     // 36 frames, which replaces any shorter animation length. This check only runs
