@@ -181,6 +181,7 @@ namespace WelteVan.CM.Rebuild.Flash
 						if ((doc.SelectNodes("//line//linetext")) != null)
 						{
 							XmlNodeList lineTextNodes = doc.SelectNodes("//line//linetext");
+							count=1;
 							foreach(XmlNode nl in lineTextNodes)
 							{
 								if (clipLeftPosition>Double.Parse(nl.Attributes.GetNamedItem("left").Value) + swfAdjX)
