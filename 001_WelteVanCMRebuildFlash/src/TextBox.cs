@@ -269,7 +269,7 @@ namespace WelteVan.CM.Rebuild.Flash
                     // document, since the // path searches from the root, not just under this
                     // line.
                     if (textNode.SelectSingleNode("//linechar") != null)
-                        parseOldXML(textBox, textNode, rotation, isAnimated, ref animationTime, useRehearseTimings, extraTags);
+                        parseOldXML(textBox, textNode, rotation, isAnimation, ref animationTime, useRehearseTimings, extraTags);
                     else
                         parseNewXML(textBox, textNode, ref animationTime, useRehearseTimings, extraTags);
                 }
@@ -488,9 +488,9 @@ namespace WelteVan.CM.Rebuild.Flash
                         if (characterObj.Attributes.GetNamedItem("height") != null)
                             charInfo.Height = double.Parse(characterObj.Attributes.GetNamedItem("height").Value);
                         //finally getting the value of character (text)
-                        if (characterObj.SelectSingleNode("//text") != null)
+                        if (characterObj.SelectSingleNode(".//text") != null)
                         {
-                            XmlNode textData = characterObj.SelectSingleNode("//text");
+                            XmlNode textData = characterObj.SelectSingleNode(".//text");
                             // With characterbycharacter present and true, characters containing a
                             // tab, a vertical tab (\x000b) or CRLF are hidden; false or absent
                             // keeps every character visible. bool.Parse throws on values other
@@ -593,6 +593,7 @@ namespace WelteVan.CM.Rebuild.Flash
             double top_AllChar = 0;
             double width_AllChar = 0;
             double height_AllChar = 0;
+            double right_AllChar = 0;
             double TextRotation = 0;
             foreach (XmlNode characterNode in characterNodes)
             {
@@ -607,19 +608,20 @@ namespace WelteVan.CM.Rebuild.Flash
                     left_AllChar = posObj.left;
                     top_AllChar = posObj.top;
                     width_AllChar = posObj.width;
+                    right_AllChar = posObj.left + posObj.width;
                     height_AllChar = posObj.height;
                 }
                 else
                 {
-                    // The box takes the smallest left and top and the largest width and height of
-                    // any character, not the right edge. Example: characters (left 10, width 30)
-                    // and (left 40, width 25) give left 10 and width 30.
+                    // The box takes the smallest left and top, the furthest right edge and the
+                    // largest height of any character. Example: characters (left 10, width 30)
+                    // and (left 40, width 25) give left 10 and width 55.
                     if (left_AllChar > posObj.left)
                         left_AllChar = posObj.left;
                     if (top_AllChar > posObj.top)
                         top_AllChar = posObj.top;
-                    if (width_AllChar < posObj.width)
-                        width_AllChar = posObj.width;
+                    if (right_AllChar < posObj.left + posObj.width)
+                        right_AllChar = posObj.left + posObj.width;
                     if (height_AllChar < posObj.height)
                         height_AllChar = posObj.height;
                 }
@@ -631,7 +633,7 @@ namespace WelteVan.CM.Rebuild.Flash
             PositionObjects posLine = new PositionObjects();
             posLine.Left = left_AllChar;
             posLine.Top = top_AllChar;
-            posLine.Width = width_AllChar;
+            posLine.Width = right_AllChar - left_AllChar;
             posLine.Height = height_AllChar;
             textBoxObj.TextPosition = posLine;
 
