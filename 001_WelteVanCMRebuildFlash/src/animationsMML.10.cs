@@ -231,8 +231,9 @@ namespace WelteVan.CM.Rebuild.Flash
 
             // rateFactor is how much a slat grows or shrinks per frame, rounded to two decimals.
             // With oh = 37 over frames 10 to 20 it is 3.7, so an entry slat is 18.5 wide at k = 5.
-            // Because of the rounding, the last frame may not reach exactly oh or zero.
-            double rateFactor = Math.Round(oh / (endFrame - startFrame), 2);
+            // Because of the rounding, the last frame may not reach exactly oh or zero. Equal
+            // start and end frames divide by 1 instead of 0.
+            double rateFactor = Math.Round(oh / ((endFrame - startFrame) == 0 ? 1 : (endFrame - startFrame)), 2);
 
             double x = 0;
             int diff = endFrame - startFrame;
@@ -263,11 +264,11 @@ namespace WelteVan.CM.Rebuild.Flash
                     if (type.ToLower() == "horizontal")
                         if (isExit)
                         {
-                            // Exit slats shrink as oh - rateFactor * k. A size of exactly 0 is
+                            // Exit slats shrink as oh - rateFactor * k. A size of 0 or less is
                             // replaced with 0.1, and the entry branch does the same for its first
                             // frame, so no rectangle is written with zero size.
                             x = oh - rateFactor * k;
-                            if (x == 0)
+                            if (x <= 0)
                                 x = 0.1;
                             sb.Append("<Rect pos=\"" + Convert.ToString(startX + i * oh, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) + "\" size=\"" + Convert.ToString(x, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />\r\n");
                         }
@@ -277,7 +278,7 @@ namespace WelteVan.CM.Rebuild.Flash
                         if (isExit)
                         {
                             x = oh - rateFactor * k;
-                            if (x == 0)
+                            if (x <= 0)
                                 x = 0.1;
                             // Vertical-mode slats span the full width plus 6 and vary only in
                             // height.
