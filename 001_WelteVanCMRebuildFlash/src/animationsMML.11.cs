@@ -42,8 +42,8 @@ namespace WelteVan.CM.Rebuild.Flash
             // Per-frame step of the half-width and half-height, rounded to two decimals. Width 200
             // and height 100 over 10 frames give xEndpt 10 and yEndpt 5. Rounding can overshoot:
             // width 100 over 3 frames gives 16.67, so the final rectangle spans 100.02.
-            double xEndpt = Math.Round((xPos - startX) / totFrames, 2);
-            double yEndpt = Math.Round((yPos - startY) / totFrames, 2);
+            double xEndpt = Math.Round((xPos - startX) / (totFrames == 0 ? 1 : totFrames), 2);
+            double yEndpt = Math.Round((yPos - startY) / (totFrames == 0 ? 1 : totFrames), 2);
 
             for (int currentFrame = 0; currentFrame <= totFrames; currentFrame++)
             {
@@ -268,7 +268,7 @@ namespace WelteVan.CM.Rebuild.Flash
             double xyPos = Math.Sqrt(Math.Pow(width, 2) + Math.Pow(height, 2));
             // Per-frame step of the half-side, rounded to two decimals; 500 over 10 frames gives
             // 25.
-            double xWidEndpt = Math.Round(xyPos / 2 / totFrames, 2);
+            double xWidEndpt = Math.Round(xyPos / 2 / (totFrames == 0 ? 1 : totFrames), 2);
 
 
             // Same loop as boxMask: totFrames + 1 frames, a new MaskId per frame, the MovieClip
@@ -343,8 +343,8 @@ namespace WelteVan.CM.Rebuild.Flash
                 diamondStr.Append("</Shape>\r\n");
                 // The mask element, not the shape coordinates, makes the diamond: it is centred on
                 // xPos,yPos and rotated 45 degrees.
-                diamondStr.Append("<Mask id=\"maskingShapeId_" + layer + "_" + MaskId + "\" placepoint=\"center\" pos=\"" + xPos
-                    + "," + yPos + "\" angle=\"45\" >\r\n");
+                diamondStr.Append("<Mask id=\"maskingShapeId_" + layer + "_" + MaskId + "\" placepoint=\"center\" pos=\"" + Convert.ToString(xPos, extraTags.Provider)
+                    + "," + Convert.ToString(yPos, extraTags.Provider) + "\" angle=\"45\" >\r\n");
                 // Clip placement follows the box rule. The first frame uses alpha 0 for entries
                 // and 100 for exits, later frames use alpha 100, and the clip is always centred
                 // with the slide rotation.
@@ -360,7 +360,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 else
                     diamondStr.Append("<Place id=\"" + clipName + "Clip_" + layer + "\" " + "pos=\"" + Convert.ToString(startX + width / 2, extraTags.Provider) + "," +
                         Convert.ToString(startY + height / 2, extraTags.Provider) + "\" placepoint=\"center\" " +
-                       "angle=\"" + angle + "\" alpha=\"100" + "\"  />\r\n");
+                       "angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"100" + "\"  />\r\n");
                 diamondStr.Append("</Mask>\r\n");
 
 
