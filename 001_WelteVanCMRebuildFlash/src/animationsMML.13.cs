@@ -87,8 +87,8 @@ namespace WelteVan.CM.Rebuild.Flash
                 // they are empty.
                 if (isExit)
                 {
-                    mmlString.Append("<Slice center=\"" + Convert.ToString(x, extraTags.Provider) + "," + Convert.ToString(y,extraTags.Provider) + "\" radius=\"" + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "," + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "\" startAngle=\"" + (270 + (d) * i) + "\" endAngle=\"" + 450 + "\" />");
-                    mmlString.Append("<Slice center=\"" + Convert.ToString(x, extraTags.Provider) + "," + Convert.ToString(y, extraTags.Provider) + "\" radius=\"" + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "," + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "\" startAngle=\"" + (270 - (d) * i) + "\" endAngle=\"" + 90 + "\" />");
+                    mmlString.Append("<Slice center=\"" + Convert.ToString(x, extraTags.Provider) + "," + Convert.ToString(y,extraTags.Provider) + "\" radius=\"" + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "," + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "\" startAngle=\"" + Convert.ToString((270 + (d) * i), extraTags.Provider) + "\" endAngle=\"" + 450 + "\" />");
+                    mmlString.Append("<Slice center=\"" + Convert.ToString(x, extraTags.Provider) + "," + Convert.ToString(y, extraTags.Provider) + "\" radius=\"" + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "," + Convert.ToString((Math.Round(radius, 2)), extraTags.Provider) + "\" startAngle=\"" + Convert.ToString((270 - (d) * i), extraTags.Provider) + "\" endAngle=\"" + 90 + "\" />");
                 }
                 else
                 {
