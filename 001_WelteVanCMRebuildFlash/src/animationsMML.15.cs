@@ -57,9 +57,9 @@ namespace WelteVan.CM.Rebuild.Flash
             double frameCount = endFrame - startFrame;
             double centerX = startX + (width / 2.0);
             double centerY = startY + (height / 2.0);
-            // Each radius is padded by the half-diagonal minus half the shorter side, so the
+            // Each half-side is padded by the half-diagonal minus half the shorter side, so the
             // ellipse reaches the rectangle's corners. Example: 100x50 gives halfDiagonal 55.902,
-            // overflow 30.902, radiusX 65.451 and radiusY 40.451, which covers the corner (50,25).
+            // overflow 30.902, radiusX 80.902 and radiusY 55.902, which covers the corner (50,25).
             double halfDiagonal = Math.Round((double) (Math.Sqrt(Math.Pow(width, 2.0) + Math.Pow(height, 2.0)) / 2.0), 3);
             double overflow = 0.0;
             if (width < height)
@@ -70,10 +70,10 @@ namespace WelteVan.CM.Rebuild.Flash
             {
                 overflow = halfDiagonal - (height / 2.0);
             }
-            double radiusX = (width + overflow) / 2.0;
-            double radiusY = (height + overflow) / 2.0;
-            // The per-frame step is rounded to two places. Example: 65.451 over 10 frames gives
-            // 6.55, so stepX * 10 = 65.5, which slightly exceeds radiusX.
+            double radiusX = (width / 2.0) + overflow;
+            double radiusY = (height / 2.0) + overflow;
+            // The per-frame step is rounded to two places. Example: a radius of 65.451 over 10
+            // frames gives 6.55, so stepX * 10 = 65.5, which slightly exceeds the radius.
             double stepX = Math.Round((double) (radiusX / ((frameCount == 0.0) ? 1.0 : frameCount)), 2);
             double stepY = Math.Round((double) (radiusY / ((frameCount == 0.0) ? 1.0 : frameCount)), 2);
             string center = Convert.ToString(centerX, extraTags.Provider) + "," + Convert.ToString(centerY, extraTags.Provider);
@@ -120,8 +120,8 @@ namespace WelteVan.CM.Rebuild.Flash
                     innerRadiusX = 0.0;
                     innerRadiusY = 0.0;
                     // With "in", the inner ellipse shrinks by one step per frame. If the rounded
-                    // step overshoots (65.5 > 65.451 in the example), the radius is held at 0.1
-                    // instead of becoming zero or negative.
+                    // step overshoots (65.5 > 65.451 in the step example), the radius is held at
+                    // 0.1 instead of becoming zero or negative.
                     if (radiusX > (stepX * i))
                     {
                         innerRadiusX = radiusX - (stepX * i);
