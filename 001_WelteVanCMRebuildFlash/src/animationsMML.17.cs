@@ -105,13 +105,13 @@ namespace WelteVan.CM.Rebuild.Flash
                     if (isExit)
                     {
                         aniSb.Append("	<Rect pos=\"");
-                        aniSb.Append(startX);
+                        aniSb.Append(Convert.ToString(startX, extraTags.Provider));
                         aniSb.Append(",");
-                        aniSb.Append(startY);
+                        aniSb.Append(Convert.ToString(startY, extraTags.Provider));
                         aniSb.Append("\" size=\"");
-                        aniSb.Append(width);
+                        aniSb.Append(Convert.ToString(width, extraTags.Provider));
                         aniSb.Append(",");
-                        aniSb.Append(height);
+                        aniSb.Append(Convert.ToString(height, extraTags.Provider));
                         aniSb.Append("\" />\r\n");
                         // Runs step+1 times, so each frame adds at least one square even when step
                         // rounds to 0. r.Next includes the lower bound and excludes the upper, so
@@ -220,7 +220,7 @@ namespace WelteVan.CM.Rebuild.Flash
                     aniSb.Append(",");
                     aniSb.Append(Convert.ToString(startY + height / 2, extraTags.Provider));
                         aniSb.Append("\" placepoint=\"center\" angle=\"");
-                    aniSb.Append(angle);
+                    aniSb.Append(Convert.ToString(angle, extraTags.Provider));
                     aniSb.Append("\" alpha=\"100\" />\r\n");
                         aniSb.Append("</Mask>\r\n");
                         // The last frame runs stop() so the clip does not loop back to the first
@@ -270,7 +270,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 aniSb.Append(",");
                 aniSb.Append(Convert.ToString(startY + height / 2, extraTags.Provider));
                 aniSb.Append("\" placepoint=\"center\" angle=\"");
-                    aniSb.Append(angle);
+                    aniSb.Append(Convert.ToString(angle, extraTags.Provider));
                     aniSb.Append("\" alpha=\"0\" />");
                 }
                 else
@@ -373,6 +373,7 @@ namespace WelteVan.CM.Rebuild.Flash
             double y = 0;
             double tempStorage = 0;
             if (width == 0) width = 1;
+            if (height == 0) height = 1;
             // Sets the number of 5-unit bars that would fill the box edge to edge: height/5 for
             // across and width/5 otherwise. Example: across with height 100 gives 20; with
             // framecount 10, step is 2, so each frame adds 3 bars.
@@ -625,7 +626,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 aniSb.Append(",");
                 aniSb.Append(Convert.ToString(startY + height / 2, extraTags.Provider));
                 aniSb.Append("\" placepoint=\"center\" angle=\"");
-                aniSb.Append(angle);
+                aniSb.Append(Convert.ToString(angle, extraTags.Provider));
                 aniSb.Append("\" alpha=\"0\" />");
             }
             else
