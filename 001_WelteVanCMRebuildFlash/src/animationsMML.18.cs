@@ -38,10 +38,13 @@ namespace WelteVan.CM.Rebuild.Flash
             short number = 12;
             if (height < 100)
                 number = 6;
-            // Horizontal step between bars, and twice the mask's movement per frame. The divisor
+            // Twice the mask's movement per frame, and the horizontal step between bars up to the
+            // cap below. The divisor
             // is forced to 1 when both frames are equal, to avoid dividing by zero. Example: width
             // 200 over 20 steps gives 600 / 20 = 30.
             Double delatWidth = 3 * width / (delatFrame == 0 ? 1 : delatFrame);
+            // Step between bars, capped so every bar keeps a non-negative width.
+            double stripWidth = Math.Min(delatWidth, 2 * width / number);
             // Bar thickness. Example: height 150 with 12 bars gives 12.5.
             double delatHeight = height / number;
 
@@ -59,7 +62,7 @@ namespace WelteVan.CM.Rebuild.Flash
                     // Clears whatever sits at this depth before the new movie clip takes it over.
                     temp.Append("<Remove depth=\"" + layer + "\" />\r\n<MovieClip depth=\"" + layer + "\" >\r\n");
 
-                    // Builds the mask geometry. Each bar a is 2*width - delatWidth*a wide, so the
+                    // Builds the mask geometry. Each bar a is 2*width - stripWidth*a wide, so the
                     // bars form a staircase. With width 200 and step 30, the widths run 400, 370,
                     // ... down to 70.
                     switch (type)
@@ -78,7 +81,7 @@ namespace WelteVan.CM.Rebuild.Flash
                                 // thickness 12.5, bar 0 sits at y 137.5, bar 1 at 125, and bar 11
                                 // at 0.
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(delatWidth * a, extraTags.Provider) + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(stripWidth * a, extraTags.Provider) + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
                             else
                             {
@@ -91,7 +94,7 @@ namespace WelteVan.CM.Rebuild.Flash
                                 // Bars are stacked from the top down at y = a * delatHeight, and
                                 // all are left-aligned at x 0.
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + 0 + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + 0 + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
 
                             break;
@@ -108,7 +111,7 @@ namespace WelteVan.CM.Rebuild.Flash
                                 temp.Append("<FillColor color=\"#FF0000\"/>\r\n");
                                 temp.Append("\t<Rect pos=\"" + 0 + "," + 0 + "\" size=\"" + Convert.ToString(4 * width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />\r\n");
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + 0 + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + 0 + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
                             else
                             {
@@ -118,7 +121,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
                                 temp.Append("<FillColor color=\"#FF0000\"/>\r\n");
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(delatWidth * a, extraTags.Provider) + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(stripWidth * a, extraTags.Provider) + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
 
 
@@ -135,7 +138,7 @@ namespace WelteVan.CM.Rebuild.Flash
                                 temp.Append("<FillColor color=\"#FF0000\"/>\r\n");
                                 temp.Append("\t<Rect pos=\"" + Convert.ToString(-width, extraTags.Provider) + "," + 0 + "\" size=\"" + Convert.ToString(4 * width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />\r\n");
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(0, extraTags.Provider) + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(0, extraTags.Provider) + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
                             else
                             {
@@ -145,7 +148,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
                                 temp.Append("<FillColor color=\"#FF0000\"/>\r\n");
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(delatWidth * a, extraTags.Provider) + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(stripWidth * a, extraTags.Provider) + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
                             break;
                         #endregion
@@ -160,7 +163,7 @@ namespace WelteVan.CM.Rebuild.Flash
                                 temp.Append("<FillColor color=\"#FF0000\"/>\r\n");
                                 temp.Append("\t<Rect pos=\"" + Convert.ToString(-width, extraTags.Provider) + "," + 0 + "\" size=\"" + Convert.ToString(4 * width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />\r\n");
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(delatWidth * a, extraTags.Provider) + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + Convert.ToString(stripWidth * a, extraTags.Provider) + "," + Convert.ToString(a * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString((2 * width - stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
                             else
                             {
@@ -170,7 +173,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
                                 temp.Append("<FillColor color=\"#FF0000\"/>\r\n");
                                 for (short a = 0; a < number; a++)
-                                    temp.Append("\t<Rect pos=\"" + 0 + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (delatWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
+                                    temp.Append("\t<Rect pos=\"" + 0 + "," + Convert.ToString(height - (a == 0 ? 1 : a + 1) * delatHeight, extraTags.Provider) + "\" size=\"" + Convert.ToString(2 * width - (stripWidth * a), extraTags.Provider) + "," + Convert.ToString(delatHeight, extraTags.Provider) + "\" />\r\n");
                             }
                             break;
                         #endregion
