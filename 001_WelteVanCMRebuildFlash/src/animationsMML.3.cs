@@ -85,7 +85,7 @@ namespace WelteVan.CM.Rebuild.Flash
                     break;
                 case "msoAnimDirectionUpRight":
                     if (tempAnim.isExit)
-                        flyMML(layer, startFrame, endFrame, left, top, slideWidth, height, width, height, placePoint, rotation, true, ref annimatedFrames, soundPath, extraTags);
+                        flyMML(layer, startFrame, endFrame, left, top, slideWidth, -height, width, height, placePoint, rotation, true, ref annimatedFrames, soundPath, extraTags);
                     else
                         flyMML(layer, startFrame, endFrame, slideWidth, -height, left, top, width, height, placePoint, rotation, false, ref annimatedFrames, soundPath, extraTags);
                     break;
@@ -560,9 +560,9 @@ namespace WelteVan.CM.Rebuild.Flash
             double scaleFactor = 0;
             // Per-step increments, rounded to 4 decimals. For example, 360 degrees over 20 frames
             // gives 18 degrees, 0.05 scale and 5 alpha per frame.
-            double rotationAngleByFrame = Math.Round((rotationAngle / noOfFrames), 4);
-            double transparencyFactor = Math.Round((100.0 / noOfFrames), 4);
-            double scaleFactorByFrame = Math.Round(1.0 / noOfFrames, 4);
+            double rotationAngleByFrame = Math.Round((rotationAngle / (noOfFrames == 0 ? 1 : noOfFrames)), 4);
+            double transparencyFactor = Math.Round((100.0 / (noOfFrames == 0 ? 1 : noOfFrames)), 4);
+            double scaleFactorByFrame = Math.Round(1.0 / (noOfFrames == 0 ? 1 : noOfFrames), 4);
             double clipAngle = 0;
             double transparency = 0;
             for (int effectCounter = 0; effectCounter <= noOfFrames; effectCounter++)
