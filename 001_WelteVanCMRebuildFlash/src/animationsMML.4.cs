@@ -893,7 +893,7 @@ namespace WelteVan.CM.Rebuild.Flash
             // changingAngle is 20 percent of the span, and angleToChangeAxes is the scale step
             // that covers one unit in that many frames; 20 frames give 4 and 0.25.
             double angleToChangeAxes = 0.0;
-            angleToChangeAxes = Math.Round(1 / changingAngle, 4);
+            angleToChangeAxes = Math.Round(1 / (changingAngle == 0 ? 1 : changingAngle), 4);
 
             // variable to find scaling change per frame
             double currentScaleX = 0.0;
