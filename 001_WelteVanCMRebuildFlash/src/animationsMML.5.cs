@@ -489,17 +489,17 @@ namespace WelteVan.CM.Rebuild.Flash
                     }
                     else
                     {
-						// Entrance phase two keeps the last phase-one position. The second scale
-						// component (alphaX) steps down from 2.5 and the first (clipScaleX) steps
+						// Entrance phase two keeps the last phase-one position. The first scale
+						// component (clipScaleX) steps down from 2.5 and the second (alphaX) steps
 						// up from 0.1, each limited to 1 and set to exactly 1 on the last frame;
 						// at secondCount 5 of 30 steps they are 1.75 and 0.5.
-						alphaX = 2.5 - (scaleX * secondCount);
-						if (alphaX < 1 || i == loopCount )
-                            alphaX = 1;
-
-                        clipScaleX = 0.1 + (scaleY * secondCount);
-                        if (clipScaleX > 1 || i == loopCount)
+						clipScaleX = 2.5 - (scaleX * secondCount);
+						if (clipScaleX < 1 || i == loopCount )
                             clipScaleX = 1;
+
+                        alphaX = 0.1 + (scaleY * secondCount);
+                        if (alphaX > 1 || i == loopCount)
+                            alphaX = 1;
 
 						secondCount += 1;
                     }
