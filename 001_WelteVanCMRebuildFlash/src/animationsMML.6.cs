@@ -323,7 +323,7 @@ namespace WelteVan.CM.Rebuild.Flash
                         endY += moveY;
 
                         animationMML.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" Placepoint=\"" + placePoint +
-                            "\" angle=\"" + angle + "\" alpha=\"" + 100 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(endX, extraTags.Provider) +
+                            "\" angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + 100 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(endX, extraTags.Provider) +
                             "," + Convert.ToString(endY, extraTags.Provider) + "\" scale=\"" + Convert.ToString(clipScale + 1, extraTags.Provider) + "," + Convert.ToString(alphaFactor + 1, extraTags.Provider) + "\" />");
                         intZoomInChangeCounter++;
 
@@ -360,8 +360,8 @@ namespace WelteVan.CM.Rebuild.Flash
                         {
                             // Frame 0 is fully transparent at a scale of 0.01.
                             animationMML.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" Placepoint=\"" + placePoint +
-                            "\" angle=\"" + angle + "\" alpha=\"" + 0 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(startX, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) +
-                            "\" scale=\"" + 0.01 + "," + 0.01 + "\" />");
+                            "\" angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + 0 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(startX, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) +
+                            "\" scale=\"" + Convert.ToString(0.01, extraTags.Provider) + "," + Convert.ToString(0.01, extraTags.Provider) + "\" />");
                         }
                         else
                         {
@@ -371,7 +371,7 @@ namespace WelteVan.CM.Rebuild.Flash
                             clipScale += zoomInFactor;
                             alphaFactor += zoomInSpeed;
                             animationMML.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" Placepoint=\"" + placePoint +
-                            "\" angle=\"" + angle + "\" alpha=\"" + (alphaChange * frame) + "\" depth=\"" + layer +
+                            "\" angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + Convert.ToString(alphaChange * frame, extraTags.Provider) + "\" depth=\"" + layer +
                             "\" pos=\"" + Convert.ToString(startX, extraTags.Provider) + "," + Convert.ToString(startY, extraTags.Provider) +
                             "\" scale=\"" + Convert.ToString(clipScale == 0? 0.01: clipScale, extraTags.Provider) + "," + Convert.ToString(alphaFactor == 0 ? 0.01 : alphaFactor, extraTags.Provider) + "\" />");
                         }
@@ -441,12 +441,12 @@ namespace WelteVan.CM.Rebuild.Flash
             if (isExit)
             {
                 animationMML.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" Placepoint=\"" + placePoint +
-                            "\" angle=\"" + angle + "\" alpha=\"" + 0 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(endX, extraTags.Provider) + "," + Convert.ToString(endY, extraTags.Provider) + "\" scale=\"" + Convert.ToString(clipScale, extraTags.Provider) + "," + Convert.ToString(alphaFactor, extraTags.Provider) + "\" />");
+                            "\" angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + 0 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(endX, extraTags.Provider) + "," + Convert.ToString(endY, extraTags.Provider) + "\" scale=\"" + Convert.ToString(clipScale, extraTags.Provider) + "," + Convert.ToString(alphaFactor, extraTags.Provider) + "\" />");
             }
             else
             {
                 animationMML.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" Placepoint=\"" + placePoint +
-                            "\" angle=\"" + angle + "\" alpha=\"" + 100 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(endX, extraTags.Provider) + "," + Convert.ToString(endY, extraTags.Provider) + "\" scale=\"" + Convert.ToString(clipScale, extraTags.Provider) + "," + Convert.ToString(alphaFactor, extraTags.Provider) + "\" />");
+                            "\" angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + 100 + "\" depth=\"" + layer + "\" pos=\"" + Convert.ToString(endX, extraTags.Provider) + "," + Convert.ToString(endY, extraTags.Provider) + "\" scale=\"" + Convert.ToString(clipScale, extraTags.Provider) + "," + Convert.ToString(alphaFactor, extraTags.Provider) + "\" />");
             }
 
             // Aniamtion aggregate object
