@@ -80,7 +80,7 @@ namespace WelteVan.CM.Rebuild.Flash {
                 num = width.Substring(width.IndexOf("'") + 1, width.LastIndexOf("'") - 1 - width.IndexOf("'"));
                 // Passes both the scaled literal and the original literal, so 20 becomes 28 (20 ×
                 // 1.4). Each match is handled in turn on the running temp string.
-                temp = regexForSetValue(temp, "size='" + (double.Parse(num) * 1.4) + "'", "size='" + num + "'");
+                temp = regexForSetValue(temp, "size='" + Convert.ToString(double.Parse(num, extraTags.Provider) * 1.4, extraTags.Provider) + "'", "size='" + num + "'");
             }
             if (annimatedFrames[startFrame] != null)
                 annimatedFrames[startFrame] = annimatedFrames[startFrame] + "\r\n" + "<Remove depth=\"" + layer + "\" />" + temp;
@@ -180,7 +180,7 @@ namespace WelteVan.CM.Rebuild.Flash {
             // The step is fixed from the end point that was passed in, before the loop reuses
             // endX. For example, startX 105, endX 305 and 20 frames give a step of 10: the line
             // has length 0 on the first frame and reaches 305 on the last.
-            double stepLenghtX = Math.Round((endX - startX) / difFrames, 4);
+            double stepLenghtX = Math.Round((endX - startX) / (difFrames == 0 ? 1 : difFrames), 4);
             // MaskId is advanced once per call, so every brush line gets its own depth, layer +
             // MaskId + 10000. The Remove and the Shape compute the same depth, so each frame's
             // line replaces the one from the previous frame.
@@ -195,9 +195,10 @@ namespace WelteVan.CM.Rebuild.Flash {
                 MML.Append("<LineStyle width=\"" + 2 + "\" color=\"000000\" />");
                 MML.Append("<MoveTo pos=\"" + Convert.ToString(startX, extraTags.Provider) + ", " + Convert.ToString(startY, extraTags.Provider)
                     + "\" />");
-                // endX is reused as the current tip of the line. endY never changes, so the line
-                // stays horizontal apart from the shape's angle.
-                endX = startX + (stepLenghtX * i);
+                // endX is reused as the current tip of the line; a zero-frame span draws the
+                // whole line at once. endY never changes, so the line stays horizontal apart from
+                // the shape's angle.
+                endX = startX + (stepLenghtX * (difFrames == 0 ? 1 : i));
                 MML.Append("<LineTo pos=\"" + Convert.ToString(endX, extraTags.Provider) + ", "
                     + Convert.ToString(endY, extraTags.Provider) + "\" />");
                 MML.Append("</Shape>");
@@ -252,24 +253,24 @@ namespace WelteVan.CM.Rebuild.Flash {
             double scale = 0;
             int i;
             for (i = 0; i <= stepFrame; i++) {
-                // stepFrame / 2 is integer division, so 10 frames turn at i = 5 and 7 frames turn
-                // at i = 3. With 10 frames: i = 4 gives scale 1.16 and alpha 36, i = 5 gives 1.12
-                // and 52, and i = 8 gives 1.00 and 100.
-                if (i < stepFrame / 2) {
+                // stepFrame / 2 is integer division, so 10 frames peak at i = 5 and 7 frames hold
+                // their peak at i = 3 and 4, so alpha never drops below 20. With 10 frames: i = 4
+                // gives scale 1.16 and alpha 36, i = 5 gives 1.20 and 20, and i = 8 gives 1.08
+                // and 68.
+                if (i <= stepFrame / 2) {
                     scale = 1 + stepScale * i;
                     alpha = 100 - stepAlpha * i;
                 }
                 else {
-                    // In the second half, scale and alpha are changed from the previous
-                    // iteration's values rather than recomputed from i.
-                    scale -= stepScale;
-                    alpha += stepAlpha;
+                    // In the second half, scale and alpha mirror the first half, counted
+                    // back from the last frame.
+                    scale = 1 + stepScale * (stepFrame - i);
+                    alpha = 100 - stepAlpha * (stepFrame - i);
                 }
                 MML.Append(" pos=\"" + Convert.ToString(startX, extraTags.Provider) + "," +
                 Convert.ToString(startY, extraTags.Provider) + "\" ");
                 MML.Append("alpha=\"" + Convert.ToString(alpha, extraTags.Provider) + "\" ");
-                // The clamp also changes the running variable, so once scale drops below 1 it
-                // stays at 1 for the later decrements.
+                // The clamp keeps scale from dropping below 1.
                 if (scale < 1)
                     scale = 1;
                 // The y scale is always 1, so the clip only stretches horizontally.
