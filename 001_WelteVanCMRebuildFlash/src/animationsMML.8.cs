@@ -76,7 +76,7 @@ namespace WelteVan.CM.Rebuild.Flash
             // The rectangle starts at 0,0 inside the clip and matches the clip box size; its depth
             // is named Shape_ plus layer so it can be removed by that name first.
             MML.Append("<Remove depth=\"Shape_"+layer+"\" /><Shape alpha=\""+100+"\" depth=\"Shape_"+layer+"\" >");
-            MML.Append("<FillColor color=\"" + color + "\" />");
+            MML.Append("<FillColor color=\"" + "#" + color + "\" />");
             MML.Append("<Rect pos=\"" + 0 + "," + 0 + "\" size=\"" + Convert.ToString(width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />");
             MML.Append("</Shape></MovieClip>");
             // The shape markup ends with the closing MovieClip tag and is handed to
@@ -274,7 +274,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 {
                     // The shape markup ends with an opening Text fragment, and that whole string
                     // goes to regexForEmphasis with the text mode.
-                    MML.Append("<Shape alpha=\"" + (alphaInterval * count) + "\" depth=\"" + "Shape_" + layer + "\" >");
+                    MML.Append("<Shape alpha=\"" + Convert.ToString(alphaInterval * count, extraTags.Provider) + "\" depth=\"" + "Shape_" + layer + "\" >");
                     MML.Append("<FillColor color=\"" + "#" + color + "\" />");
                     MML.Append("<Rect pos=\"" + 0 + "," + 0 + "\" size=\"" + Convert.ToString(width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />");
                     MML.Append("</Shape><Text");
@@ -284,7 +284,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 {
                     // Same rectangle for every object whose animationOnObject is not "Text",
                     // ending with an Image fragment and using the image mode instead.
-                    MML.Append("<Shape alpha=\"" + (alphaInterval * count) + "\" depth=\"" + "Shape_" + layer + "\" >");
+                    MML.Append("<Shape alpha=\"" + Convert.ToString(alphaInterval * count, extraTags.Provider) + "\" depth=\"" + "Shape_" + layer + "\" >");
                     MML.Append("<FillColor color=\"" + "#" + color + "\" />");
                     MML.Append("<Rect pos=\"" + 0 + "," + 0 + "\" size=\"" + Convert.ToString(width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />");
                     MML.Append("</Shape><Image");
