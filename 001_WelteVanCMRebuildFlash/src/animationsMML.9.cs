@@ -37,7 +37,7 @@ namespace WelteVan.CM.Rebuild.Flash
             // frames / 2 is integer division, so the whole change is spread over the first half.
             // Example: startScale 1, endScale 1.5 and frames 10 give 0.5 / 5 = 0.1, so frames 0 to
             // 5 use scales 1.0, 1.1 … 1.5. An odd count such as 7 divides by 3.
-            increament = System.Math.Round(((endScale - startScale) / (frames / 2)), 4);
+            increament = System.Math.Round(((endScale - startScale) / ((frames / 2 == 0) ? 1 : frames / 2)), 4);
             for (int i = 0; i <= frames; i++)
             {
                 // The comparison uses the exact half (3.5 for 7 frames), so the grow phase covers
@@ -207,8 +207,8 @@ namespace WelteVan.CM.Rebuild.Flash
                     // leftward. Right exit keeps the left edge and shrinks the width.
                     case "right":
                         if (isExit)
-                            objWipe.Append("<Rect pos=\"" + System.Convert.ToString(startX, extraTags.Provider) + "," + System.Convert.ToString(startY, extraTags.Provider) + "\" size=\"" + (width - (increament * i 
-                                )) + "," + height + "\"/>\r\n");
+                            objWipe.Append("<Rect pos=\"" + System.Convert.ToString(startX, extraTags.Provider) + "," + System.Convert.ToString(startY, extraTags.Provider) + "\" size=\"" + System.Convert.ToString(width - (increament * i 
+                                ), extraTags.Provider) + "," + System.Convert.ToString(height, extraTags.Provider) + "\"/>\r\n");
                         else
                             objWipe.Append("<Rect pos=\"" + System.Convert.ToString(startX + width - (increament * i), extraTags.Provider) + "," + System.Convert.ToString(startY, extraTags.Provider) + "\" size=\"" + System.Convert.ToString(((increament * i) == 0) ? 0.1 : (increament * i), extraTags.Provider) + "," + System.Convert.ToString(height, extraTags.Provider) + "\"/>\r\n");
                         break;
@@ -324,7 +324,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 // Entrance only: the mask shape is defined once, sized width by height + 10. It is
                 // stored one frame before startFrame so that it exists before the inner frames
                 // refer to it by id.
-                objEase.Append("<Shape id=\"maskingShapeId" + layer + "_" + MaskId + "\" pos=\"" + OriginEndX + "," + startY + "\" angle=\"angle\" flags=\"mask\">");
+                objEase.Append("<Shape id=\"maskingShapeId" + layer + "_" + MaskId + "\" pos=\"" + System.Convert.ToString(OriginEndX, extraTags.Provider) + "," + System.Convert.ToString(startY, extraTags.Provider) + "\" angle=\"" + System.Convert.ToString(angle, extraTags.Provider) + "\" flags=\"mask\">");
                 objEase.Append("<FillColor color=\"0xF00000\"/>");
                 objEase.Append("<Rect pos=\"" + 0 + "," + 0 + "\" size=\"" + System.Convert.ToString(width, extraTags.Provider) + "," + System.Convert.ToString(height + 10, extraTags.Provider) + "\"/>");
                 objEase.Append("</Shape>");
@@ -351,7 +351,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
                 // An exit uses no mask: each frame the clip slides left by the step and fades.
                 if (isExit)
-                    objEase.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" pos=\"" + (startX - (increament * i)) + "," + startY + "\" alpha=\"" + (100 - (decreament * i)) + "\" depth=\"" + layer + "\" angle=\"" + angle + "\" />");
+                    objEase.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" pos=\"" + System.Convert.ToString(startX - (increament * i), extraTags.Provider) + "," + System.Convert.ToString(startY, extraTags.Provider) + "\" alpha=\"" + System.Convert.ToString(100 - (decreament * i), extraTags.Provider) + "\" depth=\"" + layer + "\" angle=\"" + System.Convert.ToString(angle, extraTags.Provider) + "\" />");
                 else
                 {
                     // On entrance, the mask slides left while the clip slides right, so the clip
@@ -445,7 +445,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 case "msoAnimDirectionLeft":
                     {
                         direction = "h";
-                        incrRel = System.Math.Round(width / (endFrame - startFrame), 4);
+                        incrRel = System.Math.Round(width / ((endFrame - startFrame == 0) ? 1 : (endFrame - startFrame)), 4);
                         moveRelative = centerX - width;
                         tempY = centerY;
                         break;
@@ -453,7 +453,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 case "msoAnimDirectionRight":
                     {
                         direction = "h";
-                        incrRel = -(System.Math.Round(width / (endFrame - startFrame), 4));
+                        incrRel = -(System.Math.Round(width / ((endFrame - startFrame == 0) ? 1 : (endFrame - startFrame)), 4));
                         moveRelative = centerX + width;
                         tempY = centerY;
                         break;
@@ -461,7 +461,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 case "msoAnimDirectionDown":
                     {
                         direction = "v";
-                        incrRel = -(System.Math.Round(height / (endFrame - startFrame), 4));
+                        incrRel = -(System.Math.Round(height / ((endFrame - startFrame == 0) ? 1 : (endFrame - startFrame)), 4));
                         moveRelative = centerX;
                         tempY = centerY + height;
                         break;
@@ -469,7 +469,7 @@ namespace WelteVan.CM.Rebuild.Flash
                 case "msoAnimDirectionUp":
                     {
                         direction = "v";
-                        incrRel = System.Math.Round(height / (endFrame - startFrame), 4);
+                        incrRel = System.Math.Round(height / ((endFrame - startFrame == 0) ? 1 : (endFrame - startFrame)), 4);
                         moveRelative = centerX;
                         tempY = centerY - height;
                         break;
