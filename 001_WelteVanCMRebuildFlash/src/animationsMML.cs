@@ -141,7 +141,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
                     for (int _iLoop2 = 0; _iLoop2 < _singlePointParts.Length; _iLoop2++)
                     {
-                        // A token "m" (any case) marks the start point. Its y text, after the
+                        // A token "m" (any case) marks the start point. Its x or y text, around the
                         // comma in the next token or the one after it, decides whether y values
                         // are scaled by 72 or by 720. If the needed next token does not exist, the
                         // index throws and the method returns null.
@@ -151,7 +151,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
                             if (_singlePointParts[_iLoop2 + 1].Trim().Length > 2)
                             {
-                                firstPointY = _singlePointParts[_iLoop2 + 1].Trim().Substring(0, _singlePointParts[_iLoop2 + 1].Trim().IndexOf(",") + 1);
+                                firstPointY = _singlePointParts[_iLoop2 + 1].Trim().Substring(0, _singlePointParts[_iLoop2 + 1].Trim().IndexOf(","));
 
                                 if (firstPointY == "0")
                                     isFirstPointXIsZero = true;
@@ -161,7 +161,8 @@ namespace WelteVan.CM.Rebuild.Flash
                             else if (_singlePointParts[_iLoop2 + 2].Trim().Length > 2)
                                 firstPointY = _singlePointParts[_iLoop2 + 2].Trim().Substring(_singlePointParts[_iLoop2 + 2].Trim().IndexOf(",") + 1);
 
-                            // The flag is set only when the start point's y text is exactly "0".
+                            // The flag is set only when the start point's x text (next token) or
+                            // y text is exactly "0".
                             // It then stays set for the remaining parts.
                             if (firstPointY == "0")
                                 isFirstPointXIsZero = true;
