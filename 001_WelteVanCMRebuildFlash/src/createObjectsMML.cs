@@ -260,7 +260,7 @@ namespace WelteVan.CM.Rebuild.Flash
                             if (characterInfo.textAlign.ToLower() == "center" || characterInfo.textAlign.ToLower() == "right")
                             mmDocument.Append("\r\n<Text pos=\"" + Convert.ToString(tempBullet.bulletActualStart - referencePointX - 24, extraTags.Provider) + "," + Convert.ToString(characterInfo.topChar - referencePointY + (characterInfo.height - posBullet.height), extraTags.Provider) + "\"");
                         else
-                            mmDocument.Append("\r\n<Text pos=\"" + (posBullet.left - referencePointX) + "," + (posBullet.top - referencePointY) + "\"");
+                            mmDocument.Append("\r\n<Text pos=\"" + Convert.ToString(posBullet.left - referencePointX, extraTags.Provider) + "," + Convert.ToString(posBullet.top - referencePointY, extraTags.Provider) + "\"");
                 }
                 else
                 {
@@ -308,9 +308,9 @@ namespace WelteVan.CM.Rebuild.Flash
                     else
                         if (tempText.textAlign.ToLower() == "center" || tempText.textAlign.ToLower() == "right")
                             if (tempBullet.bulletImagePath.Length > 0)
-                                mmDocument.Append("\r\n<video pos=\"" + Convert.ToString(positionLeftChar - (tempBullet.bulletActualStart - posBullet.left) - referencePointX, extraTags.Provider) + "," + Convert.ToString(posBullet.top - referencePointY) + "\" src=\"" + tempBullet.bulletImagePath + "\" />");
+                                mmDocument.Append("\r\n<video pos=\"" + Convert.ToString(positionLeftChar - (tempBullet.bulletActualStart - posBullet.left) - referencePointX, extraTags.Provider) + "," + Convert.ToString(posBullet.top - referencePointY, extraTags.Provider) + "\" src=\"" + tempBullet.bulletImagePath + "\" />");
                             else
-                                mmDocument.Append("\r\n<Text pos=\"" + Convert.ToString(positionLeftChar - (tempBullet.bulletActualStart - posBullet.left) - referencePointX, extraTags.Provider) + "," + Convert.ToString(posBullet.top - referencePointY - 3) + "\"");
+                                mmDocument.Append("\r\n<Text pos=\"" + Convert.ToString(positionLeftChar - (tempBullet.bulletActualStart - posBullet.left) - referencePointX, extraTags.Provider) + "," + Convert.ToString(posBullet.top - referencePointY - 3, extraTags.Provider) + "\"");
                         else
                             if (tempBullet.bulletImagePath.Length > 0)
                                 mmDocument.Append("\r\n<video pos=\"" + Convert.ToString(posBullet.left - referencePointX, extraTags.Provider) + "," + Convert.ToString(posBullet.top - referencePointY, extraTags.Provider) + "\" src=\"" + tempBullet.bulletImagePath + "\" />");
