@@ -712,6 +712,7 @@ namespace WelteVan.Lite
                         bmp = (System.Drawing.Bitmap)commonFieldsObject.GetImageAsGraphics(thumbPath, 0, 0);
                         presentationInfo.Append("<slideImage height =\"" + Convert.ToString(bmp.Height)
                             + "\" width=\"" + Convert.ToString(bmp.Width) + "\">Images/" + thumbName + "</slideImage>\r\n");
+                        bmp.Dispose();
                     }
 
                     presentationInfo.Append("<title><![CDATA[" + title.Trim().Replace("\u000B", "") + "]]></title>\r\n");
@@ -1168,9 +1169,9 @@ namespace WelteVan.Lite
                         foreach (object o in pptList)
                         {
                             XmlNode text = (XmlNode)o;
-                            // Each slidetext element adds its inner XML followed by a space;
+                            // Each slidetext element adds its text (entities decoded) followed by a space;
                             // slidenotes below are handled the same way.
-                            nodeText.Append(text.InnerXml.ToString() + " ");
+                            nodeText.Append(text.InnerText.ToString() + " ");
                         }
                     }
 
@@ -1181,7 +1182,7 @@ namespace WelteVan.Lite
                         foreach (object o in pptList)
                         {
                             XmlNode text = (XmlNode)o;
-                            nodeText.Append(text.InnerXml.ToString() + " ");
+                            nodeText.Append(text.InnerText.ToString() + " ");
                         }
                     }
                 }
