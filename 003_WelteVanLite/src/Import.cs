@@ -390,6 +390,7 @@ namespace WelteVan.Lite
                 pptFilesToAdd = new Hashtable();
                 // The search reports each folder it enters through this event, and the handler is
                 // where a pending Stop is passed on.
+                commonFieldsObject.SearchingFilesEvent -= new Common.SearchingFiles(commonFieldsObject_SearchingFilesEvent);
                 commonFieldsObject.SearchingFilesEvent += new Common.SearchingFiles(commonFieldsObject_SearchingFilesEvent);
                 // GetPowerPointFiles gets the empty table, fills it from the chosen folder and
                 // returns it into the same field that RunWorkerCompleted later sends on.
@@ -522,10 +523,12 @@ namespace WelteVan.Lite
                         currentListItemBeingAdded.BackColor = Color.FromArgb(242, 248, 233);
                         currentListItemBeingAdded.SubItems[1].Text = "In Progress";
                         currentListItemBeingAdded.ImageIndex = 3;
-                        // Sizes the spinner picture box as a square matching the row height; the
-                        // "listitem" update hides it again.
+                        // Sizes the spinner picture box as a square matching the row height, places it
+                        // over the row and shows it; the "listitem" update hides it again.
                         conversionStatusPictureBox.Height = currentListItemBeingAdded.SubItems[0].Bounds.Height;
                         conversionStatusPictureBox.Width = conversionStatusPictureBox.Height;
+                        AlignConversionIndicator();
+                        conversionStatusPictureBox.Visible = true;
                         Application.DoEvents();
                         // Pumping messages here keeps the window responsive and lets the
                         // conversion thread's Invoke calls run; a blocked UI thread would leave
@@ -581,6 +584,12 @@ namespace WelteVan.Lite
                 }
                 catch (Exception ex)
                 {
+                    conversionStatusPictureBox.Visible = false;
+                    importButton.Enabled = true;
+                    addFileButton.Enabled = true;
+                    addFolderButton.Enabled = true;
+                    changeLocationButton.Enabled = true;
+                    currentListItemBeingAdded.SubItems[1].Text = "Failed";
                     currentListItemBeingAdded.ImageIndex = 1;
                     importButton.Text = "Import More";
                     cancelButton.Text = "Close";
@@ -967,7 +976,7 @@ namespace WelteVan.Lite
 
         /// <summary>
         /// With several rows selected the location box is cleared but Change stays enabled for a
-        /// bulk change; with one it shows e.Item's folder; with none Change is disabled.
+        /// bulk change; with one it shows that selected row's folder; with none Change is disabled.
         /// </summary>
         private void importPresentationsList_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
         {
@@ -983,7 +992,7 @@ namespace WelteVan.Lite
             }
             else
             {
-                outputLocationTextBox.Text = "Output location: " + e.Item.SubItems[2].Text;
+                outputLocationTextBox.Text = "Output location: " + importPresentationsList.SelectedItems[0].SubItems[2].Text;
                 changeLocationButton.Enabled = true;
             }
 
