@@ -33,7 +33,7 @@ namespace WelteVan.Lite
         private const int slideWidth = 0;
         //To inidcate whether the presentation is selected or not
         private bool isSelected = false;
-        private System.ComponentModel.IContainer components = null;
+        private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
         //Creating object for AP Exception class
         private APException.AuthorPointException excepLog = null;
         #endregion
@@ -336,7 +336,7 @@ namespace WelteVan.Lite
             // The label gets the title as shaped by BreakTitle with a limit of 20, while the
             // tooltip keeps the full title so it can be read on hover.
             presentationTitlelabel.Text = commonObject.BreakTitle(presentationInfo.presentationTitle, 20);
-            ToolTip tt = new ToolTip();
+            ToolTip tt = new ToolTip(components);
             tt.SetToolTip(presentationTitlelabel, presentationInfo.presentationTitle);
             //Checking whether the slide image exists or not
             if (File.Exists(presentationInfo.presentationThumbnail))
@@ -354,7 +354,7 @@ namespace WelteVan.Lite
                 // online icon in secondLabel.
                 firstLabel.Image = global::WelteVan.Lite.Properties.Resources.animated1;
                 firstLabel.Visible = true;
-                ToolTip tt2 = new ToolTip();
+                ToolTip tt2 = new ToolTip(components);
                 tt2.SetToolTip(firstLabel, "Presentation has animations");
             }
             //Checking whether the slide has audio or not
@@ -366,14 +366,14 @@ namespace WelteVan.Lite
                 {
                     secondLabel.Image = global::WelteVan.Lite.Properties.Resources.audio1;
                     secondLabel.Visible = true;
-                    ToolTip tt2 = new ToolTip();
+                    ToolTip tt2 = new ToolTip(components);
                     tt2.SetToolTip(secondLabel, "Presentation has audio");
                 }
                 else
                 {
                     firstLabel.Image = global::WelteVan.Lite.Properties.Resources.audio1;
                     firstLabel.Visible = true;
-                    ToolTip tt2 = new ToolTip();
+                    ToolTip tt2 = new ToolTip(components);
                     tt2.SetToolTip(firstLabel, "Presentation has audio");
                 }
             }
@@ -388,14 +388,14 @@ namespace WelteVan.Lite
                     {
                         thirdLabel.Image = global::WelteVan.Lite.Properties.Resources.ats_icon;
                         thirdLabel.Visible = true;
-                        ToolTip tt2 = new ToolTip();
+                        ToolTip tt2 = new ToolTip(components);
                         tt2.SetToolTip(thirdLabel, "Available on authorSTREAM");
                     }
                     else
                     {
                         secondLabel.Image = global::WelteVan.Lite.Properties.Resources.ats_icon;
                         secondLabel.Visible = true;
-                        ToolTip tt2 = new ToolTip();
+                        ToolTip tt2 = new ToolTip(components);
                         tt2.SetToolTip(secondLabel, "Available on authorSTREAM");
                     }
                 }
@@ -403,7 +403,7 @@ namespace WelteVan.Lite
                 {
                     firstLabel.Image = global::WelteVan.Lite.Properties.Resources.ats_icon;
                     firstLabel.Visible = true;
-                    ToolTip tt2 = new ToolTip();
+                    ToolTip tt2 = new ToolTip(components);
                     tt2.SetToolTip(firstLabel, "Available on authorSTREAM");
                 }
             }
