@@ -160,14 +160,14 @@ namespace WelteVan.Lite
         }
 
         /// <summary>
-        /// Runs on every focus loss, whether or not the box is editable. Only a trimmed difference
-        /// from the baseline marks slide and presentation as edited and stores the title. The box
+        /// Runs on every focus loss, whether or not the box is editable. Only an editable box whose
+        /// trimmed text differs from the baseline marks slide and presentation as edited and stores the title. The box
         /// is locked again either way. No save-status event is raised here; TextChanged raises it
         /// while loadFirstTime is true.
         /// </summary>
         private void slideTitleTextBox_LostFocus(object sender, EventArgs e)
         {
-            if (!comparisionString.Equals(slideTitleTextBox.Text.Trim()))
+            if (!slideTitleTextBox.ReadOnly && !comparisionString.Equals(slideTitleTextBox.Text.Trim()))
             {
                 slideInfo.edited = true;
                 slideInfo.slideTitle = slideTitleTextBox.Text.Trim();
@@ -185,7 +185,7 @@ namespace WelteVan.Lite
         {
             try
             {
-                if (!comparisionString.Equals(slideNotesTextBox.Text.Trim()))
+                if (!slideNotesTextBox.ReadOnly && !comparisionString.Equals(slideNotesTextBox.Text.Trim()))
                 {
                     slideInfo.edited = true;
                     slideInfo.slideNotes = slideNotesTextBox.Text.Trim();
@@ -365,6 +365,7 @@ namespace WelteVan.Lite
                 {
                     for (int i = 0; i < xnList.Count; i++)
                     {
+                        tableEntry = "";
                         if (xnList.Item(i).Attributes["name"] != null)
                         {
                             // A name of "0" reuses the previous node's name in the key, while the
