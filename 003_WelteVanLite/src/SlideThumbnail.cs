@@ -127,7 +127,8 @@ namespace WelteVan.Lite
         {
             //Writing the slide number
             slideNumberLabel.Text = slideInfo.slideNumber.ToString();
-            ToolTip tt = new ToolTip();
+            components = new System.ComponentModel.Container();
+            ToolTip tt = new ToolTip(components);
             tt.SetToolTip(slideNumberLabel, slideInfo.slideNumber.ToString());
             //Checking whether the slide image exists or not
             if (File.Exists(slideInfo.slideImage))
@@ -144,7 +145,7 @@ namespace WelteVan.Lite
                 // with only audio shows it in firstLabel; with both, audio moves to secondLabel.
                 firstLabel.Image = global::WelteVan.Lite.Properties.Resources.animated1;
                 firstLabel.Visible = true;
-                ToolTip tt2 = new ToolTip();
+                ToolTip tt2 = new ToolTip(components);
                 tt2.SetToolTip(firstLabel, "Slide has animations");
             }
             //Checking whether the slide has audio or not
@@ -154,14 +155,14 @@ namespace WelteVan.Lite
                 {
                     secondLabel.Image = global::WelteVan.Lite.Properties.Resources.audio1;
                     secondLabel.Visible = true;
-                    ToolTip tt2 = new ToolTip();
+                    ToolTip tt2 = new ToolTip(components);
                     tt2.SetToolTip(secondLabel, "Slide has audio");
                 }
                 else
                 {
                     firstLabel.Image = global::WelteVan.Lite.Properties.Resources.audio1;
                     firstLabel.Visible = true;
-                    ToolTip tt2 = new ToolTip();
+                    ToolTip tt2 = new ToolTip(components);
                     tt2.SetToolTip(firstLabel, "Slide has audio");
                 }
             }
