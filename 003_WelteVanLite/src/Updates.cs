@@ -695,10 +695,20 @@ namespace WelteVan.Lite
 				downloadUpdatesThread.Start();
 				// The null check is needed because the abort handlers clear the field. DoEvents
 				// keeps Cancel and close requests working while this handler waits.
-				while(downloadUpdatesThread != null && downloadUpdatesThread.IsAlive)
+				Thread worker = downloadUpdatesThread;
+				while(worker != null && worker.IsAlive)
 				{
 					System.Windows.Forms.Application.DoEvents();
+					worker = downloadUpdatesThread;
 				}	
+				// A stopped download leaves the form closed; it is disposed here, once this
+				// handler's loop is no longer pumping (a modal form disposed under it keeps
+				// ShowDialog waiting for good under Mono).
+				if(downloadUpdatesThread == null)
+				{
+					this.Dispose(true);
+					return;
+				}
 				// A failed download (a cancelled one clears the thread field) is reported, not offered for install.
 				if(downloadUpdatesThread != null && checkforUpdatesObject.ErrorString != "")
 				{
@@ -716,8 +726,8 @@ namespace WelteVan.Lite
 		}
 
 		/// <summary>
-		/// Runs on the worker thread. When it is aborted by a cancel, it clears the thread field
-		/// and closes and disposes the form, ignoring any errors.
+		/// Runs on the worker thread. When it is aborted by a cancel, it ends quietly: the UI thread
+		/// that aborted it has cleared the thread field and closes the form.
 		/// </summary>
 		private void DownloadUpdates()
 		{			
@@ -727,14 +737,6 @@ namespace WelteVan.Lite
 			}
 			catch (ThreadAbortException )
 			{								
-				downloadUpdatesThread = null;
-				try
-				{
-					this.Close();
-					this.Dispose(true);
-				}
-				catch
-				{}
 			}
 			catch(Exception )
 			{
@@ -797,6 +799,7 @@ namespace WelteVan.Lite
 
 		private void cancelDownloadButton_Click(object sender, System.EventArgs e)
 		{
+			bool keepDownloading = false;
 			try
 			{
 				try
@@ -807,7 +810,8 @@ namespace WelteVan.Lite
 						// not move on during the prompt.
 						downloadUpdatesThread.Suspend();
 	
-						if(System.Windows.Forms.MessageBox.Show("Updates are being downloaded. \n\rDo you wish to stop the updates download?","Updates being downloaded!",MessageBoxButtons.YesNo,MessageBoxIcon.Warning)== DialogResult.Yes)
+						keepDownloading = System.Windows.Forms.MessageBox.Show("Updates are being downloaded. \n\rDo you wish to stop the updates download?","Updates being downloaded!",MessageBoxButtons.YesNo,MessageBoxIcon.Warning)!= DialogResult.Yes;
+						if(!keepDownloading)
 						{
 							// The thread is resumed before Abort because aborting a suspended
 							// thread throws instead of stopping it. cancelCalled stops FormClosing
@@ -815,6 +819,7 @@ namespace WelteVan.Lite
 							cancelCalled = true;						
 							downloadUpdatesThread.Resume();													
 							downloadUpdatesThread.Abort();
+							downloadUpdatesThread = null;
 						}
 						else
 						{
@@ -833,9 +838,14 @@ namespace WelteVan.Lite
 			}
 			finally
 			{
-				// The form closes whether the user answered Yes or No.
-				this.Close();
-				this.Dispose(true);
+				// The form closes unless the user chose to keep downloading; a stopped download's
+				// form is disposed by the download handler.
+				if(!keepDownloading)
+				{
+					this.Close();
+					if(!cancelCalled)
+						this.Dispose(true);
+				}
 			}
 		}
 
@@ -843,12 +853,14 @@ namespace WelteVan.Lite
 		{
 			try
 			{						
-				// Starts the installer from the product install path. A failed start is ignored,
+				// Starts the installer from the product install path. A failed start is reported,
 				// and the form closes either way.
 				System.Diagnostics.Process.Start(commonFieldsObject.ProductInstallPath+@"\InstallUpdates.exe");
 			}
-			catch
-			{}
+			catch(Exception ex)
+			{
+				MessageBox.Show("The updates could not be installed.\r\n" + ex.Message, "Updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			finally
 			{
 				this.Close();
@@ -889,7 +901,7 @@ namespace WelteVan.Lite
 			try
 			{
 				// Closing during a running download asks for confirmation. Answering No resumes
-				// the worker and lets the close go ahead.
+				// the worker and keeps the form open.
 				if(!cancelCalled)
 				{
 					if(downloadUpdatesThread!=null && downloadUpdatesThread.IsAlive)
@@ -900,10 +912,12 @@ namespace WelteVan.Lite
 						{						
 							downloadUpdatesThread.Resume();													
 							downloadUpdatesThread.Abort();
+							downloadUpdatesThread = null;
 						}
 						else
 						{
 							downloadUpdatesThread.Resume();					
+							e.Cancel = true;
 						}
 					}
 				}
