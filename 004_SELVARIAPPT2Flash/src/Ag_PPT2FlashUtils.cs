@@ -47,9 +47,9 @@ namespace SELVARIA.PPT2Flash
 				fileWrite.Close();
 				fileWrite = null;
 				fileWrite = new System.IO.FileStream(filePath, System.IO.FileMode.Append, System.IO.FileAccess.Write, System.IO.FileShare.ReadWrite);
-				// A path found anywhere as a substring counts as present, and each new entry is
+				// A path listed as a whole line counts as present, and each new entry is
 				// written after a blank line.
-				if(tempContent.IndexOf(presentationPath) < 0)
+				if(Array.IndexOf(tempContent.Split(new char[] {'\r', '\n'}), presentationPath) < 0)
 				{
 					streamWrite = new System.IO.StreamWriter(fileWrite);
 					streamWrite.WriteLine("\r\n" + presentationPath);
