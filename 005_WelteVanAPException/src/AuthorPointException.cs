@@ -183,12 +183,17 @@ namespace WelteVan.APException
 						exIcon = new Icon(myStream);
 						break;							
 				}//select case ends..
+				if(myStream!=null)
+				{
+					myStream.Close();
+					myStream = null;
+				}
 				return exIcon;
 			}
 			catch(Exception ex)
 			{
-				// Cleanup happens only on failure; after a successful load the stream stays open
-				// while the icon is in use.
+				// On failure the stream and any partly built icon are released here; after a
+				// successful load the stream is closed once the icon has read it.
 				if(myStream!=null)
 				{
 					myStream.Close();
