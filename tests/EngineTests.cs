@@ -131,14 +131,14 @@ public class EngineTests : IDisposable
         Assert.Equal("msoAnimAfterEffectNone", animation.SetAfterEffectObject.AfterEffectInfo);
     }
 
-    static string Frames(string effect)
+    static string Frames(string effect, int start = 1, int end = 5, string direction = "msoAnimDirectionLeft")
     {
         SortedList timings = new SortedList();
-        AnimationProperties animation = Animation("<animation index=\"1\" effect=\"" + effect + "\" direction=\"msoAnimDirectionLeft\"/>", ref timings);
+        AnimationProperties animation = Animation("<animation index=\"1\" effect=\"" + effect + "\" direction=\"" + direction + "\"/>", ref timings);
         animationsMML.ClipName = "t";
         animationsMML.MaskId = 0;
         Hashtable frames = new Hashtable();
-        animationsMML.InsertObjectMMLs(animation, 2, 1, 5, ref frames, new Hashtable(), Tags("."));
+        animationsMML.InsertObjectMMLs(animation, 2, start, end, ref frames, new Hashtable(), Tags("."));
         SortedList ordered = new SortedList(frames);
         System.Text.StringBuilder all = new System.Text.StringBuilder();
         foreach (DictionaryEntry frame in ordered)
@@ -153,6 +153,30 @@ public class EngineTests : IDisposable
         Assert.Equal(Frames("Wipe"), Frames("msoAnimEffectWipe"));
         Assert.NotEqual(Frames("Appear"), Frames("Wipe"));
         Assert.Contains("tClip_2", Frames("Fly"));
+    }
+
+    [Theory]
+    [InlineData("Box", "msoAnimDirectionOut")]
+    [InlineData("Blinds", "msoAnimDirectionVertical")]
+    public void InsertObjectMMLs_ZeroFrameSpan_WritesNoNaN(string effect, string direction)
+    {
+        string mml = Frames(effect, 4, 4, direction);
+
+        Assert.Contains("<Rect", mml);
+        Assert.DoesNotContain("NaN", mml);
+    }
+
+    [Fact]
+    public void InitializeXML_SlideLastsUntilItsLongestAnimation()
+    {
+        string path = Path.Combine(dir, "two-slides.xml");
+        File.WriteAllText(path, File.ReadAllText(path)
+            .Replace("begin=\"0\" duration=\"500\"", "begin=\"0\" duration=\"6000\"")
+            .Replace("trigger=\"pageclick\" begin=\"1000\"", "trigger=\"withprevious\" begin=\"0\""));
+
+        NewParser().InitializeXML(path, false, false, 0, 0, null);
+
+        Assert.Contains(events, e => e.presentSlide == 1 && e.framesInCurrentSlide >= 72);
     }
 
     [Theory]
