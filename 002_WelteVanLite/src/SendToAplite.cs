@@ -1182,6 +1182,7 @@ namespace WelteVan.Lite
                         // height and width for the slideImage attributes.
                         thumb = (Bitmap)this.commonFieldsObject.GetImageAsGraphics(this.outputPath + "\\" + "Images\\" + jpegFilePath, 0, 0);
                         presentationInfo.Append("<slideImage height =\"" + System.Convert.ToString(thumb.Height) + "\" width=\"" + System.Convert.ToString(thumb.Width) + "\">Images/" + jpegFilePath + "</slideImage>\r\n");
+                        thumb.Dispose();
                     }
                     presentationInfo.Append("<title><![CDATA[" + slideTitle.Trim().Replace("\v", "") + "]]></title>\r\n");
                     // Notes are kept only when the default settings ask for speaker notes in the
@@ -1317,13 +1318,13 @@ namespace WelteVan.Lite
                     // The header always ends with "\r\n\r\n%", so the title can be split off even
                     // when the slide has no text.
                     slideContent.Append(slideHeader);
-                    // Each slidetext entry is appended as inner XML followed by a space.
+                    // Each slidetext entry is appended as its text (entities decoded) followed by a space.
                     XmlNodeList slideTextNodes = slideParentNode.SelectNodes("slidetext");
                     if (slideTextNodes != null)
                     {
                         foreach (XmlNode slideTextNode in slideTextNodes)
                         {
-                            slideContent.Append(slideTextNode.InnerXml.ToString() + " ");
+                            slideContent.Append(slideTextNode.InnerText.ToString() + " ");
                         }
                     }
                     // The "#" marker always follows, so the notes can be found even when there are
@@ -1334,7 +1335,7 @@ namespace WelteVan.Lite
                     {
                         foreach (XmlNode slideTextNode in slideTextNodes)
                         {
-                            slideContent.Append(slideTextNode.InnerXml.ToString() + " ");
+                            slideContent.Append(slideTextNode.InnerText.ToString() + " ");
                         }
                     }
                 }
@@ -1346,8 +1347,7 @@ namespace WelteVan.Lite
                     retVal = retVal.Replace("\"", "'");
                     retVal = retVal.Replace("“", "'");
                     retVal = retVal.Replace("”", "'");
-                    // Any & in the text, including one that starts an entity taken from the inner
-                    // XML, is replaced by the word "and".
+                    // Any & in the text is replaced by the word "and".
                     retVal = retVal.Replace("&", "and");
                     retVal = retVal.Replace("<", "&lt;");
                     retVal = retVal.Replace(">", "&gt;");

@@ -1282,7 +1282,7 @@ namespace WelteVan.CM.Rebuild.Flash.PPT2XMLXP
 
 		/// <summary>
 		/// content/slide[@index][@title] with the slide's text and notes, escaped (the importer
-		/// reads their inner XML).
+		/// reads their text).
 		/// </summary>
 		private static void WriteSearchXML(Deck deck, string path)
 		{
