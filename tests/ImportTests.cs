@@ -156,6 +156,41 @@ public class ImportTests : IDisposable
         Assert.Equal(first == "Complete" ? 2 : 0, overwritten.Count);
     }
 
+    // An ampersand in a slide's text is stored as the word "and", not as an entity taken apart.
+    [Fact]
+    public void ImportNow_StoresTheSlideTextOfAnAmpersand()
+    {
+        OpenImport();
+        DeckBuilder.Write(Path.Combine(decks, "RnD.ppt"), "R&amp;D", 1);
+
+        ImportFolder();
+
+        Assert.Equal("Complete", Status("RnD.ppt"));
+        XmlDocument data = new XmlDocument();
+        data.Load(Path.Combine(projects, "RnD", "Data", "authorPresentation.xml"));
+        string text = data.SelectSingleNode("presentation/slides/slide/slideText").InnerText;
+        Assert.Contains("RandD 1", text);
+        Assert.DoesNotContain("amp;", text);
+    }
+
+    // A run that fails after the conversion (here the solution file cannot be updated) marks the
+    // row failed and gives the window back.
+    [Fact]
+    public void ImportNow_AFailedRunLeavesTheWindowUsable()
+    {
+        OpenImport();
+        DeckBuilder.Write(Path.Combine(decks, "Sales.ppt"), "Sales", 1);
+        Directory.CreateDirectory(projects);
+        File.WriteAllText(Path.Combine(projects, "solution.xml"), "<other/>");
+
+        ImportFolder();
+
+        Assert.Equal("Failed", Status("Sales.ppt"));
+        foreach (string button in new[] { "importButton", "addFileButton", "addFolderButton", "changeLocationButton" })
+            Assert.True(((Button)Field(import, button)).Enabled, button);
+        Assert.False(((PictureBox)Field(import, "conversionStatusPictureBox")).Visible);
+    }
+
     // The folder search finds .ppt and .pps files in every subfolder and stops when cancelled.
     [Fact]
     public void GetPowerPointFiles_SearchesSubfoldersUntilCancelled()

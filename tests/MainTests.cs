@@ -186,6 +186,21 @@ public class MainTests : IDisposable
         Assert.Equal("Welcome", Control<TextBox>(Viewer, "slideTitleTextBox").Text);
     }
 
+    // A slide without a title shows a placeholder; the read-only box losing the focus, with no
+    // edit, stores nothing.
+    [Fact]
+    public void SlideTitle_FocusLossWithoutEdit_StoresNothing()
+    {
+        string data = Path.Combine(Newer, "Data", "authorPresentation.xml");
+        File.WriteAllText(data, File.ReadAllText(data).Replace("<![CDATA[Overview]]>", "<![CDATA[]]>"));
+        Start();
+
+        Call(Viewer, "slideTitleTextBox_LostFocus", null, EventArgs.Empty);
+
+        Assert.Equal("", ((Common.SlideInfo)Field(Viewer, "slideInfo")).slideTitle);
+        Assert.False(Selected.edited);
+    }
+
     // Only image quality, audio quality and narrations reconvert the deck; the audio quality is
     // kept as the item the user picked.
     [Theory]

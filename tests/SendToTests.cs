@@ -71,6 +71,22 @@ public class SendToTests : IDisposable
         Assert.Equal(project, ((XmlElement)solution.SelectSingleNode("solution/project[@name='Team Update']")).GetAttribute("location").Replace('\\', '/'));
     }
 
+    // An ampersand in a slide's text is stored as the word "and", not as an entity taken apart.
+    [Fact]
+    public void Send_StoresTheSlideTextOfAnAmpersand()
+    {
+        string deck = Path.Combine(decks, "RnD.ppt");
+        DeckBuilder.Write(deck, "R&amp;D", 1);
+
+        StartAndSend(deck);
+
+        XmlDocument data = new XmlDocument();
+        data.Load(Path.Combine(projects, "RnD", "Data", "authorPresentation.xml"));
+        string text = data.SelectSingleNode("presentation/slides/slide/slideText").InnerText;
+        Assert.Contains("RandD 1", text);
+        Assert.DoesNotContain("amp;", text);
+    }
+
     // An existing project folder is replaced only when the question is answered Yes.
     [Theory]
     [InlineData("Yes", "View", false)]
