@@ -191,6 +191,18 @@ public class ImportTests : IDisposable
         Assert.False(((PictureBox)Field(import, "conversionStatusPictureBox")).Visible);
     }
 
+    // The Flash trust file lists a project folder after its index page (the import adds both),
+    // each once however often it is added.
+    [Fact]
+    public void PutGlobalSettingsEntryForFlash_ListsEachPathOnce()
+    {
+        string folder = Path.Combine(projects, "Trust " + Guid.NewGuid().ToString("N"));
+        foreach (string path in new[] { folder + "\\Index.html", folder, folder })
+            new Common().PutGlobalSettingsEntryForFlash(path);
+        string[] lines = File.ReadAllLines(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Macromedia", "Flash Player", "#Security", "FlashPlayerTrust", "authorpoint.txt"));
+        Assert.Equal(new[] { 1, 1 }, new[] { folder + "\\Index.html", folder }.Select(path => lines.Count(line => line == path)));
+    }
+
     // The folder search finds .ppt and .pps files in every subfolder and stops when cancelled.
     [Fact]
     public void GetPowerPointFiles_SearchesSubfoldersUntilCancelled()

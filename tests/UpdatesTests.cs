@@ -103,6 +103,82 @@ namespace Tests
             Assert.Equal(error, Check(list)[1]);
         }
 
+        // Cancel during a download asks once: Yes stops it and closes the window with no error,
+        // No lets it go on in the open window until it completes.
+        [Theory]
+        [InlineData("Yes", true, false)]
+        [InlineData("No", false, true)]
+        public void CancelDuringADownloadAsksOnceAndFollowsTheAnswer(string answer, bool closed, bool completed)
+        {
+            string listPath = Path.Combine(home, "aPLiteUpdates.xml");
+            File.WriteAllText(listPath, UpdateList(StartSlowServer(20, 50) + "/", "1.0.1.1226"));
+            SetUpdatesUrl(listPath);
+            System.Collections.Generic.List<string> asked = new System.Collections.Generic.List<string>();
+            bool cancelled = false;
+            using (Updates updates = new Updates())
+            using (Timer user = new Timer { Interval = 100 })
+            {
+                updates.SetCommonFields = new Common();
+                user.Tick += (s, e) =>
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.Modal && form.Visible);
+                    if (box != null)
+                    {
+                        asked.Add(box.Text);
+                        box.Controls.OfType<Button>().First(b => box.Text != "Updates being downloaded!" || b.Text.Replace("&", "") == answer).PerformClick();
+                    }
+                    else if (!cancelled)
+                    {
+                        // Clicked after this tick, so the timer answers the question it asks.
+                        cancelled = true;
+                        updates.BeginInvoke(new MethodInvoker(Find<Button>(updates, "cancelDownloadButton").PerformClick));
+                    }
+                };
+                updates.Show();
+                user.Start();
+                Find<Button>(updates, "downloadUpdatesButton").PerformClick();
+                user.Stop();
+                Assert.Equal(new[] { "Updates being downloaded!" }, asked);
+                Assert.Equal(closed, updates.IsDisposed);
+                Assert.Equal(completed, !updates.IsDisposed && Find<Panel>(updates, "downloadCompletePanel").Visible);
+            }
+        }
+
+        // An HTTP server that sends any file as `bytes` bytes, one each `delay` ms; gives its address.
+        static string StartSlowServer(int bytes, int delay)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new System.Threading.Thread(() =>
+            {
+                while (true)
+                {
+                    TcpClient client = listener.AcceptTcpClient();
+                    new System.Threading.Thread(() =>
+                    {
+                        try
+                        {
+                            using (client)
+                            {
+                                NetworkStream stream = client.GetStream();
+                                StreamReader request = new StreamReader(stream);
+                                while (request.ReadLine() != "") { }
+                                byte[] head = System.Text.Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + bytes + "\r\n\r\n");
+                                stream.Write(head, 0, head.Length);
+                                for (int i = 0; i < bytes; i++)
+                                {
+                                    System.Threading.Thread.Sleep(delay);
+                                    stream.WriteByte((byte)'x');
+                                }
+                            }
+                        }
+                        catch (Exception) { }
+                    }) { IsBackground = true }.Start();
+                }
+            }) { IsBackground = true }.Start();
+            return "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
         // An update list as the server gives it (indented), one patch per product version, each
         // patch with two files served from <baseUrl><product version>/.
         static string UpdateList(string baseUrl, params string[] productVersions)
