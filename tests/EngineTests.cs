@@ -110,11 +110,11 @@ public class EngineTests : IDisposable
         return tags;
     }
 
-    static AnimationProperties Animation(string xml, ref SortedList timings, string decimalSep = ".")
+    static AnimationProperties Animation(string xml, ref SortedList timings, string decimalSep = ".", double rotation = 0, double height = 40)
     {
         PositionObjects box = new PositionObjects();
-        box.Left = 10; box.Top = 20; box.Width = 100; box.Height = 40;
-        return new AnimationProperties().parseAnimationXml(xml, 0, box, box, "Text", ref timings, false, Tags(decimalSep));
+        box.Left = 10; box.Top = 20; box.Width = 100; box.Height = height;
+        return new AnimationProperties().parseAnimationXml(xml, rotation, box, box, "Text", ref timings, false, Tags(decimalSep));
     }
 
     [Theory]
@@ -131,10 +131,11 @@ public class EngineTests : IDisposable
         Assert.Equal("msoAnimAfterEffectNone", animation.SetAfterEffectObject.AfterEffectInfo);
     }
 
-    static string Frames(string effect, int start = 1, int end = 5, string direction = "msoAnimDirectionLeft")
+    // One animation's markup, frames in order, for a box at 10,20 that is 100 wide.
+    static string Frames(string effect, int start = 1, int end = 5, string attributes = "direction=\"msoAnimDirectionLeft\"", double rotation = 0, double height = 40)
     {
         SortedList timings = new SortedList();
-        AnimationProperties animation = Animation("<animation index=\"1\" effect=\"" + effect + "\" direction=\"" + direction + "\"/>", ref timings);
+        AnimationProperties animation = Animation("<animation index=\"1\" effect=\"" + effect + "\" " + attributes + "/>", ref timings, ".", rotation, height);
         animationsMML.ClipName = "t";
         animationsMML.MaskId = 0;
         Hashtable frames = new Hashtable();
@@ -160,7 +161,7 @@ public class EngineTests : IDisposable
     [InlineData("Blinds", "msoAnimDirectionVertical")]
     public void InsertObjectMMLs_ZeroFrameSpan_WritesNoNaN(string effect, string direction)
     {
-        string mml = Frames(effect, 4, 4, direction);
+        string mml = Frames(effect, 4, 4, "direction=\"" + direction + "\"");
 
         Assert.Contains("<Rect", mml);
         Assert.DoesNotContain("NaN", mml);
@@ -202,5 +203,55 @@ public class EngineTests : IDisposable
 
         Assert.StartsWith("<Remove depth=\"2\" />", mml);
         Assert.Contains(expected, mml);
+    }
+
+    [Fact]
+    public void Swivel_ZeroSpan_EndsAtNaturalScale()
+    {
+        string mml = Frames("Swivel", 5, 5, "class=\"entrance\" direction=\"msoAnimDirectionHorizontal\"");
+
+        Assert.DoesNotContain("Infinity", mml);
+        Assert.Contains("scale=\"1,1\"", mml);
+    }
+
+    [Fact]
+    public void RandomBars_FlatObject_StillWritesTheClip()
+    {
+        string mml = Frames("RandomBars", 1, 5, "class=\"entrance\" direction=\"msoAnimDirectionVertical\"", 0, 0);
+
+        Assert.Contains("id=\"tClip_2\"", mml);
+    }
+
+    [Fact]
+    public void Thread_Entrance_EasesBackToNaturalSize()
+    {
+        string mml = Frames("Thread", 1, 31, "class=\"entrance\"");
+
+        System.Text.RegularExpressions.MatchCollection scales = System.Text.RegularExpressions.Regex.Matches(mml, "scale=\"([^,\"]+),([^\"]+)\"");
+        Assert.NotEmpty(scales);
+        foreach (System.Text.RegularExpressions.Match scale in scales)
+        {
+            Assert.True(double.Parse(scale.Groups[1].Value, System.Globalization.CultureInfo.InvariantCulture) >= 1, scale.Value);
+            Assert.True(double.Parse(scale.Groups[2].Value, System.Globalization.CultureInfo.InvariantCulture) <= 1, scale.Value);
+        }
+    }
+
+    [Fact]
+    public void Magnify_CommaCulture_WritesPointDecimals()
+    {
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            string mml = Frames("Magnify", 1, 21, "class=\"entrance\"", 12.5);
+
+            Assert.Contains("scale=\"0.01,0.01\"", mml);
+            Assert.Contains("angle=\"12.5\"", mml);
+            Assert.DoesNotContain("12,5", mml);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
     }
 }
