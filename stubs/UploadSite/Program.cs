@@ -1,6 +1,6 @@
 // Stands in for the upload site that UploadToAuthorSTREAM talks to (it cannot be reached from here):
 // its web service (SOAP 1.1, document/literal, the six operations the proxy in
-// 003_WelteVanLite/src/authorSTREAMWebService/Reference.cs sends), its register and forgot-password
+// WelteVan.Lite/authorSTREAMWebService/Reference.cs sends), its register and forgot-password
 // pages, the pages of uploaded presentations, and a folder of static files (GET of any other path).
 // The FTP server whose root it shares is Debian's python3-pyftpdlib (see start.sh).
 // Listens on 127.0.0.1 only.
