@@ -479,55 +479,55 @@ namespace WelteVan.Lite
                     // high, else veryhigh; e.g. 750000 bytes adds one to the medium attribute. A
                     // missing attribute or non-numeric count throws, the outer catch swallows it
                     // and Save is never reached.
-                    XmlNode _CityNode = liteXML.SelectSingleNode("presentation/pptsize");
-                    if (_CityNode != null)
+                    XmlNode node = liteXML.SelectSingleNode("presentation/pptsize");
+                    if (node != null)
                     {
                         if (this.powerPointSize < 500000)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["low"].Value) + 1;
-                            _CityNode.Attributes["low"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["low"].Value) + 1;
+                            node.Attributes["low"].Value = newCount.ToString();
                         }
                         else if (this.powerPointSize < 1000000)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["medium"].Value) + 1;
-                            _CityNode.Attributes["medium"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["medium"].Value) + 1;
+                            node.Attributes["medium"].Value = newCount.ToString();
                         }
                         else if (this.powerPointSize < 2000000)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["high"].Value) + 1;
-                            _CityNode.Attributes["high"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["high"].Value) + 1;
+                            node.Attributes["high"].Value = newCount.ToString();
                         }
                         else
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["veryhigh"].Value) + 1;
-                            _CityNode.Attributes["veryhigh"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["veryhigh"].Value) + 1;
+                            node.Attributes["veryhigh"].Value = newCount.ToString();
                         }
                     }
 
                     // Slide-count buckets: under 10 low, under 30 medium, under 60 high, else
                     // veryhigh; e.g. 25 slides increments medium.
-                    _CityNode = liteXML.SelectSingleNode("presentation/slides");
-                    if (_CityNode != null)
+                    node = liteXML.SelectSingleNode("presentation/slides");
+                    if (node != null)
                     {
                         if (this.slidesInPresentation < 10)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["low"].Value) + 1;
-                            _CityNode.Attributes["low"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["low"].Value) + 1;
+                            node.Attributes["low"].Value = newCount.ToString();
                         }
                         else if (this.slidesInPresentation < 30)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["medium"].Value) + 1;
-                            _CityNode.Attributes["medium"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["medium"].Value) + 1;
+                            node.Attributes["medium"].Value = newCount.ToString();
                         }
                         else if (this.slidesInPresentation < 60)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["high"].Value) + 1;
-                            _CityNode.Attributes["high"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["high"].Value) + 1;
+                            node.Attributes["high"].Value = newCount.ToString();
                         }
                         else
                         {
-                            int newCount = Convert.ToInt32(_CityNode.Attributes["veryhigh"].Value) + 1;
-                            _CityNode.Attributes["veryhigh"].Value = newCount.ToString();
+                            int newCount = Convert.ToInt32(node.Attributes["veryhigh"].Value) + 1;
+                            node.Attributes["veryhigh"].Value = newCount.ToString();
                         }
                     }
 
@@ -537,33 +537,33 @@ namespace WelteVan.Lite
                     if (Convert.ToBoolean(autoNavigate))
                     {
                         // this means navigation is rehearsed
-                        _CityNode = liteXML.SelectSingleNode("presentation/powerpoint/rehearsed");
-                        if (_CityNode != null)
+                        node = liteXML.SelectSingleNode("presentation/powerpoint/rehearsed");
+                        if (node != null)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.InnerText.Trim()) + 1;
-                            _CityNode.InnerText = newCount.ToString().Trim();
+                            int newCount = Convert.ToInt32(node.InnerText.Trim()) + 1;
+                            node.InnerText = newCount.ToString().Trim();
                         }
                     }
 
                     if (Convert.ToBoolean(hasAnimations))
                     {
                         // this means it does have animations
-                        _CityNode = liteXML.SelectSingleNode("presentation/powerpoint/withanimations");
-                        if (_CityNode != null)
+                        node = liteXML.SelectSingleNode("presentation/powerpoint/withanimations");
+                        if (node != null)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.InnerText.Trim()) + 1;
-                            _CityNode.InnerText = newCount.ToString().Trim();
+                            int newCount = Convert.ToInt32(node.InnerText.Trim()) + 1;
+                            node.InnerText = newCount.ToString().Trim();
                         }
                     }
 
                     if (Convert.ToBoolean(hasAudio))
                     {
                         // this means it does have audio
-                        _CityNode = liteXML.SelectSingleNode("presentation/powerpoint/withaudio");
-                        if (_CityNode != null)
+                        node = liteXML.SelectSingleNode("presentation/powerpoint/withaudio");
+                        if (node != null)
                         {
-                            int newCount = Convert.ToInt32(_CityNode.InnerText.Trim()) + 1;
-                            _CityNode.InnerText = newCount.ToString().Trim();
+                            int newCount = Convert.ToInt32(node.InnerText.Trim()) + 1;
+                            node.InnerText = newCount.ToString().Trim();
                         }
                     }
                     // Saving last means no partial counts are written when an earlier step fails.
@@ -598,20 +598,20 @@ namespace WelteVan.Lite
                 projectXML.Load(outPutPath + "\\authorPresentation.xml");
 
 
-                XmlNode _CityNode = projectXML.SelectSingleNode("presentation/properties/audio");
-                if (_CityNode != null)
+                XmlNode node = projectXML.SelectSingleNode("presentation/properties/audio");
+                if (node != null)
                 {
                     // The raw value is kept so it can be written back unchanged; only "on" sets
                     // hasAudio.
-                    audio = _CityNode.InnerText.ToLower().Trim();
+                    audio = node.InnerText.ToLower().Trim();
                     if (audio == "on") hasAudio = "true";
                     else hasAudio = "false";
                 }
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/navigationonclick");
-                if (_CityNode != null)
+                node = projectXML.SelectSingleNode("presentation/properties/navigationonclick");
+                if (node != null)
                 {
-                    navigateOnClick = _CityNode.InnerText.ToLower().Trim();
+                    navigateOnClick = node.InnerText.ToLower().Trim();
                     // Inverse mapping, e.g. "false" gives autoNavigate "true"; navigateOnClick
                     // itself is kept for the project XML.
                     if (navigateOnClick == "false") autoNavigate = "true";
@@ -619,30 +619,30 @@ namespace WelteVan.Lite
                 }
 
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/animations");
-                if (_CityNode != null)
+                node = projectXML.SelectSingleNode("presentation/properties/animations");
+                if (node != null)
                 {
                     // Anything other than "false", even empty text, counts as having animations;
                     // transitions below follow the same rule.
-                    if (_CityNode.InnerText.ToLower().Trim() == "false") hasAnimations = "false";
+                    if (node.InnerText.ToLower().Trim() == "false") hasAnimations = "false";
                     else hasAnimations = "true";
                 }
 
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/transitions");
-                if (_CityNode != null)
+                node = projectXML.SelectSingleNode("presentation/properties/transitions");
+                if (node != null)
                 {
-                    if (_CityNode.InnerText.ToLower().Trim() == "false") hasTransitions = "false";
+                    if (node.InnerText.ToLower().Trim() == "false") hasTransitions = "false";
                     else hasTransitions = "true";
                 }
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/totaltime");
-                if (_CityNode != null)
+                node = projectXML.SelectSingleNode("presentation/properties/totaltime");
+                if (node != null)
                 {
                     // totaltime is read as whole seconds and scaled to milliseconds, e.g. 90
                     // becomes 90000 and then "00:01:30"; non-numeric text throws and fails the
                     // import.
-                    totalTime = ConvertMilliSecondsToString(Convert.ToInt64(_CityNode.InnerText.Trim()) * Convert.ToInt64(1000));
+                    totalTime = ConvertMilliSecondsToString(Convert.ToInt64(node.InnerText.Trim()) * Convert.ToInt64(1000));
                 }
 
                 // get the slide information
@@ -749,52 +749,52 @@ namespace WelteVan.Lite
                 // placeholders; any node that is missing is silently skipped.
                 projectXML.Load(outPutPath + "\\Data\\authorPresentation.xml");
 
-                _CityNode = projectXML.SelectSingleNode("presentation/slides");
+                node = projectXML.SelectSingleNode("presentation/slides");
                 // Setting InnerXml replaces the empty slides element with the parsed slide
                 // fragments.
-                if (_CityNode != null) _CityNode.InnerXml = presentationInfo.ToString();
+                if (node != null) node.InnerXml = presentationInfo.ToString();
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/audio");
-                if (_CityNode != null) _CityNode.InnerText = audio;
-
-
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/navigationonclick");
-                if (_CityNode != null) _CityNode.InnerText = navigateOnClick;
+                node = projectXML.SelectSingleNode("presentation/properties/audio");
+                if (node != null) node.InnerText = audio;
 
 
-
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/animations");
-                if (_CityNode != null) _CityNode.InnerText = hasAnimations;
+                node = projectXML.SelectSingleNode("presentation/properties/navigationonclick");
+                if (node != null) node.InnerText = navigateOnClick;
 
 
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/transitions");
-                if (_CityNode != null) _CityNode.InnerText = hasTransitions;
-
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/presentationKeywords");
-                if (_CityNode != null) _CityNode.InnerText = slideKeywords;
-
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/imageQuality");
-                if (_CityNode != null) _CityNode.InnerText = imageQuality.ToString();
-
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/audioQuality");
-                if (_CityNode != null) _CityNode.InnerText = audioQuality;
+                node = projectXML.SelectSingleNode("presentation/properties/animations");
+                if (node != null) node.InnerText = hasAnimations;
 
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/showslidenotesinoutput");
-                if (_CityNode != null) _CityNode.InnerText = showSpeakerNotesInOutput.ToString();
+
+                node = projectXML.SelectSingleNode("presentation/properties/transitions");
+                if (node != null) node.InnerText = hasTransitions;
+
+                node = projectXML.SelectSingleNode("presentation/properties/presentationKeywords");
+                if (node != null) node.InnerText = slideKeywords;
+
+                node = projectXML.SelectSingleNode("presentation/properties/imageQuality");
+                if (node != null) node.InnerText = imageQuality.ToString();
+
+                node = projectXML.SelectSingleNode("presentation/properties/audioQuality");
+                if (node != null) node.InnerText = audioQuality;
+
+
+                node = projectXML.SelectSingleNode("presentation/properties/showslidenotesinoutput");
+                if (node != null) node.InnerText = showSpeakerNotesInOutput.ToString();
                                 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/presentationTitle");
+                node = projectXML.SelectSingleNode("presentation/properties/presentationTitle");
                 // presentationTitle and powerpointFile both derive from the folder name, matching
                 // the copy made in StartConversion, e.g. "Demo" and "Demo.ppt".
-                if (_CityNode != null) _CityNode.InnerText = presentationFolderName;
+                if (node != null) node.InnerText = presentationFolderName;
 
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/powerpointFile");
-                if (_CityNode != null) _CityNode.InnerText = presentationFolderName + ".ppt";
+                node = projectXML.SelectSingleNode("presentation/properties/powerpointFile");
+                if (node != null) node.InnerText = presentationFolderName + ".ppt";
 
-                _CityNode = projectXML.SelectSingleNode("presentation/properties/useNarrations");
-                if (_CityNode != null) _CityNode.InnerText = useNarrations.ToString();
+                node = projectXML.SelectSingleNode("presentation/properties/useNarrations");
+                if (node != null) node.InnerText = useNarrations.ToString();
                 // Saved over the same Data file it was loaded from.
                 projectXML.Save(outPutPath + "\\Data\\authorPresentation.xml");
                 excepObj.WriteLog(commonFieldsObject.LogFilePath, "UpdateXMLFile method completed successfully---\r\n");

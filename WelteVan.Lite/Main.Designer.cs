@@ -69,7 +69,7 @@ namespace WelteVan.Lite
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.quickStartToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.searchToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.askAQuestionToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.customerExpProgToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator8 = new System.Windows.Forms.ToolStripSeparator();
@@ -496,7 +496,7 @@ namespace WelteVan.Lite
             this.toolStripSeparator2,
             this.quickStartToolStripMenuItem,
             this.searchToolStripMenuItem,
-            this.toolStripMenuItem1,
+            this.askAQuestionToolStripMenuItem,
             this.toolStripSeparator4,
             this.customerExpProgToolStripMenuItem,
             this.toolStripSeparator8,
@@ -545,12 +545,12 @@ namespace WelteVan.Lite
             this.searchToolStripMenuItem.Text = "Online Help";
             this.searchToolStripMenuItem.Click += new System.EventHandler(this.searchToolStripMenuItem_Click);
             // 
-            // toolStripMenuItem1
+            // askAQuestionToolStripMenuItem
             // 
-            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
-            this.toolStripMenuItem1.Size = new System.Drawing.Size(314, 22);
-            this.toolStripMenuItem1.Text = "Ask a Question";
-            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
+            this.askAQuestionToolStripMenuItem.Name = "askAQuestionToolStripMenuItem";
+            this.askAQuestionToolStripMenuItem.Size = new System.Drawing.Size(314, 22);
+            this.askAQuestionToolStripMenuItem.Text = "Ask a Question";
+            this.askAQuestionToolStripMenuItem.Click += new System.EventHandler(this.askAQuestionToolStripMenuItem_Click);
             // 
             // toolStripSeparator4
             // 
@@ -848,7 +848,7 @@ namespace WelteVan.Lite
         private ToolStripMenuItem presentationSettingsToolStripMenuItem;
         private ToolStripMenuItem findToolStripMenuItem;
         private PresentationSettings presentationSettingsObject;
-        private ToolStripMenuItem toolStripMenuItem1;
+        private ToolStripMenuItem askAQuestionToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator3;
         private ToolStripMenuItem updatesToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;

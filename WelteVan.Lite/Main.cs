@@ -182,7 +182,7 @@ namespace WelteVan.Lite
         /// <summary>
         /// Quick start window last shown; InvokeQuickStart replaces it with a new one each time.
         /// </summary>
-        private frmQuickStart tempObject = null;
+        private frmQuickStart quickStartWindow = null;
         /// <summary>
         /// Status-strip button created the first time the Import window is minimized and reused
         /// afterwards; clicking it brings back the same Import window.
@@ -357,13 +357,13 @@ namespace WelteVan.Lite
         {
             // The current setting is passed in so the window's option starts in the same state;
             // changes come back through QuickStartOptionChangedEvent.
-            tempObject = new frmQuickStart(commonFields.ShowQuickStart);
-            tempObject.QuickStartOptionChangedEvent += new frmQuickStart.QuickStartOptionChanged(tempObject_QuickStartOptionChangedEvent);
-            tempObject.ShowWindowsEvent += new frmQuickStart.ShowWindows(tempObject_ShowWindowsEvent);
-            tempObject.Show();
+            quickStartWindow = new frmQuickStart(commonFields.ShowQuickStart);
+            quickStartWindow.QuickStartOptionChangedEvent += new frmQuickStart.QuickStartOptionChanged(quickStartWindow_QuickStartOptionChangedEvent);
+            quickStartWindow.ShowWindowsEvent += new frmQuickStart.ShowWindows(quickStartWindow_ShowWindowsEvent);
+            quickStartWindow.Show();
         }
 
-        private void tempObject_ShowWindowsEvent(string windowName)
+        private void quickStartWindow_ShowWindowsEvent(string windowName)
         {
             // Window names sent by the quick start window; unknown names are ignored.
             switch (windowName)
@@ -399,7 +399,7 @@ namespace WelteVan.Lite
             }
         }
 
-        private void tempObject_QuickStartOptionChangedEvent(bool quickStartValue)
+        private void quickStartWindow_QuickStartOptionChangedEvent(bool quickStartValue)
         {
             // Keeps the shared setting in step with the option in the quick start window.
             commonFields.ShowQuickStart = quickStartValue;
@@ -2618,8 +2618,8 @@ namespace WelteVan.Lite
         }
         #endregion
 
-        #region toolStripMenuItem1_Click(object sender, EventArgs e)
-        private void toolStripMenuItem1_Click(object sender, EventArgs e)
+        #region askAQuestionToolStripMenuItem_Click(object sender, EventArgs e)
+        private void askAQuestionToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Opens a fixed support page in the default browser.
             Common.OpenWithSystem("http://www.vendor.example/authorpoint-lite-free/support-contact.aspx");

@@ -535,7 +535,7 @@ namespace WelteVan.Lite
             this.changePresenterLogoLinkLabel.TabIndex = 7;
             this.changePresenterLogoLinkLabel.TabStop = true;
             this.changePresenterLogoLinkLabel.Text = "Set Presenter\'s Logo";
-            this.changePresenterLogoLinkLabel.Click += new System.EventHandler(this.linkLabel1_Click);
+            this.changePresenterLogoLinkLabel.Click += new System.EventHandler(this.changePresenterLogoLinkLabel_Click);
             this.changePresenterLogoLinkLabel.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.changePresenterLogoLinkLabel_LinkClicked);
             // 
             // changePresenterImageLinkLabel

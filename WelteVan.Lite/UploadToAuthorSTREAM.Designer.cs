@@ -9,7 +9,7 @@ namespace WelteVan.Lite
         private System.Windows.Forms.Button btnCancel;
         private System.Windows.Forms.Button uploadButton;
         private System.Windows.Forms.Panel pnlValidateUser;
-        private System.Windows.Forms.GroupBox grprogressValueidateUser;
+        private System.Windows.Forms.GroupBox grpValidateUser;
         private System.Windows.Forms.LinkLabel llblForgetPassword;
         private System.Windows.Forms.LinkLabel llblSignUp;
         private System.Windows.Forms.TextBox txtPassword;
@@ -88,7 +88,7 @@ namespace WelteVan.Lite
             this.btnCancel = new System.Windows.Forms.Button();
             this.uploadButton = new System.Windows.Forms.Button();
             this.pnlValidateUser = new System.Windows.Forms.Panel();
-            this.grprogressValueidateUser = new System.Windows.Forms.GroupBox();
+            this.grpValidateUser = new System.Windows.Forms.GroupBox();
             this.label3 = new System.Windows.Forms.Label();
             this.label2 = new System.Windows.Forms.Label();
             this.validateUserButton = new System.Windows.Forms.Button();
@@ -117,7 +117,7 @@ namespace WelteVan.Lite
             this.listViewContextMenuStrip.SuspendLayout();
             this.grpSubmitOptions.SuspendLayout();
             this.pnlValidateUser.SuspendLayout();
-            this.grprogressValueidateUser.SuspendLayout();
+            this.grpValidateUser.SuspendLayout();
             this.listOfPresentationsGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.conversionStatusPictureBox)).BeginInit();
             this.pnlPresentationsList.SuspendLayout();
@@ -188,30 +188,30 @@ namespace WelteVan.Lite
             // 
             // pnlValidateUser
             // 
-            this.pnlValidateUser.Controls.Add(this.grprogressValueidateUser);
+            this.pnlValidateUser.Controls.Add(this.grpValidateUser);
             this.pnlValidateUser.Location = new System.Drawing.Point(0, 52);
             this.pnlValidateUser.Name = "pnlValidateUser";
             this.pnlValidateUser.Size = new System.Drawing.Size(758, 75);
             this.pnlValidateUser.TabIndex = 5;
             this.pnlValidateUser.Visible = false;
             // 
-            // grprogressValueidateUser
+            // grpValidateUser
             // 
-            this.grprogressValueidateUser.Controls.Add(this.label3);
-            this.grprogressValueidateUser.Controls.Add(this.label2);
-            this.grprogressValueidateUser.Controls.Add(this.validateUserButton);
-            this.grprogressValueidateUser.Controls.Add(this.llblSignUp);
-            this.grprogressValueidateUser.Controls.Add(this.llblForgetPassword);
-            this.grprogressValueidateUser.Controls.Add(this.txtPassword);
-            this.grprogressValueidateUser.Controls.Add(this.txtUserName);
-            this.grprogressValueidateUser.Controls.Add(this.lblPassword);
-            this.grprogressValueidateUser.Controls.Add(this.lblUserName);
-            this.grprogressValueidateUser.FlatStyle = System.Windows.Forms.FlatStyle.System;
-            this.grprogressValueidateUser.Location = new System.Drawing.Point(8, -1);
-            this.grprogressValueidateUser.Name = "grprogressValueidateUser";
-            this.grprogressValueidateUser.Size = new System.Drawing.Size(740, 73);
-            this.grprogressValueidateUser.TabIndex = 0;
-            this.grprogressValueidateUser.TabStop = false;
+            this.grpValidateUser.Controls.Add(this.label3);
+            this.grpValidateUser.Controls.Add(this.label2);
+            this.grpValidateUser.Controls.Add(this.validateUserButton);
+            this.grpValidateUser.Controls.Add(this.llblSignUp);
+            this.grpValidateUser.Controls.Add(this.llblForgetPassword);
+            this.grpValidateUser.Controls.Add(this.txtPassword);
+            this.grpValidateUser.Controls.Add(this.txtUserName);
+            this.grpValidateUser.Controls.Add(this.lblPassword);
+            this.grpValidateUser.Controls.Add(this.lblUserName);
+            this.grpValidateUser.FlatStyle = System.Windows.Forms.FlatStyle.System;
+            this.grpValidateUser.Location = new System.Drawing.Point(8, -1);
+            this.grpValidateUser.Name = "grpValidateUser";
+            this.grpValidateUser.Size = new System.Drawing.Size(740, 73);
+            this.grpValidateUser.TabIndex = 0;
+            this.grpValidateUser.TabStop = false;
             // 
             // label3
             // 
@@ -458,12 +458,12 @@ namespace WelteVan.Lite
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = "Upload to authorSTREAM";
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.UploadToAuthorSTREAM_FormClosing);
-            this.Load += new System.EventHandler(this.Form1_Load);
+            this.Load += new System.EventHandler(this.UploadToAuthorSTREAM_Load);
             this.listViewContextMenuStrip.ResumeLayout(false);
             this.grpSubmitOptions.ResumeLayout(false);
             this.pnlValidateUser.ResumeLayout(false);
-            this.grprogressValueidateUser.ResumeLayout(false);
-            this.grprogressValueidateUser.PerformLayout();
+            this.grpValidateUser.ResumeLayout(false);
+            this.grpValidateUser.PerformLayout();
             this.listOfPresentationsGroupBox.ResumeLayout(false);
             this.listOfPresentationsGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.conversionStatusPictureBox)).EndInit();

@@ -284,7 +284,7 @@ namespace WelteVan.Lite
         /// <summary>
         /// Method run on the Form Load
         /// </summary>
-        private void Form1_Load(object sender, EventArgs e)
+        private void UploadToAuthorSTREAM_Load(object sender, EventArgs e)
         {
             FetchLogFilePath();
             this.uploadExceptionLog = new WelteVan.APException.AuthorPointException();
@@ -693,9 +693,9 @@ namespace WelteVan.Lite
         {
             try
             {
-                System.IO.DirectoryInfo _WorkingDC = new System.IO.DirectoryInfo(presentationPath + "\\Slides");
-                System.IO.FileInfo[] _dcFiles = _WorkingDC.GetFiles("*.swf");
-                foreach (System.IO.FileInfo file in _dcFiles)
+                System.IO.DirectoryInfo slidesFolder = new System.IO.DirectoryInfo(presentationPath + "\\Slides");
+                System.IO.FileInfo[] swfFiles = slidesFolder.GetFiles("*.swf");
+                foreach (System.IO.FileInfo file in swfFiles)
                 {
                     if (System.IO.File.Exists(file.FullName))
                     {

@@ -738,7 +738,7 @@ namespace WelteVan.Lite
         /// steps as the image link: the picture is loaded before the old one is disposed, and the
         /// path is kept in Tag for SaveProfiles.
         /// </summary>
-        private void linkLabel1_Click(object sender, EventArgs e)
+        private void changePresenterLogoLinkLabel_Click(object sender, EventArgs e)
         {
             if (profilesComboBox.Text.Trim().Length < 1) return;
             excepObj.WriteLog(commonFieldsObject.LogFilePath, "Changing presenter logo ---- " + System.Environment.NewLine);

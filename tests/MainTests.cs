@@ -330,7 +330,7 @@ public class MainTests : IDisposable
         string statistics = Path.Combine(projects, "Settings", "liteinfo.xml");
 
         Menu("quickStartToolStripMenuItem_Click");
-        Form quickStart = (Form)Field(main, "tempObject");
+        Form quickStart = (Form)Field(main, "quickStartWindow");
         quickStart.Controls.OfType<CheckBox>().Single().Checked = false;
         Assert.False(new Common().ShowQuickStart);
         quickStart.Close();
