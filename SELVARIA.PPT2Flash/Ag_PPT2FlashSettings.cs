@@ -478,7 +478,7 @@ namespace SELVARIA.PPT2Flash
 						// file, thumbnail table, output folder.
 						object[] callMethArg = new object[] {powerPointFileName,  thumbNailInfo, outputLocation};
 
-						methodInvokation.Invoke(myTargetObject, (object[])callMethArg);
+						methodInvokation.Invoke(myTargetObject, callMethArg);
 					}
 					else
 					{
@@ -561,7 +561,7 @@ namespace SELVARIA.PPT2Flash
 
 						// The single argument tells the converter whether to extract media;
 						// exceptions from inside it arrive as TargetInvocationException.
-						methodInvokation.Invoke(myTargetObject, (object[])callMethArg);
+						methodInvokation.Invoke(myTargetObject, callMethArg);
 
 						setAttrTemp = componentType.GetProperty("PPT2XMLPath");
 						// The converter may change PPT2XMLPath during conversion, so the final

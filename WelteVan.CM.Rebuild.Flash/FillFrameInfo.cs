@@ -927,7 +927,7 @@ namespace WelteVan.CM.Rebuild.Flash
 								for(int l=lineIndex;l<tempText.LinesOfTextInTxtBackGround.Length;l++)
 								{
 									
-									TextBox tempT2 = (TextBox)tempText.LinesOfTextInTxtBackGround[l];
+									TextBox tempT2 = tempText.LinesOfTextInTxtBackGround[l];
 									PositionObjects tempLT2 = tempT2.TextPosition;
 									if(tempT2.animationOnTextLine != null)
 									{
@@ -1447,7 +1447,7 @@ namespace WelteVan.CM.Rebuild.Flash
 				// When the animation has no timing entry, startTime and stopClick stay 0.
 				if(animationTiming[tempAnimInfo.IndexForAnimation] != null)
 				{
-					System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation] as System.Collections.ArrayList;
+					System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation];
 					// Click-started and with-previous animations take their first timing entry;
 					// every other trigger takes the last entry. For example, "pageclick,40,60"
 					// gives start 40 and stop 60.
@@ -1507,7 +1507,7 @@ namespace WelteVan.CM.Rebuild.Flash
 							{
 								if(animationTiming.Contains(i))
 								{
-									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[i] as System.Collections.ArrayList;
+									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[i];
 									string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
 									if(actualTime[0].ToLower().Trim().Equals("pageclick"))
 									{
@@ -1546,7 +1546,7 @@ namespace WelteVan.CM.Rebuild.Flash
 							{
 									if(tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("pageclick"))
 									{
-										System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation] as System.Collections.ArrayList;
+										System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation];
 										string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
 										clickNext = System.Convert.ToInt32(System.Convert.ToDouble(actualTime[2]));
 										// The fallback targets frame totalFramesIn-1, so 100
@@ -1614,7 +1614,7 @@ namespace WelteVan.CM.Rebuild.Flash
 								if(animationTiming[tempAnimInfo.IndexForAnimation + 1] != null)
 								{
 									//addeda check with AdvanceOnClickName because animations with overlapping start-time doesn't work properly
-									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation + 1] as System.Collections.ArrayList;
+									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation + 1];
 									if((tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("pageclick")) | (tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("withprevious")))
 									{
 										string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
@@ -1628,7 +1628,7 @@ namespace WelteVan.CM.Rebuild.Flash
 								}
 								else if(animationTiming[tempAnimInfo.IndexForAnimation] != null)
 								{
-									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation] as System.Collections.ArrayList;
+									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation];
 									if((tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("pageclick")))
 									{
 										string[] actualTime = tempAniTimeAL[0].ToString().Split(',');

@@ -160,12 +160,12 @@ namespace WelteVan.CM.Rebuild.Flash
 
             // Merges rather than overwrites, because other effects may already have written markup
             // for this frame and Add would throw on the duplicate key.
-            if (annimatedFrames[(object)startFrame] != null)
+            if (annimatedFrames[startFrame] != null)
             {
-                annimatedFrames[(object)startFrame] = annimatedFrames[(object)startFrame] + "\r\n" + mmlComplete.ToString();
+                annimatedFrames[startFrame] = annimatedFrames[startFrame] + "\r\n" + mmlComplete.ToString();
             }
             else
-                annimatedFrames.Add((object)startFrame, (object)mmlComplete.ToString());
+                annimatedFrames.Add(startFrame, mmlComplete.ToString());
             mmlComplete.Remove(0, mmlComplete.Length);
             // At endFrame the sound is stopped and the clip is placed again at its step frames - 1
             // position, so it stays where the tween left it.
@@ -183,10 +183,10 @@ namespace WelteVan.CM.Rebuild.Flash
             }
 
            
-            if(annimatedFrames[(object)endFrame] != null)
-                annimatedFrames[(object)endFrame] = annimatedFrames[(object)endFrame] + "\r\n" + mmlComplete.ToString();
+            if(annimatedFrames[endFrame] != null)
+                annimatedFrames[endFrame] = annimatedFrames[endFrame] + "\r\n" + mmlComplete.ToString();
             else
-                annimatedFrames.Add((object)endFrame, (object)mmlComplete.ToString());
+                annimatedFrames.Add(endFrame, mmlComplete.ToString());
             mmlComplete.Remove(0, mmlComplete.Length);
             if (mmlComplete != null)
                 mmlComplete = null;
@@ -325,13 +325,13 @@ namespace WelteVan.CM.Rebuild.Flash
             for (int i = 1; i < positionXY.Count; i++)
             {
                 mmlComplete.Append("<Remove depth=\"" + layer + "\"" + " /><Place id=\"" + clipName + "Clip_" + layer + "\" placepoint=\"" + placePoint + "\" pos=\"" + positionXY[i].ToString() + "\" depth=\"" + layer + "\"" + @" angle=""" + Convert.ToString(angle, extraTags.Provider) + @""" />");
-                if (annimatedFrames[(object)startFrame] != null)
+                if (annimatedFrames[startFrame] != null)
                 {
-                    annimatedFrames[(object)startFrame] = annimatedFrames[(object)startFrame] + "\r\n" + mmlComplete.ToString();
+                    annimatedFrames[startFrame] = annimatedFrames[startFrame] + "\r\n" + mmlComplete.ToString();
                 }
                 else
                 {
-                    annimatedFrames.Add((object)startFrame, (object)mmlComplete.ToString());
+                    annimatedFrames.Add(startFrame, mmlComplete.ToString());
                 }
                 mmlComplete.Remove(0, mmlComplete.Length);
                 // Moves to the next frame after each block of startPosition positions. A

@@ -28,7 +28,7 @@ namespace WelteVan.CM.Rebuild.Flash
         private static void plusMask(int layer, int startFrame, int endFrame, double startX, double startY, double width, double height, string type, double angle, bool isExit, ref Hashtable annimatedFrames, string soundPath, ExtraTags extraTags)
         {
             StringBuilder tempMML = new StringBuilder();
-            double frames = (double)(endFrame - startFrame);
+            double frames = endFrame - startFrame;
             // A zero-length span is treated as one step so the divisions below cannot divide by
             // zero; the loop then writes two frames. If endFrame is less than startFrame, the loop
             // body never runs and an empty string is stored for startFrame.

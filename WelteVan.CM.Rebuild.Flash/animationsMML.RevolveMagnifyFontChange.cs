@@ -152,7 +152,7 @@ namespace WelteVan.CM.Rebuild.Flash
             // Aniamtion aggregate object
 
             if (annimatedFrames[startFrame] != null)
-                annimatedFrames[startFrame] = (string)(annimatedFrames[startFrame] + "\r\n" + animationMML.ToString());
+                annimatedFrames[startFrame] = annimatedFrames[startFrame] + "\r\n" + animationMML.ToString();
             else
                 annimatedFrames.Add(startFrame, animationMML.ToString());
 
@@ -178,7 +178,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
             // Aniamtion aggregate object
             if (annimatedFrames[endFrame] != null)
-                annimatedFrames[endFrame] = (string)(annimatedFrames[endFrame] + "\r\n" + animationMML.ToString());
+                annimatedFrames[endFrame] = annimatedFrames[endFrame] + "\r\n" + animationMML.ToString();
             else
                 annimatedFrames.Add(endFrame, animationMML.ToString());
 
@@ -423,7 +423,7 @@ namespace WelteVan.CM.Rebuild.Flash
             // Aniamtion aggregate object
 
             if (annimatedFrames[startFrame] != null)
-                annimatedFrames[startFrame] = (string)(annimatedFrames[startFrame] + "\r\n" + animationMML.ToString());
+                annimatedFrames[startFrame] = annimatedFrames[startFrame] + "\r\n" + animationMML.ToString();
             else
                 annimatedFrames.Add(startFrame, animationMML.ToString());
 
@@ -451,7 +451,7 @@ namespace WelteVan.CM.Rebuild.Flash
 
             // Aniamtion aggregate object
             if (annimatedFrames[endFrame] != null)
-                annimatedFrames[endFrame] = (string)(annimatedFrames[endFrame] + "\r\n" + animationMML.ToString());
+                annimatedFrames[endFrame] = annimatedFrames[endFrame] + "\r\n" + animationMML.ToString();
             else
                 annimatedFrames.Add(endFrame, animationMML.ToString());
 

@@ -318,7 +318,7 @@ namespace WelteVan.CM.Rebuild.Flash
             increament = System.Math.Round(((double)width / (2 * frames)), 4);
 
             if (isExit)
-                decreament = System.Math.Round(((double)100 / ((frames == 0) ? 1 : frames)), 4);
+                decreament = System.Math.Round((100 / ((frames == 0) ? 1 : frames)), 4);
             else
             {
                 // Entrance only: the mask shape is defined once, sized width by height + 10. It is

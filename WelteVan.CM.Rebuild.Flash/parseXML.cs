@@ -963,7 +963,7 @@ namespace WelteVan.CM.Rebuild.Flash
 				elementNode = objCreateXMLDom.CreatingElementNode("totaltime");
 				// Total frames of all slides divided by the frame rate gives the running time in
 				// seconds.
-				double time = ((double)(extraTagsForAuthorStream.TotalTimeOfPresentation/frameRate));
+				double time = extraTagsForAuthorStream.TotalTimeOfPresentation/frameRate;
 				objCreateXMLDom.AddTextToNode(elementNode,time.ToString(),false);
 				objCreateXMLDom.AddToParentNode(root,elementNode);
 				elementNode = null;

@@ -642,7 +642,7 @@ namespace WelteVan.Lite
                     // totaltime is read as whole seconds and scaled to milliseconds, e.g. 90
                     // becomes 90000 and then "00:01:30"; non-numeric text throws and fails the
                     // import.
-                    totalTime = ConvertMilliSecondsToString(Convert.ToInt64(node.InnerText.Trim()) * Convert.ToInt64(1000));
+                    totalTime = ConvertMilliSecondsToString(Convert.ToInt64(node.InnerText.Trim()) * 1000);
                 }
 
                 // get the slide information
@@ -737,12 +737,12 @@ namespace WelteVan.Lite
                     }
                     presentationInfo.Append("<waitforuser>false</waitforuser>\r\n");
                     presentationInfo.Append("<totalframes>" + slideNode.SelectSingleNode("totalframes").InnerText.Trim() + "</totalframes>\r\n");
-                    // Slide duration assumes 20 frames per second: e.g. 100 frames gives 100 / 20
+                    // Slide duration divides by frameRate (20 per second): e.g. 100 frames gives 100 / 20
                     // = 5 seconds, 5000 ms, "00:00:05".
                     int millseconds = Convert.ToInt32((Convert.ToDouble(slideNode.SelectSingleNode("totalframes").InnerText.Trim())
-                                                           / Convert.ToDouble(20)) * 1000);
+                                                           / Convert.ToDouble(frameRate)) * 1000);
 
-                    presentationInfo.Append("<time>" + ConvertMilliSecondsToString(millseconds).ToString() + "</time>\r\n");
+                    presentationInfo.Append("<time>" + ConvertMilliSecondsToString(millseconds) + "</time>\r\n");
                     presentationInfo.Append("</slide>");
                 }
                 // Second pass: loads the skeleton that InitializeXML wrote to Data and fills its

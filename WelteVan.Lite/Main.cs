@@ -2007,7 +2007,7 @@ namespace WelteVan.Lite
             try
             {
                 // The thumbnail is taken out of the panel first and then disposed.
-                presentationsFlowLayoutPanel.Controls.Remove((Control)presentationObjectToRemove);
+                presentationsFlowLayoutPanel.Controls.Remove(presentationObjectToRemove);
                 presentationObjectToRemove.Dispose();
             }
             catch (Exception)

@@ -1208,10 +1208,10 @@ namespace WelteVan.Lite
                     // Every slide is written to advance without waiting for the user.
                     presentationInfo.Append("<waitforuser>false</waitforuser>\r\n");
                     presentationInfo.Append("<totalframes>" + slideNode.SelectSingleNode("totalframes").InnerText.Trim() + "</totalframes>\r\n");
-                    // Slide time is totalframes divided by a fixed 20 frames per second; 150
+                    // Slide time is totalframes divided by frameRate (20 per second); 150
                     // frames gives 7500 ms.
-                    int slideTime = System.Convert.ToInt32((System.Convert.ToDouble(slideNode.SelectSingleNode("totalframes").InnerText.Trim()) / (System.Convert.ToDouble(20))) * 1000);
-                    presentationInfo.Append("<time>" + ConvertMilliSecondsToString(slideTime).ToString() + "</time>\r\n");
+                    int slideTime = System.Convert.ToInt32((System.Convert.ToDouble(slideNode.SelectSingleNode("totalframes").InnerText.Trim()) / System.Convert.ToDouble(this.frameRate)) * 1000);
+                    presentationInfo.Append("<time>" + ConvertMilliSecondsToString(slideTime) + "</time>\r\n");
                     presentationInfo.Append("</slide>");
                 }
                 //Update the working on file so that the player can be benifit out of the saved updates that we are performing here

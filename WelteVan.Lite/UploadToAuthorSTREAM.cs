@@ -1195,7 +1195,7 @@ namespace WelteVan.Lite
                     int count = 0;
                     foreach (System.Xml.XmlNode authorPresentationSlideNode in authorPresentationSlideNodes)
                     {
-                        System.Xml.XmlNode newSlideNode = (System.Xml.XmlNode)newSlideNodes.Item(count);
+                        System.Xml.XmlNode newSlideNode = newSlideNodes.Item(count);
                         if (authorPresentationSlideNode.Attributes["index"].Value == newSlideNode.Attributes["id"].Value)
                         {
                             if (newSlideNode.SelectSingleNode("notes") != null && authorPresentationSlideNode.SelectSingleNode("notes") != null)
