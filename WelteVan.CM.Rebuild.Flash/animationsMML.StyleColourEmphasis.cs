@@ -191,7 +191,7 @@ namespace WelteVan.CM.Rebuild.Flash {
                 if (i != 0)
                     MML.Append("<Remove depth=\"" + (layer + MaskId + 10000) + "\"/>");
 
-                MML.Append("<Shape depth=\"" + (layer + MaskId + 10000) + "\" alpha=\"" + 100 + "\" angle=\"" + angle + "\" >");
+                MML.Append("<Shape depth=\"" + (layer + MaskId + 10000) + "\" alpha=\"" + 100 + "\" angle=\"" + Convert.ToString(angle, extraTags.Provider) + "\" >");
                 MML.Append("<LineStyle width=\"" + 2 + "\" color=\"000000\" />");
                 MML.Append("<MoveTo pos=\"" + Convert.ToString(startX, extraTags.Provider) + ", " + Convert.ToString(startY, extraTags.Provider)
                     + "\" />");
@@ -566,7 +566,7 @@ namespace WelteVan.CM.Rebuild.Flash {
                     // colour at the clip's size. Its alpha is stepAlpha × i, so four frames give
                     // 0, 25, 50, 75 and 100. The string ends with a closing MovieClip tag and is
                     // handed to regexForEmphasis under the "MC" key.
-                    MML.Append("\r\n\t<Shape alpha=\"" + (stepAlpha * i) + "\">");
+                    MML.Append("\r\n\t<Shape alpha=\"" + Convert.ToString(stepAlpha * i, extraTags.Provider) + "\">");
 
                     MML.Append("\r\n\t\t<FillColor color=\"#" + color + "\" />");
                     MML.Append("\r\n\t\t<Rect pos=\"" + 0 + "," + 0 + "\" size=\"" + Convert.ToString(width, extraTags.Provider) + "," + Convert.ToString(height, extraTags.Provider) + "\" />");

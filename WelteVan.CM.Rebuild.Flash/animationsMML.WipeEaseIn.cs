@@ -258,9 +258,9 @@ namespace WelteVan.CM.Rebuild.Flash
             if (File.Exists(soundPath))
                 objWipe.Append("<Audio  src=\"" + soundPath + "\" type=\"stop\" encoding=\"adpcm(med)\" />");
             if (isExit)
-                objWipe.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" depth=\"" + layer + "\" pos=\"" + System.Convert.ToString(startX + width / 2, extraTags.Provider) + "," + System.Convert.ToString(startY + height / 2, extraTags.Provider) + "\" placepoint=\"center\" angle=\"" + angle + "\" alpha=\"" + 0 + "\" />\r\n");
+                objWipe.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" depth=\"" + layer + "\" pos=\"" + System.Convert.ToString(startX + width / 2, extraTags.Provider) + "," + System.Convert.ToString(startY + height / 2, extraTags.Provider) + "\" placepoint=\"center\" angle=\"" + System.Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + 0 + "\" />\r\n");
             else
-                objWipe.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" depth=\"" + layer + "\" pos=\"" + System.Convert.ToString(startX + width / 2, extraTags.Provider) + "," + System.Convert.ToString(startY + height / 2, extraTags.Provider) + "\" placepoint=\"center\" angle=\"" + angle + "\" alpha=\"" + 100 + "\" />\r\n");
+                objWipe.Append("<Remove depth=\"" + layer + "\" /><Place id=\"" + clipName + "Clip_" + layer + "\" depth=\"" + layer + "\" pos=\"" + System.Convert.ToString(startX + width / 2, extraTags.Provider) + "," + System.Convert.ToString(startY + height / 2, extraTags.Provider) + "\" placepoint=\"center\" angle=\"" + System.Convert.ToString(angle, extraTags.Provider) + "\" alpha=\"" + 100 + "\" />\r\n");
             // Unlike the startFrame merge, this append adds no leading newline.
             if (annimatedFrames[endFrame] != null)
                 annimatedFrames[endFrame] += objWipe.ToString();
