@@ -591,7 +591,6 @@ namespace WelteVan.CM.Rebuild.Flash
             short start = 0;
             double left_AllChar = 0;
             double top_AllChar = 0;
-            double width_AllChar = 0;
             double height_AllChar = 0;
             double right_AllChar = 0;
             double TextRotation = 0;
@@ -607,7 +606,6 @@ namespace WelteVan.CM.Rebuild.Flash
                     TextRotation = characterObj.rotation;
                     left_AllChar = posObj.left;
                     top_AllChar = posObj.top;
-                    width_AllChar = posObj.width;
                     right_AllChar = posObj.left + posObj.width;
                     height_AllChar = posObj.height;
                 }

@@ -127,7 +127,6 @@ namespace WelteVan.Lite
         {
             //Writing the slide number
             slideNumberLabel.Text = slideInfo.slideNumber.ToString();
-            components = new System.ComponentModel.Container();
             ToolTip tt = new ToolTip(components);
             tt.SetToolTip(slideNumberLabel, slideInfo.slideNumber.ToString());
             //Checking whether the slide image exists or not
@@ -213,7 +212,7 @@ namespace WelteVan.Lite
         /// </summary>
         public System.Windows.Forms.Panel slideBGPanel;
         private System.Windows.Forms.Label slideNumberLabel;
-        private System.ComponentModel.IContainer components = null;
+        private System.ComponentModel.IContainer components = new System.ComponentModel.Container();
         private System.Windows.Forms.Label thirdLabel;
         /// <summary>
         /// Preview of 118 by 88 pixels at the background panel's top-left corner; its mouse and

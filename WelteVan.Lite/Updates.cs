@@ -695,11 +695,9 @@ namespace WelteVan.Lite
 				downloadUpdatesThread.Start();
 				// The null check is needed because the abort handlers clear the field. DoEvents
 				// keeps Cancel and close requests working while this handler waits.
-				Thread worker = downloadUpdatesThread;
-				while(worker != null && worker.IsAlive)
+				while(downloadUpdatesThread != null && downloadUpdatesThread.IsAlive)
 				{
 					System.Windows.Forms.Application.DoEvents();
-					worker = downloadUpdatesThread;
 				}	
 				// A stopped download leaves the form closed; it is disposed here, once this
 				// handler's loop is no longer pumping (a modal form disposed under it keeps
@@ -709,8 +707,8 @@ namespace WelteVan.Lite
 					this.Dispose(true);
 					return;
 				}
-				// A failed download (a cancelled one clears the thread field) is reported, not offered for install.
-				if(downloadUpdatesThread != null && checkforUpdatesObject.ErrorString != "")
+				// A failed download is reported, not offered for install.
+				if(checkforUpdatesObject.ErrorString != "")
 				{
 					MessageBox.Show("The updates could not be downloaded.\r\n" + checkforUpdatesObject.ErrorString, "Updates", MessageBoxButtons.OK, MessageBoxIcon.Error);
 					DeleteUpdatesFolder();
