@@ -316,8 +316,9 @@ namespace SELVARIA.PPT2Flash
 		}
 
 		/// <summary>
-		/// Removes Tmp and the working folder; with allFiles it also removes BackUp and the copied
-		/// index files. Any error is swallowed and the remaining deletions are skipped.
+		/// Removes Tmp and the working folder, once its name is known; with allFiles it also removes
+		/// BackUp and the copied index files. Any error is swallowed and the remaining deletions are
+		/// skipped.
 		/// </summary>
 		private void DeleteFiles(bool allFiles, string outputLocation)
 		{
@@ -325,7 +326,7 @@ namespace SELVARIA.PPT2Flash
 			{
 				if(Directory.Exists(outputLocation+"\\Tmp"))
 					Directory.Delete(outputLocation+"\\Tmp", true);
-				if(Directory.Exists(outputLocation + "\\" + outputFolderName))
+				if(outputFolderName.Length > 0 && Directory.Exists(outputLocation + "\\" + outputFolderName))
 					Directory.Delete((outputLocation + "\\" + outputFolderName), true);
 				if(allFiles)
 				{

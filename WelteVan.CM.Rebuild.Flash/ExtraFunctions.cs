@@ -396,7 +396,7 @@ namespace WelteVan.CM.Rebuild.Flash
             }
             if (actualEndFrame != 0)
             {
-                lastPageClickTime.Append("afterprevious,");
+                lastPageClickTime.Append("afterprevious" + sepToPass);
                 // The after-previous begin is written as computed, without the +1 shift. A span
                 // shorter than one frame ends at begin + 1; for example, begin 40 and end 40.5
                 // give "40" and "41".
@@ -552,7 +552,7 @@ namespace WelteVan.CM.Rebuild.Flash
                                     if (nodeAttribute.Attributes.GetNamedItem("color") != null)
                                     {
                                         if (foundGlobalProperties)
-                                            lineForAnnotation.AnnotationPenColor = GetHexaDecimal(anPColor);
+                                            lineForAnnotation.AnnotationPenColor = anPColor;
                                         else
                                             lineForAnnotation.AnnotationPenColor = GetHexaDecimal(nodeAttribute.Attributes.GetNamedItem("color").InnerText);
                                     }
@@ -587,13 +587,13 @@ namespace WelteVan.CM.Rebuild.Flash
                                 if (nodeAttribute != null)
                                 {
                                     // The time text, in hh:mm:ss.mmm form, becomes milliseconds.
-                                    // It is divided by a fixed 50 ms per frame, plus one, then
-                                    // made relative to the slide. For example, "00:00:03.500"
-                                    // gives 3500 / 50 + 1 = 71, and with 40 earlier frames the
-                                    // stroke lands on frame 31. At the default 20 fps this matches
-                                    // the pointer conversion below.
+                                    // It is divided by 1000 / frameRate ms per frame, plus one,
+                                    // then made relative to the slide, as the pointer times below
+                                    // are. For example, "00:00:03.500" at 20 fps gives
+                                    // 3500 / 50 + 1 = 71, and with 40 earlier frames the stroke
+                                    // lands on frame 31.
                                     startTime = ConvertToMilliSeconds(nodeAttribute.InnerText);
-                                    startTime = (startTime / (50)) + 1;
+                                    startTime = (startTime / (1000/frameRate)) + 1;
                                     startTime = startTime - frameCountInPreviousSlide;
                                     lineForAnnotation.FrameNumber = startTime;
                                     anAnnotation.Frame = startTime;
@@ -2118,7 +2118,7 @@ namespace WelteVan.CM.Rebuild.Flash
                     XmlNode existingSlideInfoNode = null;
                     // A slide element is added only when this query finds no slide with the same
                     // path and frame attributes.
-                    existingSlideInfoNode = xmDomForClicksXML.SelectSingleNode("slide[@path='" + xmlSlideInfo + "'][@frame='" + frameNumber + "']");
+                    existingSlideInfoNode = xmDomForClicksXML.SelectSingleNode("root/slide[@path='" + xmlSlideInfo + "'][@frame='" + frameNumber + "']");
                     if (existingSlideInfoNode == null)
                     {                                                               // did not find the slide
                         XmlElement slideInfo=null;

@@ -652,8 +652,6 @@ namespace WelteVan.CM.Rebuild.Flash
 						slideMML.Append("</MovieClip>\r\n");
 					}
 
-					slideMML.Append("<frame>\r\n");
-
 				}
 				
 				// Narration is optional. If a "slide<N>.wav" file exists in audioFilePath, it is
@@ -1215,8 +1213,8 @@ namespace WelteVan.CM.Rebuild.Flash
 			slideMML.Append(placeOnStageTemp.ToString());
 			placeOnStageTemp.Remove(0,placeOnStageTemp.Length);
 			// Animations are scheduled on the current depth only after the table clip has been
-			// added to clipMML.
-			if(tempTable.AnimationsOnTable != null)
+			// added to clipMML. A table without an image has no clip of its own to animate.
+			if(tempTable.tableImage != null && tempTable.AnimationsOnTable != null)
 			{
 				foreach(AnimationProperties tempA in tempTable.AnimationsOnTable)
 					this.createAnimation(tempA,layerForObject,ref annimationInfo,animationTimings,useRehearseTime,extraTags);
@@ -1508,7 +1506,7 @@ namespace WelteVan.CM.Rebuild.Flash
 								if(animationTiming.Contains(i))
 								{
 									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[i];
-									string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
+									string[] actualTime = tempAniTimeAL[0].ToString().Split(decimalSep);
 									if(actualTime[0].ToLower().Trim().Equals("pageclick"))
 									{
 										clickNext = System.Convert.ToInt32(System.Convert.ToDouble(actualTime[1]));
@@ -1547,7 +1545,7 @@ namespace WelteVan.CM.Rebuild.Flash
 									if(tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("pageclick"))
 									{
 										System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation];
-										string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
+										string[] actualTime = tempAniTimeAL[0].ToString().Split(decimalSep);
 										clickNext = System.Convert.ToInt32(System.Convert.ToDouble(actualTime[2]));
 										// The fallback targets frame totalFramesIn-1, so 100
 										// frames give 99. With stops on, a stop plus an extra
@@ -1617,7 +1615,7 @@ namespace WelteVan.CM.Rebuild.Flash
 									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation + 1];
 									if((tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("pageclick")) | (tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("withprevious")))
 									{
-										string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
+										string[] actualTime = tempAniTimeAL[0].ToString().Split(decimalSep);
 										clickNext = System.Convert.ToInt32(System.Convert.ToDouble(actualTime[1]));
 										if(animatedFrames[clickNext] != null)
 											animatedFrames[clickNext] = animatedFrames[clickNext].ToString() + "\r\n" + annimationMML;
@@ -1631,7 +1629,7 @@ namespace WelteVan.CM.Rebuild.Flash
 									System.Collections.ArrayList tempAniTimeAL = (System.Collections.ArrayList)animationTiming[tempAnimInfo.IndexForAnimation];
 									if((tempAnimInfo.AdvanceOnClickName.ToLower().Trim().Equals("pageclick")))
 									{
-										string[] actualTime = tempAniTimeAL[0].ToString().Split(',');
+										string[] actualTime = tempAniTimeAL[0].ToString().Split(decimalSep);
 										clickNext = System.Convert.ToInt32(System.Convert.ToDouble(actualTime[2]));
 										// With no next animation, a click-started dim pauses at
 										// the animation's end frame and dims in the frame after

@@ -254,4 +254,75 @@ public class EngineTests : IDisposable
             System.Threading.Thread.CurrentThread.CurrentCulture = culture;
         }
     }
+
+    [Fact]
+    public void InitializeXML_CommaCulture_SchedulesDimAndAfterPrevious()
+    {
+        string path = Path.Combine(dir, "two-slides.xml");
+        File.WriteAllText(path, File.ReadAllText(path).Replace("aftercolor=\"128128128\"/>",
+            "aftercolor=\"128128128\"/>\n<animation index=\"3\" effect=\"Fade\" class=\"entrance\" trigger=\"afterprevious\" begin=\"0\" duration=\"500\"/>"));
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            parseXML parser = NewParser();
+            parser.SetDecimalCharacter = ",";
+            parser.InitializeXML(path, false, false, 0, 0, null);
+        }
+        finally
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+        }
+
+        AssertMovie(Path.Combine(dir, "slide1.mml"), Path.Combine(dir, "slide1.swf"));
+        Assert.Contains("color='#808080'", File.ReadAllText(Path.Combine(dir, "slide1.mml")));
+    }
+
+    // A slide with an empty background element, and an animated table without an image.
+    [Fact]
+    public void InitializeXML_BareSlide_OpensOneFrameAndAnimatesNoOtherObject()
+    {
+        string path = Path.Combine(dir, "two-slides.xml");
+        File.WriteAllText(path, File.ReadAllText(path).Replace("<background color=\"255255255\"/>", "<background/>")
+            .Replace("</row>", "</row><animation index=\"1\" effect=\"Fly\" class=\"entrance\" trigger=\"pageclick\" begin=\"0\" duration=\"500\" direction=\"msoAnimDirectionLeft\"/>"));
+
+        NewParser().InitializeXML(path, false, false, 0, 0, null);
+
+        AssertMovie(Path.Combine(dir, "slide2.mml"), Path.Combine(dir, "slide2.swf"));
+        Assert.DoesNotContain("<Place", File.ReadAllText(Path.Combine(dir, "slide2.mml")));
+    }
+
+    [Fact]
+    public void WriteClicksXMLFile_SameSlideAndFrameTwice_AddsOneRow()
+    {
+        ExtraFunctions functions = new ExtraFunctions();
+        XmlDocument clicks = null;
+        XmlElement root = null;
+        functions.WriteClicksXMLFile(ref clicks, ref root, true, "", 0, "", "", "", 720, 540, 0);
+        for (int i = 0; i < 2; i++)
+            functions.WriteClicksXMLFile(ref clicks, ref root, false, "slide1.swf", 3, "First", "", "slide1.swf", 720, 540, 0);
+
+        Assert.Equal(1, clicks.SelectNodes("root/slide").Count);
+    }
+
+    // A global pen overrides each position's pen; stroke times follow the frame rate.
+    [Fact]
+    public void GetAnnotations_GlobalPenAndFrameRate()
+    {
+        string path = Path.Combine(dir, "annotations.xml");
+        File.WriteAllText(path, File.ReadAllText(path).Replace("<Slide id=\"1\">", "<pen width=\"1\" color=\"000255000\"/><Slide id=\"1\">")
+            .Replace("00:00:00.100", "00:00:01.000"));
+        ExtraFunctions.FrameRate = 10;
+        try
+        {
+            Annotation stroke = (Annotation)new ExtraFunctions().GetAnnotations(1, path, 0, Tags("."))[0];
+
+            Assert.Equal("00FF00", stroke.AnnotationPoint.AnnotationPenColor);
+            Assert.Equal(11, stroke.Frame);
+        }
+        finally
+        {
+            ExtraFunctions.FrameRate = 20;
+        }
+    }
 }

@@ -236,4 +236,19 @@ public class ImportTests : IDisposable
             using (System.Drawing.Image image = System.Drawing.Image.FromFile(Path.Combine(decks, "Sub", (string)size.Key)))
                 Assert.Equal((string)size.Value, image.Width + "," + image.Height);
     }
+
+    // The converter clears only its own working folders in the output folder.
+    [Fact]
+    public void ConvertPowerPointToFlash_KeepsTheOutputFoldersOtherFiles()
+    {
+        string deck = Path.Combine(decks, "Keep.ppt");
+        DeckBuilder.Write(deck, "Keep", 1);
+        string output = Path.Combine(decks, "Out");
+        Directory.CreateDirectory(output);
+        File.WriteAllText(Path.Combine(output, "notes.txt"), "mine");
+
+        Assert.True(new PowerPointToFlash().ConvertPowerPointToFlash(deck, output, PowerPointToFlash.SlideNavigationSettings.Normal, true, 200, 150, false, 12, PowerPointToFlash.AudioQualitySettings.VeryLow, true, false));
+
+        Assert.True(File.Exists(Path.Combine(output, "notes.txt")));
+    }
 }
