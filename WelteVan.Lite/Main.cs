@@ -150,9 +150,9 @@ namespace WelteVan.Lite
         private Common.PresenationsInfo selectedPresentation;
         private string presenterProfileUsed = "";
         /// <summary>
-        /// Path of the selected presentation's index.html. It stays empty until a presentation with
-        /// a data XML is loaded, and DeleteSelectedPresentation derives the folder to delete from
-        /// it.
+        /// Path of the selected presentation's index.html, set on selection whether or not its data
+        /// XML exists; empty until one is selected. DeleteSelectedPresentation derives the folder
+        /// to delete from it.
         /// </summary>
         private string currentPresentationSelected = "";
         /// <summary>
@@ -685,15 +685,15 @@ namespace WelteVan.Lite
         public void FillSlideInfo(string selectedPresentationLocation)
         {
             exceptionLog.WriteLog(commonFields.LogFilePath, "FillSlideInfo method called in Main class ---\r\n");
+            // Set before anything is read, so View and Delete point at this folder even if its data
+            // XML is missing or fails to load.
+            currentPresentationSelected = selectedPresentationLocation + "\\index.html";
             // A folder without Data\authorPresentation.xml is not loaded; the previous slides,
-            // viewer, settings and menus stay as they were.
+            // viewer, settings and menus stay as they were, but View and Delete act on this folder.
             if (!File.Exists(selectedPresentationLocation + "\\Data\\authorPresentation.xml"))
             {
                 return;
             }
-            // Set before parsing, so View and Delete point at this folder even if loading the XML
-            // fails afterwards.
-            currentPresentationSelected = selectedPresentationLocation + "\\index.html";
             slidesInSelectedPresentation = new Hashtable();
             XmlDocument presentationXml = new XmlDocument();
             try
@@ -2511,14 +2511,15 @@ namespace WelteVan.Lite
             try
             {
                 // Runs on the worker thread, so the status text goes through Invoke. Any exception
-                // from the save is logged here, so RunWorkerCompleted sees no error and the status
-                // returns to Ready either way.
+                // from the save is logged here and rethrown, so RunWorkerCompleted gets it in
+                // e.Error and tells the user; the status returns to Ready either way.
                 this.Invoke(updateStatusObject, new object[] { "statusbar", "Saving changes..." });
                 StartSaveThread();
             }
             catch (Exception ex)
             {
                 exceptionLog.WriteLog(commonFields.LogFilePath, ex.ToString() + "\r\n");
+                throw;
             }
         }
         #endregion
@@ -2539,6 +2540,11 @@ namespace WelteVan.Lite
             // selected; then the status goes back to Ready, which also hides the progress bar.
             this.Invoke(updateStatusObject, new object[] { "refresh", "" });
             this.Invoke(updateStatusObject, new object[] { "statusbar", "Ready" });
+            // An error DoWork rethrew is reported with the box SaveDetails shows when a save fails.
+            if (e.Error != null)
+            {
+                MessageBox.Show("Changes made to the presentations were not saved. \n\r Please check the log file for the error in the settings folder.", "Save Changes failed", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
             // After a normal save the recorded folder is cleared, so View works again for that
             // presentation.
             if (!isSavingChanges)

@@ -225,6 +225,20 @@ public class MainTests : IDisposable
         Assert.Equal(audioQuality, Text(data, "presentation/properties/audioQuality"));
     }
 
+    // A save that fails in the background (here the output XML is missing) says so in a box.
+    [Fact]
+    public void Save_FailingInTheBackground_ShowsTheErrorBox()
+    {
+        File.Delete(Path.Combine(Newer, "authorPresentation.xml"));
+        Start();
+        Edit<TextBox>(Settings, "presentationDescriptionTextBox", box => box.Text = "Not saved");
+        string shown = null;
+
+        using (Answer(box => { shown = box.Text; Press(box, "OK"); })) { Menu("saveToolStripButton_Click"); WaitForSave(); }
+
+        Assert.Equal("Save Changes failed", shown);
+    }
+
     // With profiles stored, a presentation without one shows the placeholder; selecting the next
     // one removes it and binds the panel to that presentation.
     [Fact]
@@ -268,6 +282,23 @@ public class MainTests : IDisposable
         Assert.DoesNotContain("Newer Deck", File.ReadAllText(Path.Combine(projects, "solution.xml")));
         Assert.Equal("Older Deck", Selected.presentationTitle);
         Assert.Equal("Slide 1 of 2", Control<Label>(Viewer, "slideNumberLabel").Text);
+    }
+
+    // A presentation without a data file is selected after another one: Delete removes its
+    // folder, not the earlier one's.
+    [Fact]
+    public void Delete_AfterSelectingAPresentationWithoutItsDataFile_RemovesThatOne()
+    {
+        File.Delete(Path.Combine(Older, "Data", "authorPresentation.xml"));
+        Start();
+        Call(Tiles[1], "RaiseClickEvent");
+        Answer(box => Press(box, "Yes"));
+
+        Menu("deleteToolStripButton_Click");
+
+        Assert.False(Directory.Exists(Older));
+        Assert.True(Directory.Exists(Newer));
+        Assert.Contains("Newer Deck", File.ReadAllText(Path.Combine(projects, "solution.xml")));
     }
 
     // The neighbour: the one above the deleted tile (the next when it was at the top), none when it
