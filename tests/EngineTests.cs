@@ -239,15 +239,24 @@ public class EngineTests : IDisposable
     [Fact]
     public void Magnify_CommaCulture_WritesPointDecimals()
     {
-        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-        try
+        InGermanCulture(() =>
         {
             string mml = Frames("Magnify", 1, 21, "class=\"entrance\"", 12.5);
 
             Assert.Contains("scale=\"0.01,0.01\"", mml);
             Assert.Contains("angle=\"12.5\"", mml);
             Assert.DoesNotContain("12,5", mml);
+        });
+    }
+
+    // Runs the action with de-DE, whose decimal separator is a comma, as the thread's culture.
+    static void InGermanCulture(Action run)
+    {
+        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        try
+        {
+            run();
         }
         finally
         {
@@ -261,18 +270,10 @@ public class EngineTests : IDisposable
         string path = Path.Combine(dir, "two-slides.xml");
         File.WriteAllText(path, File.ReadAllText(path).Replace("aftercolor=\"128128128\"/>",
             "aftercolor=\"128128128\"/>\n<animation index=\"3\" effect=\"Fade\" class=\"entrance\" trigger=\"afterprevious\" begin=\"0\" duration=\"500\"/>"));
-        System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
-        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-        try
-        {
-            parseXML parser = NewParser();
-            parser.SetDecimalCharacter = ",";
-            parser.InitializeXML(path, false, false, 0, 0, null);
-        }
-        finally
-        {
-            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
-        }
+        parseXML parser = NewParser();
+        parser.SetDecimalCharacter = ",";
+
+        InGermanCulture(() => parser.InitializeXML(path, false, false, 0, 0, null));
 
         AssertMovie(Path.Combine(dir, "slide1.mml"), Path.Combine(dir, "slide1.swf"));
         Assert.Contains("color='#808080'", File.ReadAllText(Path.Combine(dir, "slide1.mml")));
